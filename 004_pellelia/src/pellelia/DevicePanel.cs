@@ -1,0 +1,6 @@
+namespace pellelia
+{
+    public partial class DevicePanel : System.Windows.Forms.Panel
+    {
+    }
+}
