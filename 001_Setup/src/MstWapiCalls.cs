@@ -2,24 +2,6 @@ using System;
 
 #region Structs, Delegates and Enums
 
-/// <summary>
-/// Field order and types follow the native Win32 layouts; reordering them breaks marshalling.
-/// </summary>
-internal struct SECURITY_ATTRIBUTES
-{
-    public uint nLength;
-    public IntPtr lpSecurityDescriptor;
-    public bool bInheritHandle;
-}
-
-internal enum SECURITY_IMPERSONATION_LEVEL
-{
-    SecurityAnonymous,
-    SecurityIdentification,
-    SecurityImpersonation,
-    SecurityDelegation
-}
-
 internal enum TOKEN_TYPE
 {
     /// <summary>
@@ -27,14 +9,6 @@ internal enum TOKEN_TYPE
     /// </summary>
     TokenPrimary = 1,
     TokenImpersonation
-}
-
-internal struct PROCESS_INFORMATION
-{
-    public IntPtr hProcess;
-    public IntPtr hThread;
-    public uint dwProcessId;
-    public uint dwThreadId;
 }
 
 public struct STARTUPINFO
@@ -60,12 +34,6 @@ public struct STARTUPINFO
     public IntPtr hStdInput;
     public IntPtr hStdOutput;
     public IntPtr hStdError;
-}
-
-public struct SID_AND_ATTRIBUTES
-{
-    public IntPtr Sid;
-    public int Attributes;
 }
 
 public struct TOKEN_MANDATORY_LABEL

@@ -218,7 +218,7 @@ namespace Setup
             AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(CurrentDomain_UnhandledException);
 
             // Get current process path
-            m_szCurrentDir = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+            m_szCurrentDir = Path.GetDirectoryName(Application.ExecutablePath);
             m_szCurrentDir = m_szCurrentDir + @"\";
 
             m_szUserTempDir = Environment.GetEnvironmentVariable(@"TEMP") + @"\AOP\";
@@ -440,6 +440,7 @@ namespace Setup
                     OldVersion = OldVersion.OpenSubKey(REG_UNINSTALL);
 
                     object objDisplayVersion1 = OldVersion.GetValue("DisplayVersion");
+                    OldVersion.Close();
                     string szDisplayVersion1 = objDisplayVersion1.ToString();
                     try
                     {
@@ -925,7 +926,7 @@ namespace Setup
         static void CopySetupExeAndRerun(bool IsReRun)
         {
             // Copy setup.exe to temp folder
-            string szSetupExePath = Process.GetCurrentProcess().MainModule.FileName;
+            string szSetupExePath = Application.ExecutablePath;
             string szFilesTempDir = Environment.GetEnvironmentVariable(@"TEMP") + @"\AOP\";
 
             string szSetupExeTargetPath = szFilesTempDir + Path.GetFileName(szSetupExePath);
@@ -1081,9 +1082,9 @@ namespace Setup
         }
         static void LaunchWixInstaller(Action installAction, Mode installMode)
         {
-            string MsiExec = System.Environment.SystemDirectory + @"\msiexec.exe";
+            string MsiExec = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\System32") + @"\msiexec.exe";
             string MsiFile = m_szUserTempDir.Replace("`", @"\`");
-            string MsiLogFilePath = System.Environment.SystemDirectory.Substring(0, 3) + MsiLogName;
+            string MsiLogFilePath = Environment.GetEnvironmentVariable("SystemDrive") + @"\" + MsiLogName;
             bool isPackageInstaller = false;
 
             ProcessStartInfo procInfo = new ProcessStartInfo();
@@ -1133,7 +1134,7 @@ namespace Setup
             procInfo.Arguments = procInfo.Arguments + @" /quiet /l*v """ + MsiLogFilePath + @"""";
 
 
-            procInfo.WorkingDirectory = System.Environment.SystemDirectory;
+            procInfo.WorkingDirectory = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\System32");
             procInfo.UseShellExecute = true;
 
             Log("Launch MSI installer: " + procInfo.FileName + " Args: " + procInfo.Arguments);
@@ -1465,6 +1466,7 @@ namespace Setup
             {
                 checkReg = checkReg.OpenSubKey(REG_UNINSTALL);
                 object objDisplayName = checkReg.GetValue("DisplayName");
+                checkReg.Close();
                 if (objDisplayName == null)
                 {
                     return false;
@@ -1858,7 +1860,7 @@ namespace Setup
             {
                 Console.WriteLine(szMsg);
 
-                TextWriter WriteToMyTxt = new StreamWriter(System.Environment.SystemDirectory.Substring(0, 3) + ClearfiPhotoLogName, true);
+                TextWriter WriteToMyTxt = new StreamWriter(Environment.GetEnvironmentVariable("SystemDrive") + @"\" + ClearfiPhotoLogName, true);
                 WriteToMyTxt.WriteLine(DateTime.Now.Hour + "::" + DateTime.Now.Minute + "::" + DateTime.Now.Second + "::" +
                     DateTime.Now.Millisecond + "  " + szMsg);
                 WriteToMyTxt.Flush();
@@ -1958,6 +1960,7 @@ namespace Setup
                 rk = rk.OpenSubKey(REG_UNINSTALL);                
 
                 object objDisplayVer = rk.GetValue("DisplayVersion");
+                rk.Close();
                 string szDisplayVer = objDisplayVer.ToString();
                 if (szVersion == szDisplayVer)
                 {
@@ -2074,6 +2077,7 @@ namespace Setup
             {
                 rk = rk.OpenSubKey(REG_UNINSTALL);
                 object objDisplayVer = rk.GetValue("DisplayVersion");
+                rk.Close();
                 if (objDisplayVer == null)
                 {
                     return false;
@@ -2966,7 +2970,7 @@ namespace Setup
                     // copy client operation file to c:\\windows\\oem
                     if (System.IO.File.Exists(szFileTestExeName) && System.IO.File.Exists(szClientOperationPath))
                     {
-                        string szSource = Environment.SystemDirectory.Substring(0, 3) + @"oem\";
+                        string szSource = Environment.GetEnvironmentVariable("SystemDrive") + @"\" + @"oem\";
                         try
                         {
 

@@ -598,6 +598,13 @@ namespace Setup.Properties {
             }
         }
 
+        public static global::System.Drawing.Icon app2 {
+            get {
+                object obj = ResourceManager.GetObject("app2", resourceCulture);
+                return ((global::System.Drawing.Icon)(obj));
+            }
+        }
+
         public static global::System.Drawing.Bitmap dlgbmp {
             get {
                 object obj = ResourceManager.GetObject("dlgbmp", resourceCulture);

@@ -1,0 +1,128 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+
+namespace Tests
+{
+    /// <summary>
+    /// A machine of a test's own: run.sh gives each started program this folder's home, temp,
+    /// registry and %SystemDrive%; the X display is the test run's (xvfb-run).
+    /// </summary>
+    sealed class Machine : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "aop-test-" + Guid.NewGuid().ToString("N"));
+
+        static string FindRoot()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "run.sh"))) dir = Path.GetDirectoryName(dir);
+            return dir;
+        }
+
+        public string InstallDir => Path.Combine(Dir, "C/Program Files (x86)/Acer/Alririo Open Platform");
+
+        /// <summary>Starts out/PROGRAM with the arguments; the output is collected into Output.</summary>
+        public Process Start(string program, params string[] args)
+        {
+            var info = new ProcessStartInfo("/bin/sh", Quote(Path.Combine(Root, "run.sh")) + " " + Quote(Dir) + " "
+                + Quote(Path.Combine(Root, "out", program)) + " " + string.Join(" ", args.Select(Quote)))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            var p = Process.Start(info);
+            p.OutputDataReceived += (s, e) => { lock (this) Output += e.Data + "\n"; };
+            p.ErrorDataReceived += (s, e) => { lock (this) Output += e.Data + "\n"; };
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            return p;
+        }
+
+        public string Output = "";
+
+        /// <summary>Runs a program to its end and returns its exit code.</summary>
+        public int Run(string program, params string[] args)
+        {
+            Process p = Start(program, args);
+            if (!p.WaitForExit(120000)) throw new TimeoutException(program + " did not end:\n" + Output);
+            // what it started may hold its output open: read to the end, or for five seconds
+            System.Threading.Tasks.Task.Run(() => p.WaitForExit()).Wait(5000);
+            return p.ExitCode;
+        }
+
+        static string Quote(string s) => "'" + s.Replace("'", "'\\''") + "'";
+
+        /// <summary>A registry value as Mono's registry keeps it (null when absent).</summary>
+        public string Registry(string hive, string key, string name)
+        {
+            string dir = hive == "HKCU" ? Path.Combine(Dir, "home/.mono/registry/CurrentUser") : Path.Combine(Dir, "registry/LocalMachine");
+            string file = Path.Combine(dir, key.ToLowerInvariant().Replace('\\', '/'), "values.xml");
+            if (!File.Exists(file)) return null;
+            return XDocument.Load(file).Root.Elements("value").Where(v => (string)v.Attribute("name") == name).Select(v => v.Value).FirstOrDefault();
+        }
+
+        public void SetRegistry(string hive, string key, string name, string value)
+        {
+            string dir = hive == "HKCU" ? Path.Combine(Dir, "home/.mono/registry/CurrentUser") : Path.Combine(Dir, "registry/LocalMachine");
+            string file = Path.Combine(dir, key.ToLowerInvariant().Replace('\\', '/'), "values.xml");
+            XDocument doc = XDocument.Load(file);
+            doc.Root.Elements("value").First(v => (string)v.Attribute("name") == name).Value = value;
+            doc.Save(file);
+        }
+
+        public void Dispose()
+        {
+            // services and programs this machine started
+            foreach (Process p in Process.GetProcesses())
+            {
+                try
+                {
+                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Dir)) p.Kill();
+                }
+                catch (Exception)
+                {
+                }
+            }
+            Thread.Sleep(200);
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>Finds windows by their text and clicks them as a person would, with xdotool.</summary>
+    static class Gui
+    {
+        static string Xdotool(string args)
+        {
+            var p = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        /// <summary>The visible window whose text matches the regular expression, once it shows.</summary>
+        public static string Wait(string text, int seconds = 60)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(300))
+            {
+                string id = Xdotool("search --onlyvisible --name \"" + text + "\"").Split('\n').FirstOrDefault(l => l.Length > 0);
+                if (id != null) return id;
+            }
+            throw new TimeoutException("no window " + text);
+        }
+
+        public static bool Shows(string text) => Xdotool("search --onlyvisible --name \"" + text + "\"").Length > 0;
+
+        /// <summary>Clicks inside the window with that text, at (x, y) from its corner.</summary>
+        public static void Click(string text, int x = 10, int y = 10)
+        {
+            Xdotool("mousemove --sync --window " + Wait(text) + " -- " + x + " " + y);
+            Xdotool("click 1");
+            Thread.Sleep(500);
+        }
+    }
+}
