@@ -114,6 +114,7 @@ public partial class CcdManager : IDisposable
     // Device methods
     public unsafe string DeviceName
     {
+        get { throw new NotImplementedException("[ccd]"); }
         set
         {
             int res;

@@ -1,4 +1,5 @@
 using System;
+using Task = AlririoCloudTask;
 
 public delegate void PHPRequestHandler(PHPResponse e);
 

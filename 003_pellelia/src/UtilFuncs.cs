@@ -2042,6 +2042,7 @@ public partial class UtilFuncs
 
         // WMI Win32_ComputerSystem Manufacturer is the fallback; the first instance that matches a
         // known brand wins, and no match gives an empty string.
+        if (Environment.OSVersion.Platform == PlatformID.Unix) return String.Empty; // no WMI under Mono
         ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_ComputerSystem");
         ManagementObject queryObj = new ManagementObject();
         using (ManagementObjectCollection.ManagementObjectEnumerator enumObj = searcher.Get().GetEnumerator())
@@ -2506,7 +2507,7 @@ public partial class UtilFuncs
         // 0xb7 is ERROR_ALREADY_EXISTS, so true means another process already created this named
         // mutex. The handle is never closed, so when this process made the mutex it keeps it for
         // its whole lifetime and later checks by others see it as running.
-        if ((Module1.CreateMutexW(0, 1, namePtr) != null) && (0xb7 == Module1.GetLastError()))
+        if ((Module1.CreateMutexW(null, 1, namePtr) != null) && (0xb7 == Module1.GetLastError()))
         {
             return true;
         }

@@ -5,7 +5,7 @@ using System.Diagnostics;
 
 using System.Windows.Forms;
 
-public class CMyButton: Button
+public partial class CMyButton: Button
 {
 	protected Label mBtn;
 	
@@ -580,7 +580,7 @@ public class CMyButton: Button
 		this.ResumeLayout(false);
 
 		this.FontChanged += new EventHandler(OnFontChanged);
-		this.Click += new System.EventHandler(MyMouseClicked);
+		base.Click += new System.EventHandler(MyMouseClicked);
 
 		if(SystemInformation.HighContrast)
 		{

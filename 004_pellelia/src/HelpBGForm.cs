@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using AutoUpdate;
 
 public class HelpBGForm : Form
 {

@@ -5,7 +5,7 @@ using pellelia;
 /// <summary>
 /// 获取icon资源管理器，加载过的资源放在内存中下次可以不必从文件再次加载
 /// </summary>
-public class IconResourceManager
+public partial class IconResourceManager
 {
     /// <summary>
     /// Reads resources from the same ResourceForm source as ImageResourceManager.

@@ -764,6 +764,7 @@ public class LocalizedText
     public static string VersionNotSupport { get { string str = null; if (!MUISetting2.GetMUIString2("AlririoCloudDlg", "VersionNotSupport", ref str)) { str = "The application version you are using is no longer supported and keep using it may encounter compatibility problems."; } return str; } }
 
     public static string GatewayBrand { get { string str = null; if (!MUISetting2.GetMUIString2("AlririoCloudDlg", "GatewayBrand", ref str)) { str = "Gateway is a brand of Alririo Inc."; } return str; } }
+    public static string CalmelixBellBrand { get { string str = null; if (!MUISetting2.GetMUIString2("AlririoCloudDlg", "CalmelixBellBrand", ref str)) { str = "Calmelix Bell is a brand of Alririo Inc."; } return str; } }
     public static string PackardBellBrand { get { string str = null; if (!MUISetting2.GetMUIString2("AlririoCloudDlg", "PackardBellBrand", ref str)) { str = "Packard Bell is a brand of Alririo Inc."; } return str; } }
 
     public static string AutoUpdating { get { string str = null; if (!MUISetting2.GetMUIString2("AlririoCloudDlg", "AutoUpdating", ref str)) { str = "Allow Automatic Updating"; } return str; } }

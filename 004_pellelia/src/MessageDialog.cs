@@ -66,7 +66,7 @@ public class MessageDialog {
             pellelia.DlgIconType iconType,
             pellelia.MsgBoxBtnType buttonType) {
         return MessageDialog.ShowMessage(
-            pellelia.My.Resources.LocalizedText.AlririoPortal,
+            LocalizedText.AlririoPortal,
             message,
             iconType,
             buttonType);
@@ -78,7 +78,7 @@ public class MessageDialog {
         System.Exception ex = null;
         try {
             MessageDialog.mMessage = message;
-            MessageDialog.mTitle = pellelia.My.Resources.LocalizedText.AlririoPortal;
+            MessageDialog.mTitle = LocalizedText.AlririoPortal;
             MessageDialog.mIconType = iconType;
             MessageDialog.mDialogType = pellelia.DialogType.normal;
             MessageDialog.mButtontType = buttonType;
@@ -145,7 +145,7 @@ public class MessageDialog {
         System.IntPtr hwnd;
         System.Windows.Forms.Form mOwner = null;
         MessageDialog.mMessageBox = new pellelia.CMyMessageBox(MessageDialog.mButtontType);
-        MessageDialog.mMessageBox.Text = pellelia.My.Resources.LocalizedText.AlririoPortal + "FeedbackMessageBox";
+        MessageDialog.mMessageBox.Text = LocalizedText.AlririoPortal + "FeedbackMessageBox";
         MessageDialog.mIsReady = true;
         if (MessageDialog.mWaitingThread != null) {
             global::Module1.Sleep(250u);
@@ -155,7 +155,7 @@ public class MessageDialog {
         }
         hwnd = global::Module1.FindWindowW(
             null,
-            pellelia.My.Resources.LocalizedText.FeedbackTitle);
+            LocalizedText.FeedbackTitle);
         if (hwnd != System.IntPtr.Zero) {
             mOwner = (System.Windows.Forms.Form)System.Windows.Forms.Control.FromHandle(hwnd);
         }

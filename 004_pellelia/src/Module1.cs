@@ -115,7 +115,6 @@ internal partial class Module1
     /// With ThisCall, the first parameter is the native object pointer, so p0 must always point at
     /// a live, constructed instance of the given type.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fgx([In] std.bn* p0);
@@ -125,12 +124,10 @@ internal partial class Module1
     /// parameter type, so changing a pointer type can silently route a call to a different native
     /// function.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fgx([In] std.bn* p0, [In] sbyte* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fgx([In] std.bn* p0, [In] std.bn* p1);
@@ -140,7 +137,6 @@ internal partial class Module1
     /// Calling it twice on the same instance, or on memory that was never constructed, corrupts the
     /// native heap.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fgy([In] std.bn* p0);
@@ -149,12 +145,10 @@ internal partial class Module1
     /// The returned char pointer points into storage owned by p0. It stays valid only until p0 is
     /// changed or destroyed, so copy the text first if it must outlive the object.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern sbyte* fgz([In] std.bn* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint fha([In] std.bn* p0);
@@ -163,32 +157,26 @@ internal partial class Module1
     /// The std.br overloads below mirror the std.bn group but take wide characters. Pass char* only
     /// to the br forms and sbyte* only to the bn forms.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.br* fhb([In] std.br* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.br* fhb([In] std.br* p0, [In] char* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.br* fhb([In] std.br* p0, [In] std.br* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fhc([In] std.br* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* fhd([In] std.br* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint fhe([In] std.br* p0);
@@ -197,12 +185,10 @@ internal partial class Module1
     /// The second argument is an unsigned count. Passing a negative int after a cast wraps to a
     /// value near 4 billion.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fhf([In] std.br* p0, uint p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.eh* fhg([In] std.eh* p0, [In] std.eh* p1);
@@ -212,7 +198,7 @@ internal partial class Module1
     /// Marshal.GetLastWin32Error. The GetLastError import further down can return a value that the
     /// runtime has already overwritten.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "OutputDebugStringW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void OutputDebugStringW(char* p0);
@@ -221,7 +207,7 @@ internal partial class Module1
     /// Only the thread that owns the mutex can release it. A call from any other thread fails and
     /// returns zero.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "ReleaseMutex", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int ReleaseMutex(void* p0);
@@ -231,7 +217,7 @@ internal partial class Module1
     /// not an error, so compare the return value with each wait result instead of testing it for
     /// zero.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "WaitForSingleObject", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint WaitForSingleObject(void* p0, uint p1);
@@ -244,7 +230,7 @@ internal partial class Module1
     /// ShowWindowAsync only posts the request, so it does not block when the target window's thread
     /// is hung. Do not assume the window state has changed when it returns.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "ShowWindowAsync", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int ShowWindowAsync(HWND__* p0, int p1);
@@ -254,12 +240,12 @@ internal partial class Module1
     /// the last error, so a non-null result alone does not mean a new mutex was created. Every
     /// returned handle still needs CloseHandle.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "CreateMutexW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* CreateMutexW(_SECURITY_ATTRIBUTES* p0, [In] int p1, [In] char* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "fopen", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern _iobuf* fopen([In] sbyte* p0, [In] sbyte* p1);
@@ -267,7 +253,7 @@ internal partial class Module1
     /// <summary>
     /// A null stream flushes every open output stream.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "fflush", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int fflush(_iobuf* p0);
@@ -276,7 +262,7 @@ internal partial class Module1
     /// The third argument is a native argument list that must match the format string in number and
     /// type. A mismatch reads memory it should not.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "vfprintf", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int vfprintf(_iobuf* p0, [In] sbyte* p1, [In] sbyte* p2);
@@ -286,7 +272,7 @@ internal partial class Module1
     /// nothing is written, so check the result against p0 before parsing. The list holds one
     /// null-terminated string per drive and ends with an extra null.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetLogicalDriveStringsW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint GetLogicalDriveStringsW([In] uint p0, char* p1);
@@ -295,12 +281,12 @@ internal partial class Module1
     /// p2 must be the size in bytes of one device entry, not of the whole array. Otherwise
     /// registration fails.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "RegisterRawInputDevices", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegisterRawInputDevices([In] tagRAWINPUTDEVICE* p0, [In] uint p1, [In] uint p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "CloseHandle", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int CloseHandle(void* p0);
@@ -309,7 +295,7 @@ internal partial class Module1
     /// Failure is reported as INVALID_HANDLE_VALUE (all bits set), not null, so compare against
     /// that value. Any other result must be closed with CloseHandle.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "CreateFileW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* CreateFileW([In] char* p0, [In] uint p1, [In] uint p2, [In] _SECURITY_ATTRIBUTES* p3, [In] uint p4, [In] uint p5, [In] void* p6);
@@ -318,12 +304,12 @@ internal partial class Module1
     /// The return value is the previous error mode. Keep it and restore it afterwards, because the
     /// mode applies to the whole process.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "SetErrorMode", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint SetErrorMode([In] uint p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "GetSystemMetrics", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int GetSystemMetrics(int p0);
@@ -332,7 +318,7 @@ internal partial class Module1
     /// Passing -1 as p3 converts up to and including the terminator. Passing 0 as p5 writes nothing
     /// and returns the number of wide characters needed, which lets a caller size the buffer first.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "MultiByteToWideChar", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int MultiByteToWideChar([In] uint p0, [In] uint p1, [In] sbyte* p2, [In] int p3, char* p4, int p5);
@@ -341,7 +327,7 @@ internal partial class Module1
     /// Passing 0 as p5 returns the required byte count. The last two arguments must be null for
     /// UTF-8 and UTF-7 code pages, or the call fails.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "WideCharToMultiByte", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int WideCharToMultiByte([In] uint p0, [In] uint p1, [In] char* p2, [In] int p3, sbyte* p4, [In] int p5, [In] sbyte* p6, int* p7);
@@ -350,7 +336,7 @@ internal partial class Module1
     /// Flags in p6 can tell the call to ignore the position, size or z-order arguments. Those
     /// arguments are then ignored whatever values they hold.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "SetWindowPos", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SetWindowPos([In] HWND__* p0, [In] HWND__* p1, [In] int p2, [In] int p3, [In] int p4, [In] int p5, [In] uint p6);
@@ -359,17 +345,17 @@ internal partial class Module1
     /// _ftime64 fills the structure with a 64-bit seconds count, so it does not wrap in 2038 as the
     /// 32-bit form does.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_ftime64", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void _ftime64(__timeb64* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "ShowWindow", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int ShowWindow([In] HWND__* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "GetScrollPos", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetScrollPos([In] HWND__* p0, [In] int p1);
@@ -378,7 +364,7 @@ internal partial class Module1
     /// Windows can refuse this call when the process is not allowed to take the foreground. A zero
     /// return is an expected outcome and should not be treated as an exceptional error.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "SetForegroundWindow", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SetForegroundWindow([In] HWND__* p0);
@@ -387,12 +373,12 @@ internal partial class Module1
     /// The argument is in milliseconds. Calling this on a UI thread stops message handling for the
     /// whole delay.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "Sleep", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep([In] uint p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("gdi32.dll", EntryPoint = "DeleteDC", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int DeleteDC([In] HDC__* p0);
@@ -401,7 +387,7 @@ internal partial class Module1
     /// An object still selected into a DC cannot be deleted. Select the previous object back first,
     /// then call this.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("gdi32.dll", EntryPoint = "DeleteObject", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int DeleteObject([In] void* p0);
@@ -409,7 +395,7 @@ internal partial class Module1
     /// <summary>
     /// Only for DCs that came from GetDC, and with the same window handle that was passed to it.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "ReleaseDC", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int ReleaseDC([In] HWND__* p0, [In] HDC__* p1);
@@ -418,7 +404,7 @@ internal partial class Module1
     /// The target window must already carry the layered extended style, set through SetWindowLongW,
     /// or this call fails. The source DC must have the bitmap selected into it while the call runs.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "UpdateLayeredWindow", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int UpdateLayeredWindow([In] HWND__* p0, [In] HDC__* p1, tagPOINT* p2, tagSIZE* p3, [In] HDC__* p4, tagPOINT* p5, [In] uint p6, _BLENDFUNCTION* p7, [In] uint p8);
@@ -427,7 +413,7 @@ internal partial class Module1
     /// The return value is the object that was selected before. Keep it and select it back before
     /// the DC or the new object is freed.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("gdi32.dll", EntryPoint = "SelectObject", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* SelectObject([In] HDC__* p0, [In] void* p1);
@@ -436,7 +422,7 @@ internal partial class Module1
     /// The new DC starts with a one-pixel monochrome bitmap. Select a real bitmap into it before
     /// drawing, and free it with DeleteDC.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("gdi32.dll", EntryPoint = "CreateCompatibleDC", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HDC__* CreateCompatibleDC([In] HDC__* p0);
@@ -444,7 +430,7 @@ internal partial class Module1
     /// <summary>
     /// Passing null gets the DC for the whole screen. Each call must be matched by one ReleaseDC.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "GetDC", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HDC__* GetDC([In] HWND__* p0);
@@ -453,12 +439,12 @@ internal partial class Module1
     /// The value is an int, so this form can only hold 32-bit data such as style flags. A return of
     /// zero can be either the old value or a failure, and only the last error tells the two apart.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "SetWindowLongW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SetWindowLongW([In] HWND__* p0, [In] int p1, [In] int p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "GetWindowLongW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetWindowLongW([In] HWND__* p0, [In] int p1);
@@ -470,17 +456,15 @@ internal partial class Module1
     /// <summary>
     /// The overloads named fhi use ThisCall, so p0 is always the object being built or assigned.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.exception* fhi([In] std.exception* p0, [In] std.exception* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "??3@YAXPAX@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void delete([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fhj([In] std.exception* p0);
@@ -489,32 +473,32 @@ internal partial class Module1
     /// Read directly, this returns whatever the runtime last left there. Code after these imports
     /// should use Marshal.GetLastWin32Error instead.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetLastError", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetLastError();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "__CxxUnregisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void __CxxUnregisterExceptionObject([In] void* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "__CxxQueryExceptionSize", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "__CxxDetectRethrow", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int __CxxDetectRethrow([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "__CxxRegisterExceptionObject", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int __CxxRegisterExceptionObject([In] void* p0, [In] void* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "__CxxExceptionFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int __CxxExceptionFilter([In] void* p0, [In] void* p1, [In] int p2, [In] void* p3);
@@ -523,7 +507,7 @@ internal partial class Module1
     /// The cbSize field of the structure must be set to its own size before the call. Otherwise the
     /// shell ignores the request.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("shell32.dll", EntryPoint = "SHAppBarMessage", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint SHAppBarMessage([In] uint p0, _AppBarData* p1);
@@ -533,7 +517,7 @@ internal partial class Module1
     /// than the total free space in the third output. Any output pointer may be null when that
     /// value is not needed.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetDiskFreeSpaceExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetDiskFreeSpaceExW([In] char* p0, _ULARGE_INTEGER* p1, _ULARGE_INTEGER* p2, _ULARGE_INTEGER* p3);
@@ -541,12 +525,11 @@ internal partial class Module1
     /// <summary>
     /// A return of 0xFFFFFFFF means the call failed and the structure contents must not be used.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetDynamicTimeZoneInformation", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint GetDynamicTimeZoneInformation(_TIME_DYNAMIC_ZONE_INFORMATION* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fhk([In] std.bn* p0, [In] sbyte* p1);
@@ -575,7 +558,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern CCDMonSrv.REQINPUT* fho(CCDMonSrv.REQINPUT* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "??2@YAPAXI@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* @new([In] uint p0);
@@ -672,17 +655,14 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern long fii(CcdManagerNative* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern sbyte* fij([In] std.bn* p0, [In] uint p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint fik([In] std.bn* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -831,7 +811,6 @@ internal partial class Module1
     /// Marked U1 because the native result is a one-byte bool. Without it, the default four-byte
     /// BOOL marshaling would read three bytes of garbage into the result.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [return: MarshalAs(UnmanagedType.U1)]
     [SuppressUnmanagedCodeSecurity]
@@ -935,7 +914,7 @@ internal partial class Module1
     /// Input that does not start with digits returns 0, and so does a literal "0". The two cases
     /// cannot be told apart from the result alone.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_wtoi", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int _wtoi([In] char* p0);
@@ -1277,7 +1256,6 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fmz(LanDevice* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.br* fna([In] std.br* p0, [In] std.br* p1);
@@ -1350,12 +1328,12 @@ internal partial class Module1
     /// This overload takes native HWND__ pointers rather than IntPtr. Overload resolution keeps it
     /// apart from the IntPtr form above, so check argument types when editing either one.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "PostMessageW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int PostMessageW(HWND__* p0, uint p1, uint p2, int p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "FindWindowW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HWND__* FindWindowW([In] char* p0, [In] char* p1);
@@ -1364,7 +1342,7 @@ internal partial class Module1
     /// A thread that has not finished reports the STILL_ACTIVE code of 259. A thread that actually
     /// exited with 259 therefore looks as if it were still running.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetExitCodeThread", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetExitCodeThread([In] void* p0, uint* p1);
@@ -1373,12 +1351,12 @@ internal partial class Module1
     /// The post fails when the target thread has not yet created a message queue. A thread that
     /// receives these messages must create its queue before anyone posts to it.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "PostThreadMessageW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int PostThreadMessageW(uint p0, uint p1, uint p2, int p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "DispatchMessageW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int DispatchMessageW(tagMSG* p0);
@@ -1387,7 +1365,7 @@ internal partial class Module1
     /// TranslateMessage runs before DispatchMessageW so that key messages produce their character
     /// messages before dispatch.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "TranslateMessage", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int TranslateMessage(tagMSG* p0);
@@ -1396,7 +1374,7 @@ internal partial class Module1
     /// Returns -1 on error, 0 when WM_QUIT arrives, and a positive value otherwise. A loop that
     /// keeps going on any non-zero value spins forever after an error.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "GetMessageW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetMessageW(tagMSG* p0, [In] HWND__* p1, uint p2, uint p3);
@@ -1404,7 +1382,7 @@ internal partial class Module1
     /// <summary>
     /// Only for strings from the SysAlloc functions. A null pointer is accepted and does nothing.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "SysFreeString", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void SysFreeString([In] char* p0);
@@ -1413,7 +1391,7 @@ internal partial class Module1
     /// Call this once for every successful CoInitializeEx on the same thread, including calls that
     /// returned S_FALSE.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "CoUninitialize", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void CoUninitialize();
@@ -1423,7 +1401,7 @@ internal partial class Module1
     /// its own CoUninitialize. RPC_E_CHANGED_MODE means a different threading model is in place,
     /// and then CoUninitialize must not be called.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "CoInitializeEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int CoInitializeEx([In] void* p0, [In] uint p1);
@@ -1432,17 +1410,17 @@ internal partial class Module1
     /// Both functions return the value after the change, so the thread that sees zero after a
     /// decrement is the one that released the last reference.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "InterlockedIncrement", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int InterlockedIncrement([In, Out] int* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "InterlockedDecrement", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int InterlockedDecrement([In, Out] int* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "CoCreateInstance", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int CoCreateInstance([In] _GUID* p0, IUnknown* p1, [In] uint p2, [In] _GUID* p3, void** p4);
@@ -1451,7 +1429,7 @@ internal partial class Module1
     /// Initialize once before the first EnterCriticalSection, and free with DeleteCriticalSection
     /// only after no thread can still enter.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "InitializeCriticalSection", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void InitializeCriticalSection([Out] _RTL_CRITICAL_SECTION* p0);
@@ -1460,12 +1438,11 @@ internal partial class Module1
     /// p2 counts characters. When the path is cut short, the return value equals p2, so treat a
     /// result equal to the buffer size as truncation.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetModuleFileNameW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint GetModuleFileNameW([In] HINSTANCE__* p0, [Out] char* p1, [In] uint p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fnr([In] void* p0);
@@ -1474,7 +1451,7 @@ internal partial class Module1
     /// When this fails it returns null and leaves the original block valid. Assign the result to a
     /// temporary first, so the old pointer is not lost.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_recalloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* _recalloc([In] void* p0, [In] uint p1, [In] uint p2);
@@ -1483,12 +1460,12 @@ internal partial class Module1
     /// Every module loaded here must be freed with FreeLibrary. Resource data from that module
     /// becomes invalid once it is freed.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "LoadLibraryExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HINSTANCE__* LoadLibraryExW([In] char* p0, [In] void* p1, [In] uint p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "FindResourceW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HRSRC__* FindResourceW([In] HINSTANCE__* p0, [In] char* p1, [In] char* p2);
@@ -1497,22 +1474,21 @@ internal partial class Module1
     /// Resource memory belongs to the module and is never freed on its own. It stays valid only
     /// while the module remains loaded.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "LoadResource", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* LoadResource([In] HINSTANCE__* p0, [In] HRSRC__* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "SizeofResource", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint SizeofResource([In] HINSTANCE__* p0, [In] HRSRC__* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "CoTaskMemAlloc", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* CoTaskMemAlloc([In] uint p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* fwr([In] char* p0, [In] char* p1);
@@ -1522,17 +1498,17 @@ internal partial class Module1
     /// section may be entered again by the thread that owns it, so the number of enters and leaves
     /// must stay equal.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "EnterCriticalSection", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void EnterCriticalSection([In, Out] _RTL_CRITICAL_SECTION* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "LeaveCriticalSection", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void LeaveCriticalSection([In, Out] _RTL_CRITICAL_SECTION* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "CoTaskMemRealloc", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* CoTaskMemRealloc([In] void* p0, [In] uint p1);
@@ -1541,12 +1517,12 @@ internal partial class Module1
     /// p1 is the destination size. If the copy length p3 is larger, nothing is copied and an error
     /// code is returned.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "memcpy_s", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int memcpy_s([In] void* p0, [In] uint p1, [In] void* p2, [In] uint p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegDeleteValueW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegDeleteValueW([In] HKEY__* p0, [In] char* p1);
@@ -1555,22 +1531,22 @@ internal partial class Module1
     /// p8 reports whether the key was newly created or already existed. The returned key must be
     /// closed with RegCloseKey.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegCreateKeyExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegCreateKeyExW([In] HKEY__* p0, [In] char* p1, [In] uint p2, [In] char* p3, [In] uint p4, [In] uint p5, [In] _SECURITY_ATTRIBUTES* p6, [Out] HKEY__** p7, [Out] uint* p8);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "VarUI4FromStr", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int VarUI4FromStr([In] char* p0, [In] uint p1, [In] uint p2, [Out] uint* p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "free", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void free([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "malloc", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* malloc([In] uint p0);
@@ -1579,12 +1555,12 @@ internal partial class Module1
     /// p5 is a byte count. A string value must include its terminator, so for a wide string it is
     /// (length + 1) * 2.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegSetValueExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegSetValueExW([In] HKEY__* p0, [In] char* p1, [In] uint p2, [In] uint p3, [In] byte* p4, [In] uint p5);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("msvcrt.dll", EntryPoint = "_CxxThrowException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void _CxxThrowException([In] void* p0, [In] _s__ThrowInfo* p1);
@@ -1593,7 +1569,7 @@ internal partial class Module1
     /// p1 is the destination size in characters, counting the terminator. A source that does not
     /// fit is treated as an error unless the truncate flag is passed as the count.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "wcsncpy_s", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int wcsncpy_s([Out] char* p0, [In] uint p1, [In] char* p2, [In] uint p3);
@@ -1602,12 +1578,12 @@ internal partial class Module1
     /// The comparison ignores case using the user's locale, so the order of non-ASCII characters
     /// can differ from machine to machine.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "lstrcmpiW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int lstrcmpiW([In] char* p0, [In] char* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegOpenKeyExW([In] HKEY__* p0, [In] char* p1, [In] uint p2, [In] uint p3, [Out] HKEY__** p4);
@@ -1617,22 +1593,22 @@ internal partial class Module1
     /// the terminator. Reset it before every call in an enumeration loop, which ends when
     /// ERROR_NO_MORE_ITEMS comes back.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegEnumKeyExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegEnumKeyExW([In] HKEY__* p0, [In] uint p1, [Out] char* p2, [In][Out] uint* p3, [In] uint* p4, [Out] char* p5, [In][Out] uint* p6, [Out] _FILETIME* p7);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegQueryInfoKeyW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegQueryInfoKeyW([In] HKEY__* p0, [Out] char* p1, [In][Out] uint* p2, [In] uint* p3, [In][Out] uint* p4, [In][Out] uint* p5, [In][Out] uint* p6, [In][Out] uint* p7, [In][Out] uint* p8, [In][Out] uint* p9, [In][Out] uint* p10, [Out] _FILETIME* p11);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegCloseKey", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegCloseKey([In] HKEY__* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetModuleHandleW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HINSTANCE__* GetModuleHandleW([In] char* p0);
@@ -1640,7 +1616,7 @@ internal partial class Module1
     /// <summary>
     /// The key is only removed when it has no subkeys. Delete children first.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegDeleteKeyW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegDeleteKeyW([In] HKEY__* p0, [In] char* p1);
@@ -1648,270 +1624,229 @@ internal partial class Module1
     /// <summary>
     /// This counts wide characters, not bytes, and leaves out the terminator.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "lstrlenW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int lstrlenW([In] char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "CharNextW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* CharNextW([In] char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "CoTaskMemFree", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void CoTaskMemFree([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "FreeLibrary", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int FreeLibrary([In] HINSTANCE__* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "RaiseException", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void RaiseException([In] uint p0, [In] uint p1, [In] uint p2, [In] uint* p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "DeleteCriticalSection", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void DeleteCriticalSection([In, Out] _RTL_CRITICAL_SECTION* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fgx([In] std.bn* p0, [In] sbyte* p1, [In] sbyte* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fns([In] std.bn* p0, [In] std.bn* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fns([In] std.bn* p0, [In] sbyte* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fnt([In] std.bn* p0, [In] std.bn* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fnt([In] std.bn* p0, [In] sbyte* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fnt([In] std.bn* p0, [In] sbyte p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fnu([In] std.bn* p0, [In] uint p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fnv([In] std.bn* p0, [In] uint p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fnw([In] std.bn* p0, [In] sbyte* p1, [In] std.bn* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fnw([In] std.bn* p0, [In] std.bn* p1, [In] sbyte* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.cu* fnx([In] std.cu* p0, [In] std.bn* p1, [In] sbyte p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_invalid_parameter_noinfo", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.exception* fhi([In] std.exception* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "memmove_s", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int memmove_s([In, Out] void* p0, [In] uint p1, [In] void* p2, [In] uint p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.exception* fhi([In, Out] std.exception* p0, [In] sbyte** p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fny([In] std.bn* p0, [In] std.bn* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "strchr", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern sbyte* strchr([In] sbyte* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint fnz([Out] sbyte* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe extern bool foa([Out] int* p0, [Out] int* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static unsafe extern bool fob([In] std.ios_base* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int foc([In] std.ios_base* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int fod([In] std.ios_base* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int fod([In] std.ios_base* p0, [In] int p1, [In] int p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int foe([In] std.ios_base* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int foe([Out] std.ios_base* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fof([In] std.ol* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fgx([In] std.bn* p0, [In] uint p1, [In] sbyte p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fog([Out] std.dk* p0, [In] int p1, [In, MarshalAs(UnmanagedType.U1)] bool p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.da* foh([Out] std.dk* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.dm* foi([In] std.dm* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.dm* foj([In] std.dm* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.ol* fok([Out] std.ol* p0, [In] int p1, [In] int p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fol([In] std.ol* p0, [In] std.bn* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int fom([Out] std.da* p0, [In] sbyte p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fon([Out] std.da* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern sbyte foo([In] std.dk* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fop([In] std.da* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.dm* foq([Out] std.dk* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void fos([In] std.dm* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int fot([Out] std.da* p0, [In] sbyte* p1, [In] int p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern sbyte foo([Out] std.dk* p0, [In] sbyte p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool fou();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.dm* fov([Out] std.dm* p0, [In] std.bn* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.yp* fow([Out] std.yp* p0, [In] int p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "strpbrk", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern sbyte* strpbrk([In] sbyte* p0, [In] sbyte* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetCurrentThreadId", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetCurrentThreadId();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "SysStringByteLen", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint SysStringByteLen([In] char* p0);
@@ -1920,17 +1855,17 @@ internal partial class Module1
     /// The input is copied byte for byte with no conversion. The resulting length comes back from
     /// SysStringByteLen, not from SysStringLen.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "SysAllocStringByteLen", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* SysAllocStringByteLen([In] sbyte* p0, [In] uint p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "VariantCopy", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int VariantCopy([Out] tagVARIANT* p0, [In] tagVARIANT* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GlobalAlloc", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* GlobalAlloc([In] uint p0, [In] uint p1);
@@ -1939,7 +1874,7 @@ internal partial class Module1
     /// Shutdown and restart flags only work once the shutdown privilege is enabled in the process
     /// token, through the token calls below.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "ExitWindowsEx", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int ExitWindowsEx([In] uint p0, [In] uint p1);
@@ -1948,12 +1883,12 @@ internal partial class Module1
     /// A non-zero result does not mean every privilege was granted. The last error must also be
     /// checked for ERROR_NOT_ALL_ASSIGNED.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "AdjustTokenPrivileges", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int AdjustTokenPrivileges(void* p0, [In] int p1, [In] _TOKEN_PRIVILEGES* p2, [In] uint p3, [Out] _TOKEN_PRIVILEGES* p4, [Out] uint* p5);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "LookupPrivilegeValueW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int LookupPrivilegeValueW([In] char* p0, [In] char* p1, [Out] _LUID* p2);
@@ -1961,7 +1896,7 @@ internal partial class Module1
     /// <summary>
     /// The returned pseudo-handle does not need closing. Passing it to CloseHandle has no effect.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetCurrentProcess", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* GetCurrentProcess();
@@ -1969,7 +1904,7 @@ internal partial class Module1
     /// <summary>
     /// The token handle must be closed with CloseHandle after use.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "OpenProcessToken", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int OpenProcessToken([In] void* p0, uint p1, [Out] void** p2);
@@ -1977,7 +1912,7 @@ internal partial class Module1
     /// <summary>
     /// The handle must have been opened with terminate access, or this fails.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int TerminateProcess([In] void* p0, [In] uint p1);
@@ -1987,12 +1922,12 @@ internal partial class Module1
     /// returned size equals the buffer size, the list may be incomplete and the buffer should be
     /// enlarged.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("psapi.dll", EntryPoint = "EnumProcesses", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int EnumProcesses([Out] uint* p0, [In] uint p1, [Out] uint* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("psapi.dll", EntryPoint = "GetModuleBaseNameW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint GetModuleBaseNameW([In] void* p0, [In] HINSTANCE__* p1, [Out] char* p2, [In] uint p3);
@@ -2001,7 +1936,7 @@ internal partial class Module1
     /// p2 and p3 are byte counts. A 32-bit process calling this on a 64-bit process gets only part
     /// of the result.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("psapi.dll", EntryPoint = "EnumProcessModules", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int EnumProcessModules([In] void* p0, [Out] HINSTANCE__** p1, [In] uint p2, [Out] uint* p3);
@@ -2010,7 +1945,7 @@ internal partial class Module1
     /// A null result means access was denied or the process has exited. Any other result must be
     /// closed with CloseHandle.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "OpenProcess", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* OpenProcess([In] uint p0, [In] int p1, [In] uint p2);
@@ -2022,7 +1957,7 @@ internal partial class Module1
     /// <summary>
     /// The returned string must be freed with CoTaskMemFree.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("ole32.dll", EntryPoint = "StringFromIID", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int StringFromIID([In] _GUID* p0, [Out] char** p1);
@@ -2030,32 +1965,31 @@ internal partial class Module1
     /// <summary>
     /// The result string must be freed with SysFreeString.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "VarBstrCat", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int VarBstrCat([In] char* p0, [In] char* p1, [Out] char** p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "SysStringLen", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern uint SysStringLen([In] char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "SysAllocString", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* SysAllocString([In] char* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("oleaut32.dll", EntryPoint = "SysAllocStringLen", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern char* SysAllocStringLen([In] char* p0, [In] uint p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.bn* fhk([In] std.bn* p0, [In] std.bn* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("shell32.dll", EntryPoint = "ShellExecuteW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern HINSTANCE__* ShellExecuteW([In] HWND__* p0, [In] char* p1, [In] char* p2, [In] char* p3, [In] char* p4, [In] int p5);
@@ -2063,7 +1997,7 @@ internal partial class Module1
     /// <summary>
     /// The root path must end in a backslash, or the call fails.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetVolumeInformationW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetVolumeInformationW([In] char* p0, [Out] char* p1, [In] uint p2, [Out] uint* p3, [Out] uint* p4, [Out] uint* p5, [Out] char* p6, [In] uint p7);
@@ -2072,32 +2006,32 @@ internal partial class Module1
     /// The argument must be EOF or a value that fits in an unsigned char. A negative sbyte has to
     /// be converted through byte first, or the result is undefined.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "isspace", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int isspace([In] int p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "isalnum", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int isalnum([In] int p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "SetEvent", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SetEvent([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "OpenEventW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* OpenEventW([In] uint p0, [In] int p1, [In] char* p2);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("wtsapi32.dll", EntryPoint = "WTSFreeMemory", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void WTSFreeMemory([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "ConvertSidToStringSidW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int ConvertSidToStringSidW([In] void* p0, [Out] char** p1);
@@ -2105,7 +2039,7 @@ internal partial class Module1
     /// <summary>
     /// The array returned through p3 must be freed with WTSFreeMemory.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("wtsapi32.dll", EntryPoint = "WTSEnumerateProcessesW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int WTSEnumerateProcessesW([In] void* p0, [In] uint p1, [In] uint p2, [Out] _WTS_PROCESS_INFOW** p3, [Out] uint* p4);
@@ -2114,12 +2048,12 @@ internal partial class Module1
     /// On a 64-bit system, a 64-bit process reports false here. True only means the process runs
     /// under WOW64 emulation.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "IsWow64Process", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int IsWow64Process([In] void* p0, [Out] int* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegSetKeyValueA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegSetKeyValueA([In] HKEY__* p0, [In] sbyte* p1, [In] sbyte* p2, [In] uint p3, [In] void* p4, [In] uint p5);
@@ -2128,7 +2062,7 @@ internal partial class Module1
     /// p5 is in/out. On a buffer that is too small it gets the required byte count and the call
     /// returns ERROR_MORE_DATA. Strings read back are not always null-terminated.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegQueryValueExW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegQueryValueExW([In] HKEY__* p0, [In] char* p1, [In] uint* p2, [Out] uint* p3, [Out] byte* p4, [In][Out] uint* p5);
@@ -2136,27 +2070,27 @@ internal partial class Module1
     /// <summary>
     /// Passing 0 as p3 returns the number of characters needed.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetGeoInfoW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetGeoInfoW([In] int p0, [In] uint p1, [Out] char* p2, [In] int p3, [In] ushort p4);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "SendMessageW", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int SendMessageW([In] HWND__* p0, [In] uint p1, uint p2, [In] int p3);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_stricmp", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int stricmp(sbyte* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegQueryValueExA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegQueryValueExA([In] HKEY__* p0, [In] sbyte* p1, [In] uint* p2, [Out] uint* p3, [Out] byte* p4, [In][Out] uint* p5);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("advapi32.dll", EntryPoint = "RegOpenKeyExA", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int RegOpenKeyExA([In] HKEY__* p0, [In] sbyte* p1, [In] uint p2, [In] uint p3, [Out] HKEY__** p4);
@@ -2168,12 +2102,12 @@ internal partial class Module1
     /// <summary>
     /// The coordinates are in screen space and include the window frame.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "GetWindowRect", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetWindowRect([In] HWND__* p0, tagRECT* p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("user32.dll", EntryPoint = "IsWindowVisible", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int IsWindowVisible([In] HWND__* p0);
@@ -2181,7 +2115,7 @@ internal partial class Module1
     /// <summary>
     /// The buffer should hold LOCALE_NAME_MAX_LENGTH characters. A return of zero means failure.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
+    [DllImport("kernel32.dll", EntryPoint = "GetSystemDefaultLocaleName", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int GetSystemDefaultLocaleName([Out] char* p0, [In] int p1);
@@ -2190,7 +2124,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* _getFiberPtrId();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_amsg_exit", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int p0);
@@ -2199,62 +2133,54 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern void __security_init_cookie();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void foz(string p0, System.Exception p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void foz(string p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void fpa();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void fpb(System.Exception p0, System.Exception p1);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void fpc(EventHandler p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_cexit", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "__FrameUnwindFilter", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern int __FrameUnwindFilter([In] _EXCEPTION_POINTERS* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern std.locale.facet* fpe(std.locale.facet* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void fpf([In] int p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void fpg([In] int p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "abort", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void abort();
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "?terminate@@YAXXZ", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void terminate();
@@ -2263,17 +2189,17 @@ internal partial class Module1
     /// A pointer encoded here must go through _decode_pointer before use. The encoded value itself
     /// cannot be called.
     /// </summary>
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_encode_pointer", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* _encode_pointer([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_decode_pointer", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* _decode_pointer([In] void* p0);
 
-    [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [DllImport("msvcrt.dll", EntryPoint = "_encoded_null", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static unsafe extern void* _encoded_null();

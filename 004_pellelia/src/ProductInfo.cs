@@ -133,6 +133,31 @@ public abstract class ProductInfo
         get { return halfwayKey; }
         set { halfwayKey = value; }
     }
+
+    public bool IsHalfwayInstall
+    {
+        get
+        {
+            bool result = false;
+            System.Exception exception = null;
+
+            try
+            {
+                string prefix = halfwayKey;
+                // True once SilentUpgradeDone exists under the product key in HKLM. A missing key
+                // makes OpenSubKey return null, and the resulting exception is logged and reported
+                // as false.
+                result = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(prefix).GetValue("SilentUpgradeDone") != null;
+            }
+            catch (System.Exception e)
+            {
+                exception = e;
+                Logger.Instance.WriteLine(Logger.Category.ERR, "Get registry key SilentUpgradeDone failed: " + exception.ToString());
+            }
+
+            return result;
+        }
+    }
 }
 
 public class CustomzProductInfo : ProductInfo

@@ -1,10 +1,3 @@
-public enum OperationEnum
-{
-	Query,
-	Enable,
-	Disable
-}
-
 public class ClienOperation
 {
 	public ClienOperation()

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Timers;
 using System.Windows.Forms;
-using pellelia.Properties;
 using Microsoft.Win32;
 
 namespace pellelia
@@ -213,16 +212,16 @@ namespace pellelia
             // 
             // llb_Description
             // 
-            this.llb_Description.ActiveLinkColor = Utils.MyColor.ActiveLinkColor;
+            this.llb_Description.ActiveLinkColor = MyColor.ActiveLinkColor;
             this.llb_Description.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(235)))), ((int)(((byte)(235)))), ((int)(((byte)(235)))));
             this.llb_Description.Font = MyFont.Regular(10f);
-            this.llb_Description.ForeColor = Utils.MyColor.Black;
-            this.llb_Description.LinkColor = Utils.MyColor.LinkColor;
+            this.llb_Description.ForeColor = MyColor.Black;
+            this.llb_Description.LinkColor = MyColor.LinkColor;
             this.llb_Description.Location = new System.Drawing.Point((int)(DPIAware.DpiRate() * 127), (int)(DPIAware.DpiRate() * 60));
             this.llb_Description.Name = "llb_Description";
             this.llb_Description.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 320), (int)(DPIAware.DpiRate() * 120));
             this.llb_Description.TabStop = false;
-            this.llb_Description.VisitedLinkColor = Utils.MyColor.VisitedLinkColor;
+            this.llb_Description.VisitedLinkColor = MyColor.VisitedLinkColor;
             this.llb_Description.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.ClickLink);
             // 
             // btn_Ok
@@ -248,7 +247,7 @@ namespace pellelia
             // 
             this.cbx_Remind.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(235)))), ((int)(((byte)(235)))), ((int)(((byte)(235)))));
             this.cbx_Remind.Font = MyFont.Regular();
-            this.cbx_Remind.ForeColor = Utils.MyColor.Black;
+            this.cbx_Remind.ForeColor = MyColor.Black;
             this.cbx_Remind.Location = new System.Drawing.Point((int)(DPIAware.DpiRate() * 30), (int)(DPIAware.DpiRate() * 180));
             this.cbx_Remind.Name = "cbx_Remind";
             this.cbx_Remind.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 172), (int)(DPIAware.DpiRate() * 26));

@@ -9,7 +9,7 @@ namespace pellelia
             this.dlb_Title = new pellelia.DrawLabel();
             this.dlb_Description = new pellelia.DrawLabel();
             this.dim_Illustration = new pellelia.DrawImage();
-            this.btn_Next = new pellelia.CMyButton();
+            this.btn_Next = new CMyButton();
             this.dim_Checkbox = new pellelia.DrawImage();
             this.tmr_CheckboxAnimate = new System.Timers.Timer();
             this.pbt_Android = new pellelia.PlatformButton();
@@ -26,8 +26,8 @@ namespace pellelia
             this.dim_TabletPhoto = new pellelia.DrawImage();
             this.dim_NotebookPhoto = new pellelia.DrawImage();
             this.dim_Mask = new pellelia.DrawImage();
-            this.btn_Show = new pellelia.CMyButton();
-            this.btn_Experience = new pellelia.CMyButton();
+            this.btn_Show = new CMyButton();
+            this.btn_Experience = new CMyButton();
             this.tmr_UploadAnimate = new System.Timers.Timer();
             this.SuspendLayout();
             // 
@@ -35,7 +35,7 @@ namespace pellelia
             // 
             this.dlb_Title.Alignment = System.Drawing.StringAlignment.Near;
             this.dlb_Title.Font = ((System.Drawing.Font)(MyFont.Bold(14)));
-            this.dlb_Title.ForeColor = pellelia.MyColor.Black;
+            this.dlb_Title.ForeColor = MyColor.Black;
             this.dlb_Title.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_Title.Location = new System.Drawing.Point((int)(DPIAware.DpiRate() * 30), (int)(DPIAware.DpiRate() * 20));
             this.dlb_Title.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 670), (int)(DPIAware.DpiRate() * 40));
@@ -45,7 +45,7 @@ namespace pellelia
             // 
             this.dlb_Description.Alignment = System.Drawing.StringAlignment.Near;
             this.dlb_Description.Font = ((System.Drawing.Font)(MyFont.Regular(14)));
-            this.dlb_Description.ForeColor = pellelia.MyColor.Black;
+            this.dlb_Description.ForeColor = MyColor.Black;
             this.dlb_Description.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_Description.Location = new System.Drawing.Point((int)(DPIAware.DpiRate() * 245), (int)(DPIAware.DpiRate() * 240));
             this.dlb_Description.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 400), (int)(DPIAware.DpiRate() * 30));
@@ -66,7 +66,7 @@ namespace pellelia
             this.btn_Next.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 120), (int)(DPIAware.DpiRate() * 28));
             this.btn_Next.TabIndex = 1;
             this.btn_Next.Text = LocalizedText.Next;
-            this.btn_Next.OnClickedEvent += new pellelia.CMyButton.OnClickedHandler(this.btn_Next_Click);
+            this.btn_Next.OnClickedEvent += new CMyButton.OnClickedHandler(this.btn_Next_Click);
             // 
             // dim_Checkbox
             // 
@@ -99,7 +99,7 @@ namespace pellelia
             // 
             this.dlb_Download.Alignment = System.Drawing.StringAlignment.Near;
             this.dlb_Download.Font = ((System.Drawing.Font)(MyFont.Regular(10)));
-            this.dlb_Download.ForeColor = pellelia.MyColor.Black;
+            this.dlb_Download.ForeColor = MyColor.Black;
             this.dlb_Download.LineAlignment = System.Drawing.StringAlignment.Near;
             this.dlb_Download.Location = new System.Drawing.Point((int)(DPIAware.DpiRate() * 30), (int)(DPIAware.DpiRate() * 70));
             this.dlb_Download.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 670), (int)(DPIAware.DpiRate() * 35));
@@ -109,7 +109,7 @@ namespace pellelia
             // 
             this.dlb_AppName.Alignment = System.Drawing.StringAlignment.Near;
             this.dlb_AppName.Font = ((System.Drawing.Font)(MyFont.Regular(12)));
-            this.dlb_AppName.ForeColor = pellelia.MyColor.Black;
+            this.dlb_AppName.ForeColor = MyColor.Black;
             this.dlb_AppName.LineAlignment = System.Drawing.StringAlignment.Near;
             this.dlb_AppName.Location = new System.Drawing.Point((int)(DPIAware.DpiRate() * 520), (int)(DPIAware.DpiRate() * 367));
             this.dlb_AppName.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 180), (int)(DPIAware.DpiRate() * 25));
@@ -191,7 +191,7 @@ namespace pellelia
             this.btn_Show.TabIndex = 2;
             this.btn_Show.Text = LocalizedText.CheckClearfiPhoto;
             this.btn_Show.Visible = false;
-            this.btn_Show.OnClickedEvent += new pellelia.CMyButton.OnClickedHandler(this.btn_Show_Click);
+            this.btn_Show.OnClickedEvent += new CMyButton.OnClickedHandler(this.btn_Show_Click);
             // 
             // btn_Experience
             // 
@@ -203,7 +203,7 @@ namespace pellelia
             this.btn_Experience.TabIndex = 3;
             this.btn_Experience.Text = LocalizedText.ExperienceOthers;
             this.btn_Experience.Visible = false;
-            this.btn_Experience.OnClickedEvent += new pellelia.CMyButton.OnClickedHandler(this.btn_Experience_Click);
+            this.btn_Experience.OnClickedEvent += new CMyButton.OnClickedHandler(this.btn_Experience_Click);
             // 
             // tmr_UploadAnimate
             // 
@@ -213,7 +213,7 @@ namespace pellelia
             // 
             // PicStreamTourPanel
             // 
-            this.BackColor = pellelia.MyColor.BackColor;
+            this.BackColor = MyColor.BackColor;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
             this.Controls.Add(this.btn_Next);
             this.Controls.Add(this.btn_Show);

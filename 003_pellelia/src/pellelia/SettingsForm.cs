@@ -167,7 +167,7 @@ namespace pellelia
 
                         AsyncOperations.Instance.Logout();
                         Point location = this.Location;
-                        if ((int)DialogResult.OK == CMyMessageBox.Show(LocalizedText.ReceiveUnlinkedMessage, LocalizedText.ReceiveUnlinkedTitle, pellelia.DlgIconType.info, pellelia.DialogType.normal, false, location, MsgBoxBtnType.MBBT_ONLYOK))
+                        if (DialogResult.OK == CMyMessageBox.Show(LocalizedText.ReceiveUnlinkedMessage, LocalizedText.ReceiveUnlinkedTitle, pellelia.DlgIconType.info, pellelia.DialogType.normal, false, location, MsgBoxBtnType.MBBT_ONLYOK))
                         {
                             ShowSetup();
                         }

@@ -108,25 +108,25 @@ namespace pellelia
             this.dlb_AlririoApplicationDescription = new pellelia.DrawLabel();
             this.cbx_Remind = new pellelia.MyCheckBox();
             this.lbl_Remind = new System.Windows.Forms.Label();
-            this.btn_SignUp = new pellelia.CMyButton(CMyButton.Style.Highlighted);
-            this.btn_SignIn = new pellelia.CMyButton(CMyButton.Style.Normal);
+            this.btn_SignUp = new CMyButton(CMyButton.Style.Highlighted);
+            this.btn_SignIn = new CMyButton(CMyButton.Style.Normal);
             this.llb_SignUp = new System.Windows.Forms.LinkLabel();
             this.SuspendLayout();
             // 
             // dlb_Title
             // 
             this.dlb_Title.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_Title.Font = pellelia.MyFont.ItalicBold((float)(22F));
-            this.dlb_Title.ForeColor = pellelia.MyColor.Green;
+            this.dlb_Title.Font = MyFont.ItalicBold((float)(22F));
+            this.dlb_Title.ForeColor = MyColor.Green;
             this.dlb_Title.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_Title.Location = new System.Drawing.Point((int)(30 * DPIAware.DpiRate()), (int)(41 * DPIAware.DpiRate()));
             this.dlb_Title.Size = new System.Drawing.Size((int)(670 * DPIAware.DpiRate()), (int)(34 * DPIAware.DpiRate()));
-            this.dlb_Title.Text = pellelia.LocalizedText.WelcomeTitle;
+            this.dlb_Title.Text = LocalizedText.WelcomeTitle;
             // 
             // dlb_Brand
             // 
             this.dlb_Brand.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_Brand.Font = pellelia.MyFont.ItalicBold((float)(10F));
+            this.dlb_Brand.Font = MyFont.ItalicBold((float)(10F));
             this.dlb_Brand.ForeColor = System.Drawing.Color.FromArgb(78,105,8);
             this.dlb_Brand.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_Brand.Location = new System.Drawing.Point((int)(30 * DPIAware.DpiRate()), (int)(83 * DPIAware.DpiRate()));
@@ -137,67 +137,67 @@ namespace pellelia
             // dlb_AlririoInformationTitle
             // 
             this.dlb_AlririoInformationTitle.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_AlririoInformationTitle.Font = pellelia.MyFont.Bold((float)(12F));
-            this.dlb_AlririoInformationTitle.ForeColor = pellelia.MyColor.Green;
+            this.dlb_AlririoInformationTitle.Font = MyFont.Bold((float)(12F));
+            this.dlb_AlririoInformationTitle.ForeColor = MyColor.Green;
             this.dlb_AlririoInformationTitle.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_AlririoInformationTitle.Location = new System.Drawing.Point((int)(490 * DPIAware.DpiRate()), (int)(130 * DPIAware.DpiRate()));
             this.dlb_AlririoInformationTitle.Size = new System.Drawing.Size((int)(200 * DPIAware.DpiRate()), (int)(20 * DPIAware.DpiRate()));
-            this.dlb_AlririoInformationTitle.Text = pellelia.LocalizedText.WelcomeAlririoInformationTitle;
+            this.dlb_AlririoInformationTitle.Text = LocalizedText.WelcomeAlririoInformationTitle;
 
             // 
             // dlb_AlririoInformationDescription
             // 
             this.dlb_AlririoInformationDescription.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_AlririoInformationDescription.Font = pellelia.MyFont.Regular((float)(12F));
-            this.dlb_AlririoInformationDescription.ForeColor = pellelia.MyColor.Gray;
+            this.dlb_AlririoInformationDescription.Font = MyFont.Regular((float)(12F));
+            this.dlb_AlririoInformationDescription.ForeColor = MyColor.Gray;
             this.dlb_AlririoInformationDescription.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_AlririoInformationDescription.Location = new System.Drawing.Point((int)(490 * DPIAware.DpiRate()), (int)(145 * DPIAware.DpiRate()));
             this.dlb_AlririoInformationDescription.Size = new System.Drawing.Size((int)(200 * DPIAware.DpiRate()), (int)(80 * DPIAware.DpiRate()));
-            this.dlb_AlririoInformationDescription.Text = pellelia.LocalizedText.WelcomeAlririoInformationDescription;
+            this.dlb_AlririoInformationDescription.Text = LocalizedText.WelcomeAlririoInformationDescription;
 
             // 
             // dlb_WarrantyServiceTitle
             // 
             this.dlb_WarrantyServiceTitle.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_WarrantyServiceTitle.Font = pellelia.MyFont.Bold((float)(12F));
-            this.dlb_WarrantyServiceTitle.ForeColor = pellelia.MyColor.Green;
+            this.dlb_WarrantyServiceTitle.Font = MyFont.Bold((float)(12F));
+            this.dlb_WarrantyServiceTitle.ForeColor = MyColor.Green;
             this.dlb_WarrantyServiceTitle.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_WarrantyServiceTitle.Location = new System.Drawing.Point((int)(490 * DPIAware.DpiRate()), (int)(265 * DPIAware.DpiRate()));
             this.dlb_WarrantyServiceTitle.Size = new System.Drawing.Size((int)(200 * DPIAware.DpiRate()), (int)(20 * DPIAware.DpiRate()));
-            this.dlb_WarrantyServiceTitle.Text = pellelia.LocalizedText.WelcomeWarrantyServiceTitle;
+            this.dlb_WarrantyServiceTitle.Text = LocalizedText.WelcomeWarrantyServiceTitle;
 
             // 
             // dlb_WarrantyServiceDescription
             // 
             this.dlb_WarrantyServiceDescription.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_WarrantyServiceDescription.Font = pellelia.MyFont.Regular((float)(12F));
-            this.dlb_WarrantyServiceDescription.ForeColor = pellelia.MyColor.Gray;
+            this.dlb_WarrantyServiceDescription.Font = MyFont.Regular((float)(12F));
+            this.dlb_WarrantyServiceDescription.ForeColor = MyColor.Gray;
             this.dlb_WarrantyServiceDescription.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_WarrantyServiceDescription.Location = new System.Drawing.Point((int)(490 * DPIAware.DpiRate()), (int)(280 * DPIAware.DpiRate()));
             this.dlb_WarrantyServiceDescription.Size = new System.Drawing.Size((int)(200 * DPIAware.DpiRate()), (int)(80 * DPIAware.DpiRate()));
-            this.dlb_WarrantyServiceDescription.Text = pellelia.LocalizedText.WelcomeWarrantyServiceDescription;
+            this.dlb_WarrantyServiceDescription.Text = LocalizedText.WelcomeWarrantyServiceDescription;
 
             // 
             // dlb_AlririoApplicationTitle
             // 
             this.dlb_AlririoApplicationTitle.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_AlririoApplicationTitle.Font = pellelia.MyFont.Bold((float)(12F));
-            this.dlb_AlririoApplicationTitle.ForeColor = pellelia.MyColor.Green;
+            this.dlb_AlririoApplicationTitle.Font = MyFont.Bold((float)(12F));
+            this.dlb_AlririoApplicationTitle.ForeColor = MyColor.Green;
             this.dlb_AlririoApplicationTitle.LineAlignment = System.Drawing.StringAlignment.Center;
             this.dlb_AlririoApplicationTitle.Location = new System.Drawing.Point((int)(50 * DPIAware.DpiRate()), (int)(270 * DPIAware.DpiRate()));
             this.dlb_AlririoApplicationTitle.Size = new System.Drawing.Size((int)(200 * DPIAware.DpiRate()), (int)(20 * DPIAware.DpiRate()));
-            this.dlb_AlririoApplicationTitle.Text = pellelia.LocalizedText.RemoteFilesTutorialTitle;
+            this.dlb_AlririoApplicationTitle.Text = LocalizedText.RemoteFilesTutorialTitle;
 
             // 
             // dlb_AlririoApplicationDescription
             // 
             this.dlb_AlririoApplicationDescription.Alignment = System.Drawing.StringAlignment.Near;
-            this.dlb_AlririoApplicationDescription.Font = pellelia.MyFont.Regular((float)(12F));
-            this.dlb_AlririoApplicationDescription.ForeColor = pellelia.MyColor.Gray;
+            this.dlb_AlririoApplicationDescription.Font = MyFont.Regular((float)(12F));
+            this.dlb_AlririoApplicationDescription.ForeColor = MyColor.Gray;
             this.dlb_AlririoApplicationDescription.LineAlignment = System.Drawing.StringAlignment.Near;
             this.dlb_AlririoApplicationDescription.Location = new System.Drawing.Point((int)(50 * DPIAware.DpiRate()), (int)(295 * DPIAware.DpiRate()));
             this.dlb_AlririoApplicationDescription.Size = new System.Drawing.Size((int)(320 * DPIAware.DpiRate()), (int)(82 * DPIAware.DpiRate()));
-            this.dlb_AlririoApplicationDescription.Text = pellelia.LocalizedText.WelcomeAlririoApplicationDescription;
+            this.dlb_AlririoApplicationDescription.Text = LocalizedText.WelcomeAlririoApplicationDescription;
 
             //
             // cbx_Remind
@@ -214,8 +214,8 @@ namespace pellelia
             //
             this.lbl_Remind.AutoSize = true;
             this.lbl_Remind.BackColor = System.Drawing.Color.Transparent;
-            this.lbl_Remind.Font = pellelia.MyFont.SemiBold();
-            this.lbl_Remind.ForeColor = pellelia.MyColor.Black;
+            this.lbl_Remind.Font = MyFont.SemiBold();
+            this.lbl_Remind.ForeColor = MyColor.Black;
             this.lbl_Remind.Location = new System.Drawing.Point(cbx_Remind.Right, cbx_Remind.Top);
             this.lbl_Remind.Name = "lbl_Remind";
             this.lbl_Remind.Size = new System.Drawing.Size((int)(450 * DPIAware.DpiRate()), (int)(18 * DPIAware.DpiRate()));
@@ -226,8 +226,8 @@ namespace pellelia
             // 
             // btn_SignUp
             // 
-            this.btn_SignUp.Font = pellelia.MyFont.Bold((float)(9.5F));
-            this.btn_SignUp.ForeColor = pellelia.MyColor.Green;
+            this.btn_SignUp.Font = MyFont.Bold((float)(9.5F));
+            this.btn_SignUp.ForeColor = MyColor.Green;
             this.btn_SignUp.Location = new System.Drawing.Point((int)(64 * DPIAware.DpiRate()), (int)(450 * DPIAware.DpiRate()));
             this.btn_SignUp.Name = "btn_SignUp";
             this.btn_SignUp.Size = new System.Drawing.Size((int)(270 * DPIAware.DpiRate()), (int)(40 * DPIAware.DpiRate()));
@@ -237,8 +237,8 @@ namespace pellelia
             // 
             // btn_SignIn
             // 
-            this.btn_SignIn.Font = pellelia.MyFont.Bold((float)(9.5F));
-            this.btn_SignIn.ForeColor = pellelia.MyColor.Black;
+            this.btn_SignIn.Font = MyFont.Bold((float)(9.5F));
+            this.btn_SignIn.ForeColor = MyColor.Black;
             this.btn_SignIn.Location = new System.Drawing.Point((int)(396 * DPIAware.DpiRate()), (int)(450 * DPIAware.DpiRate()));
             this.btn_SignIn.Name = "btn_SignIn";
             this.btn_SignIn.Size = new System.Drawing.Size((int)(270 * DPIAware.DpiRate()), (int)(40 * DPIAware.DpiRate()));
@@ -248,22 +248,22 @@ namespace pellelia
             // 
             // llb_SignUp
             // 
-            this.llb_SignUp.BackColor = pellelia.MyColor.BackColor;
-            this.llb_SignUp.Font = pellelia.MyFont.Bold((float)(12F));
-            this.llb_SignUp.ForeColor = pellelia.MyColor.Black;
-            this.llb_SignUp.LinkColor = pellelia.MyColor.LinkColor;
+            this.llb_SignUp.BackColor = MyColor.BackColor;
+            this.llb_SignUp.Font = MyFont.Bold((float)(12F));
+            this.llb_SignUp.ForeColor = MyColor.Black;
+            this.llb_SignUp.LinkColor = MyColor.LinkColor;
             this.llb_SignUp.Location = new System.Drawing.Point((int)(64 * DPIAware.DpiRate()), (int)(450 * DPIAware.DpiRate()));
             this.llb_SignUp.Name = "llb_SignUp";
             this.llb_SignUp.Size = new System.Drawing.Size((int)(270 * DPIAware.DpiRate()), (int)(40 * DPIAware.DpiRate()));
             this.llb_SignUp.TabIndex = 2;
-            this.llb_SignUp.Text = pellelia.LocalizedText.HowSignup;
+            this.llb_SignUp.Text = LocalizedText.HowSignup;
             this.llb_SignUp.TextAlign = ContentAlignment.MiddleCenter;
             this.llb_SignUp.LinkClicked += ClickLink;
             // 
             // WelcomePanel
             // 
-            this.BackColor = pellelia.MyColor.BackColor;
-            this.BackgroundImage = pellelia.ImageResourceManager.GetImage("ic_tutorials_preview");
+            this.BackColor = MyColor.BackColor;
+            this.BackgroundImage = ImageResourceManager.GetImage("ic_tutorials_preview");
             this.BackgroundImageLayout = ImageLayout.None;
             this.Controls.Add(this.cbx_Remind);
             this.Controls.Add(this.lbl_Remind);

@@ -15,6 +15,7 @@ using Microsoft.Win32.TaskScheduler;
 using System.Linq;
 using Jayrock.Json.Conversion;
 using WUApiLib; 
+using LocalDevice.Common;
 using System.Resources;
 
 #pragma warning disable 0618

@@ -1,5 +1,4 @@
 namespace pellelia {
-    using pellelia.My.Resources;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -46,8 +46,8 @@ namespace pellelia
             this.lbl_Email = new System.Windows.Forms.Label();
             this.tbx_Comment = new System.Windows.Forms.TextBox();
             this.lbl_Comment = new System.Windows.Forms.Label();
-            this.btn_Submit = new pellelia.CMyButton();
-            this.btn_Cancel = new pellelia.CMyButton();
+            this.btn_Submit = new CMyButton();
+            this.btn_Cancel = new CMyButton();
             this.pbx_Close = new System.Windows.Forms.PictureBox();
             this.lbl_Title = new System.Windows.Forms.Label();
             this.tbx_Email = new System.Windows.Forms.TextBox();
@@ -174,7 +174,7 @@ namespace pellelia
             // pbx_Close
             // 
             this.pbx_Close.BackColor = System.Drawing.Color.Transparent;
-            this.pbx_Close.BackgroundImage = global::pellelia.ImageResourceManager.GetImage("send_feedback_close_n");
+            this.pbx_Close.BackgroundImage = global::ImageResourceManager.GetImage("send_feedback_close_n");
             this.pbx_Close.Location = new System.Drawing.Point(372, 3);
             this.pbx_Close.Name = "pbx_Close";
             this.tlp_All.SetRowSpan(this.pbx_Close, 2);

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace pellelia
 {
-	public class MyCheckBox : System.Windows.Forms.UserControl
+	public partial class MyCheckBox : System.Windows.Forms.UserControl
 	{
 		public  System.Action<bool> OnCheckChanged;
 		

@@ -6,7 +6,7 @@ namespace pellelia
         private System.Windows.Forms.PictureBox pbx_Close;
         private System.Windows.Forms.Label lbl_Password;
         private System.Windows.Forms.TextBox tbx_Password;
-        private pellelia.CMyButton btn_RegisterProduct;
+        private CMyButton btn_RegisterProduct;
         
         private System.ComponentModel.IContainer components = null;
 
@@ -25,7 +25,7 @@ namespace pellelia
             this.pbx_Close = new System.Windows.Forms.PictureBox();
             this.lbl_Password = new System.Windows.Forms.Label();
             this.tbx_Password = new System.Windows.Forms.TextBox();
-            this.btn_RegisterProduct = new pellelia.CMyButton();
+            this.btn_RegisterProduct = new CMyButton();
             this.SuspendLayout();
             // 
             // lbl_Title
@@ -83,7 +83,7 @@ namespace pellelia
             this.btn_RegisterProduct.TabIndex = 2;
             this.btn_RegisterProduct.Text = "Register Product";
             this.btn_RegisterProduct.UseVisualStyleBackColor = true;
-            this.btn_RegisterProduct.OnClickedEvent += new pellelia.CMyButton.OnClickedHandler(this.btn_RegisterProduct_Click);
+            this.btn_RegisterProduct.OnClickedEvent += new CMyButton.OnClickedHandler(this.btn_RegisterProduct_Click);
             // 
             // PasswordChange
             // 

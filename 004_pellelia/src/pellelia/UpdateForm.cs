@@ -250,7 +250,7 @@ namespace pellelia
                                 if (mbClosePressed || mbStopPressed)
                                 {
                                     IntPtr thisHandle = this.Handle;
-                                    ManagedPInvoke.Module1.SetForegroundWindow(thisHandle.ToInt32());
+                                    Module1.SetForegroundWindow(thisHandle.ToInt32());
                                     State_Waiting();
                                 }
                                 else
@@ -262,7 +262,7 @@ namespace pellelia
                             {
                                 mbNetworkDisconnected = false;
                                 IntPtr thisHandle = this.Handle;
-                                ManagedPInvoke.Module1.SetForegroundWindow(thisHandle.ToInt32());
+                                Module1.SetForegroundWindow(thisHandle.ToInt32());
                                 State_Waiting();
                             }
                         }
@@ -276,7 +276,7 @@ namespace pellelia
                                     CMyMessageBox.Show(LocalizedText.MsgUpdateIsCancel, DlgIconType.info, MsgBoxBtnType.Ok, this);
                                 }
                                 IntPtr thisHandle = this.Handle;
-                                ManagedPInvoke.Module1.SetForegroundWindow(thisHandle.ToInt32());
+                                Module1.SetForegroundWindow(thisHandle.ToInt32());
                             }
                             else
                             {
@@ -301,7 +301,7 @@ namespace pellelia
 									}
                                 }
                                 IntPtr thisHandle = this.Handle;
-                                ManagedPInvoke.Module1.SetForegroundWindow(thisHandle.ToInt32());
+                                Module1.SetForegroundWindow(thisHandle.ToInt32());
                             }
                             State_Waiting();
                         }
@@ -782,7 +782,7 @@ namespace pellelia
                 }
 
                 iRet = CcdManager.Instance.InitialUpdater("a5ad0b17-f34d-49be-a157-c8b3d52acd13", szInstalledVersion);
-                ManagedPInvoke.Module1.Sleep(500);
+                Module1.Sleep(500);
 				iRet = CcdManager.Instance.CheckUpdate("a5ad0b17-f34d-49be-a157-c8b3d52acd13", UtilFuncs.GetInstalledVersion("a5ad0b17-f34d-49be-a157-c8b3d52acd13"), new UpdateInfo(), true);
                 if(-9611 == iRet && !mSilent)
                 {
@@ -1866,7 +1866,7 @@ namespace pellelia
         protected void OnHScrollChanged(object sender, System.EventArgs args)
         {
             int hHandle = mEULAText.Handle.ToInt32();
-            int iPos = ManagedPInvoke.Module1.GetScrollPos(hHandle, 1);
+            int iPos = Module1.GetScrollPos(hHandle, 1);
             Debug.WriteLine("scroll : " + iPos.ToString());
         }
 
@@ -2071,9 +2071,9 @@ namespace pellelia
             {
                 TopMost = true;
                 IntPtr thisHandle = this.Handle;
-                ManagedPInvoke.Module1.ShowWindow(thisHandle.ToInt32(), /*SW_RESTORE*/9);
+                Module1.ShowWindow(thisHandle.ToInt32(), /*SW_RESTORE*/9);
                 thisHandle = this.Handle;
-                ManagedPInvoke.Module1.SetForegroundWindow(thisHandle.ToInt32());
+                Module1.SetForegroundWindow(thisHandle.ToInt32());
                 TopMost = false;
             }
 

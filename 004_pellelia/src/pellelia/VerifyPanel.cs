@@ -56,8 +56,8 @@ namespace pellelia
             this.lbl_Email = new System.Windows.Forms.Label();
             this.lbl_Notice = new System.Windows.Forms.Label();
             this.llb_Resend = new System.Windows.Forms.LinkLabel();
-            this.btn_Back = new pellelia.CMyButton();
-            this.btn_Next = new pellelia.CMyButton();
+            this.btn_Back = new CMyButton();
+            this.btn_Next = new CMyButton();
             this.tlp_All.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbx_Illustration)).BeginInit();
             this.SuspendLayout();
@@ -145,7 +145,7 @@ namespace pellelia
             this.btn_Back.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 120), (int)(DPIAware.DpiRate() * 28));
             this.btn_Back.TabIndex = 2;
             this.btn_Back.Text = LocalizedText.Previous;
-            this.btn_Back.OnClickedEvent += new pellelia.CMyButton.OnClickedHandler(this.btn_Back_Click);
+            this.btn_Back.OnClickedEvent += new CMyButton.OnClickedHandler(this.btn_Back_Click);
             // 
             // btn_Next
             // 
@@ -156,7 +156,7 @@ namespace pellelia
             this.btn_Next.Size = new System.Drawing.Size((int)(DPIAware.DpiRate() * 120), (int)(DPIAware.DpiRate() * 28));
             this.btn_Next.TabIndex = 3;
             this.btn_Next.Text = LocalizedText.Next;
-            this.btn_Next.OnClickedEvent += new pellelia.CMyButton.OnClickedHandler(this.btn_Next_Click);
+            this.btn_Next.OnClickedEvent += new CMyButton.OnClickedHandler(this.btn_Next_Click);
             // 
             // VerifyPanel
             // 

@@ -58,8 +58,8 @@ namespace pellelia
             this.lbGenSettingSavingMode = new System.Windows.Forms.Label();
             this.ckGenSettingPWR = new pellelia.MyCheckBox();
             this.lbGenSettingDesc = new System.Windows.Forms.Label();
-            this.btnGenSettingOK = new pellelia.CMyButton();
-			this.btnGenSettingCancel = new pellelia.CMyButton();
+            this.btnGenSettingOK = new CMyButton();
+			this.btnGenSettingCancel = new CMyButton();
 			((System.ComponentModel.ISupportInitialize)(this.picGenSettingClose)).BeginInit();
 			this.SuspendLayout();
 			// 

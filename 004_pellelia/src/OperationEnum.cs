@@ -1,0 +1,6 @@
+public enum OperationEnum
+{
+	Query,
+	Enable,
+	Disable
+}

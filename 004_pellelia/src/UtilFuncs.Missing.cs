@@ -1,0 +1,183 @@
+using System;
+
+/// <summary>
+/// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
+/// issue says so with that issue's tag.
+/// </summary>
+public partial class UtilFuncs
+{
+    public static bool Is64bit()
+    {
+        return Environment.Is64BitOperatingSystem;
+    }
+
+    public static int OperateCcdbyService(CCDMonSrv.REQTYPE operation, string szCaller, bool value)
+    {
+        throw new NotImplementedException("[client-operation]");
+    }
+
+    public static void EnableBIOSWakeUpByCCDMonSrv()
+    {
+        throw new NotImplementedException("[client-operation]");
+    }
+
+    public static int CheckDT()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static void CreateDeskTopAccountTag()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static void SyncCloudTag()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static void UpdateNSERemoteFilesDeviceStatus()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static void NotifyCloudAgentToReCommitAll()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static string GetToSLink()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static string GetPPLink()
+    {
+        throw new NotImplementedException("[ccd]");
+    }
+
+    public static void CreateShortcutInInExplorer()
+    {
+        throw new NotImplementedException("[main-window]");
+    }
+
+    public static bool IsProductRegistered()
+    {
+        throw new NotImplementedException("[main-window]");
+    }
+
+    public static bool IsOfficeVersionSupport(string app, string version)
+    {
+        throw new NotImplementedException("[main-window]");
+    }
+
+    public static int IsOfficeStarterOrHomeStudent(string app)
+    {
+        throw new NotImplementedException("[main-window]");
+    }
+
+    public static bool IsRegistryAddInEnabled(int hive, bool wow64, string key, OperationEnum operation)
+    {
+        throw new NotImplementedException("[main-window]");
+    }
+
+    public static string GetLanguageCode()
+    {
+        throw new NotImplementedException("[feedback-help]");
+    }
+
+    public static string GetThreeLetterLanguageCode()
+    {
+        throw new NotImplementedException("[feedback-help]");
+    }
+
+    public static string GetInstallPath()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static string GetInstalledVersion(string guid)
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool IsOldSkipVersion(string version)
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static void SetSkipVersion(string version)
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool IsProductInstalledReal(string guid)
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool IsAlririoCloudRunning()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool IsAlririoVideoPlayerRunning()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool IsWindowUpdating()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool IsSomeMsiRunning()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static string GetAlririoDocsExePath()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static string GetAlririoPhotoExePath()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static string GetAlririoMediaExePath()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static string GetAlririoRemoteFilesExePath()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static string GetAlririoVideoPlayerExePath()
+    {
+        throw new NotImplementedException("[updater]");
+    }
+
+    public static bool AonfsDriverInMemory()
+    {
+        throw new NotImplementedException("[cloud-node]");
+    }
+
+    public static bool LaunchVDriveInstallerByService(string commandLine)
+    {
+        throw new NotImplementedException("[cloud-node]");
+    }
+
+    public static bool ProcessOwnedByUser(int processId)
+    {
+        throw new NotImplementedException("[cloud-node]");
+    }
+
+    public static string GetWLanProfilebyService(Guid interfaceGuid)
+    {
+        throw new NotImplementedException("[cloud-node]");
+    }
+}
