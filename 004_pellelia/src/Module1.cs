@@ -224,7 +224,7 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern int CCDMonSrv_initClient();
+    public static partial int CCDMonSrv_initClient();
 
     /// <summary>
     /// ShowWindowAsync only posts the request, so it does not block when the target window's thread
@@ -540,23 +540,23 @@ internal partial class Module1
     /// </summary>
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe extern uint CCDMonSrv_sendRequest(CCDMonSrv.REQINPUT* p0, CCDMonSrv.REQOUTPUT* p1);
+    public static unsafe partial uint CCDMonSrv_sendRequest(CCDMonSrv.REQINPUT* p0, CCDMonSrv.REQOUTPUT* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe extern void fhl(CCDMonSrv.REQOUTPUT* p0);
+    public static unsafe partial void fhl(CCDMonSrv.REQOUTPUT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe extern CCDMonSrv.REQOUTPUT* fhm(CCDMonSrv.REQOUTPUT* p0);
+    public static unsafe partial CCDMonSrv.REQOUTPUT* fhm(CCDMonSrv.REQOUTPUT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe extern void fhn(CCDMonSrv.REQINPUT* p0);
+    public static unsafe partial void fhn(CCDMonSrv.REQINPUT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    public static unsafe extern CCDMonSrv.REQINPUT* fho(CCDMonSrv.REQINPUT* p0);
+    public static unsafe partial CCDMonSrv.REQINPUT* fho(CCDMonSrv.REQINPUT* p0);
 
     [DllImport("msvcrt.dll", EntryPoint = "??2@YAPAXI@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

@@ -11,14 +11,29 @@ public partial class UtilFuncs
         return Environment.Is64BitOperatingSystem;
     }
 
-    public static int OperateCcdbyService(CCDMonSrv.REQTYPE operation, string szCaller, bool value)
+    /// <summary>
+    /// Sends the request to the CCD monitor service; value is the IOAC option of EnableIoac. The
+    /// service's result, or -1 when no service answers.
+    /// </summary>
+    public static unsafe int OperateCcdbyService(CCDMonSrv.REQTYPE operation, string szCaller, bool value)
     {
-        throw new NotImplementedException("[client-operation]");
+        CCDMonSrv.REQINPUT input;
+        CCDMonSrv.REQOUTPUT output;
+        Module1.fho(&input);
+        Module1.fhm(&output);
+        Module1.SetRequestType(&input, operation);
+        if (operation == CCDMonSrv.REQTYPE.EnableIoac)
+            Module1.SetIoacOption(&input, (CCDMonSrv.IOAC_OPTION)Convert.ToInt32(value));
+        int result = Module1.CCDMonSrv_sendRequest(&input, &output) == 0 ? (int)Module1.GetResult(&output) : -1;
+        Module1.fhl(&output);
+        Module1.fhn(&input);
+        Logger.Instance.WriteLine("OperateCcdbyService " + operation + " by " + szCaller + ": " + result);
+        return result;
     }
 
     public static void EnableBIOSWakeUpByCCDMonSrv()
     {
-        throw new NotImplementedException("[client-operation]");
+        OperateCcdbyService(CCDMonSrv.REQTYPE.EnableIoac, "EnableBIOSWakeUpByCCDMonSrv", true);
     }
 
     public static int CheckDT()

@@ -1,5 +1,8 @@
 // Stands in for the CCD monitor service's client protocol (namespace CCDMonSrv): the request and
-// response messages, reached only through pointers, and the enums the code names.
+// response messages, reached only through pointers and sized for the fields Module1's accessors
+// reach (the request's has-bits at 64, the response's result at 12), and the enums the code names.
+using System.Runtime.InteropServices;
+
 namespace CCDMonSrv
 {
     public enum REQTYPE
@@ -19,6 +22,9 @@ namespace CCDMonSrv
     public enum RESULT { }
     public enum IOAC_OPTION { }
 
+    [StructLayout(LayoutKind.Sequential, Size = 68)]
     public partial struct REQINPUT { }
+
+    [StructLayout(LayoutKind.Sequential, Size = 16)]
     public partial struct REQOUTPUT { }
 }
