@@ -1,12 +1,13 @@
 #!/bin/sh
 # Starts one of the built programs under Mono and Xvfb with a machine of its own in RUNDIR:
-# home, temp, registry, %SystemDrive% (C) and %SystemRoot% (C/Windows, with the msiexec stand-in).
+# home, temp, registry, %SystemDrive% (C, with its OEM folder oem) and %SystemRoot% (C/Windows,
+# with the msiexec stand-in).
 # With no DISPLAY it starts an Xvfb of its own.
 #   ./run.sh RUNDIR out/Setup/Setup.exe [ARGS...]
 set -e
 run=$(mkdir -p "$1" && cd "$1" && pwd); shift
 here=$(cd "$(dirname "$0")" && pwd)
-mkdir -p "$run/home" "$run/temp" "$run/registry" "$run/C/Windows"
+mkdir -p "$run/home" "$run/temp" "$run/registry" "$run/C/Windows" "$run/C/oem"
 cp -r "$here/out/Windows/." "$run/C/Windows/"
 export HOME="$run/home" TEMP="$run/temp" TMP="$run/temp" MONO_REGISTRY_PATH="$run/registry" \
        XDG_CONFIG_HOME="$run/home/.config" XDG_DATA_HOME="$run/home/.local/share" \

@@ -2987,6 +2987,9 @@ namespace Setup
 
                         Log(@"Copy " + szClientOperationPath + " to " + szSource + @"ClientOperation.dll");
                         System.IO.File.Copy(szClientOperationPath, szSource + @"ClientOperation.dll");
+                        // ClientOperation.dll runs on the classes of pellelia.exe beside it in the payload: they go along
+                        foreach (string file in Directory.GetFiles(szTempPath))
+                            if (!file.EndsWith(".msi")) System.IO.File.Copy(file, szSource + Path.GetFileName(file), true);
 
                         cmd = "\"" + szSource + @"ClientOperationTest.exe" + "\"";
                     }

@@ -70,14 +70,14 @@ namespace ClientOperationTest
                 string[] files = Directory.GetFiles(fromPath);
                 for (int i = 0; i < directories.Length; i++)
                 {
-                    // Each subfolder name is taken with its leading backslash, so the built paths
+                    // Each subfolder name is taken with its leading separator, so the built paths
                     // contain a doubled separator.
-                    if (!Directory.Exists(ToPath + "\\" + directories[i].Substring(directories[i].LastIndexOf('\\'))))
+                    if (!Directory.Exists(ToPath + "\\" + directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar))))
                     {
-                        string text = ToPath + "\\" + directories[i].Substring(directories[i].LastIndexOf('\\'));
+                        string text = ToPath + "\\" + directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar));
                         Directory.CreateDirectory(text);
                     }
-                    CopyDirectory(fromPath + "\\" + directories[i].Substring(directories[i].LastIndexOf('\\')), ToPath + "\\" + directories[i].Substring(directories[i].LastIndexOf('\\')));
+                    CopyDirectory(fromPath + "\\" + directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar)), ToPath + "\\" + directories[i].Substring(directories[i].LastIndexOf(Path.DirectorySeparatorChar)));
                 }
                 for (int j = 0; j < files.Length; j++)
                 {
@@ -110,9 +110,8 @@ namespace ClientOperationTest
             try
             {
                 Console.WriteLine(szMsg);
-                // The first three characters of the system directory are the drive root, e.g.
-                // "C:\".
-                TextWriter tw = new StreamWriter(Environment.SystemDirectory.Substring(0, 3) + "oem\\AOP_installer.log", true);
+                // The log lies in the OEM folder at the system drive's root, e.g. "C:\oem".
+                TextWriter tw = new StreamWriter(Environment.GetEnvironmentVariable("SystemDrive") + "\\oem\\AOP_installer.log", true);
                 tw.WriteLine(DateTime.Now.Hour + "::" + DateTime.Now.Minute + "::" + DateTime.Now.Second + "::" + DateTime.Now.Millisecond + "  " + szMsg);
                 tw.Flush();
                 tw.Close();

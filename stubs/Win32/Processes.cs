@@ -235,8 +235,9 @@ namespace Win32Stub
         static string FindProgram(string name, string dir)
         {
             var tries = new List<string>();
-            tries.Add(name);
+            // the Linux form first: mono takes the program's folder (where it finds its assemblies) from it
             if (name.IndexOf('\\') >= 0) tries.Add(name.Replace('\\', '/'));
+            tries.Add(name);
             foreach (string t in tries.ToArray())
                 if (Path.GetExtension(t).Length == 0) tries.Add(t + ".exe");
             foreach (string t in tries)
