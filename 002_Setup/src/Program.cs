@@ -2920,7 +2920,8 @@ namespace Setup
             }
             try
             {
-                Assembly mydll = Assembly.LoadFrom(szClientOperationPath);
+                // Mono looks for the pellelia.exe it runs on in the folder of a path with its own separators
+                Assembly mydll = Assembly.LoadFrom(szClientOperationPath.Replace('\\', Path.DirectorySeparatorChar));
                 Type iclr = mydll.GetType("ClienOperation");
                 object instance = Activator.CreateInstance(iclr);
 
