@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Xml.Linq;
 
@@ -82,7 +83,8 @@ namespace Tests
             {
                 try
                 {
-                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Dir)) p.Kill();
+                    // run.sh passes the run folder to what it starts in the environment (HOME...)
+                    if ((File.ReadAllText("/proc/" + p.Id + "/cmdline") + File.ReadAllText("/proc/" + p.Id + "/environ")).Contains(Dir)) p.Kill();
                 }
                 catch (Exception)
                 {
@@ -104,16 +106,25 @@ namespace Tests
             return output.Trim();
         }
 
-        /// <summary>The visible window whose text matches the regular expression, once it shows.</summary>
-        public static string Wait(string text, int seconds = 60)
+        /// <summary>The visible windows whose text matches the regular expression.</summary>
+        public static string[] Find(string text) => Xdotool("search --onlyvisible --name \"" + text + "\"").Split('\n').Where(l => l.Length > 0).ToArray();
+
+        /// <summary>The visible window whose text matches the regular expression, once it shows
+        /// (other than the windows in except).</summary>
+        public static string Wait(string text, int seconds = 60, string[] except = null)
         {
             for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(300))
             {
-                string id = Xdotool("search --onlyvisible --name \"" + text + "\"").Split('\n').FirstOrDefault(l => l.Length > 0);
+                string id = Find(text).FirstOrDefault(w => except == null || !except.Contains(w));
                 if (id != null) return id;
             }
             throw new TimeoutException("no window " + text);
         }
+
+        public static int Height(string id) => int.Parse(Xdotool("getwindowgeometry --shell " + id).Split('\n').First(l => l.StartsWith("HEIGHT=")).Substring(7));
+
+        /// <summary>Types a key (xdotool's name, such as Return) into the window.</summary>
+        public static void Key(string id, string key) => Xdotool("windowfocus --sync " + id + " key " + key);
 
         public static bool Shows(string text) => Xdotool("search --onlyvisible --name \"" + text + "\"").Length > 0;
 
@@ -124,5 +135,45 @@ namespace Tests
             Xdotool("click 1");
             Thread.Sleep(500);
         }
+    }
+
+    /// <summary>A system tray on the test display: it owns the selection _NET_SYSTEM_TRAY_S0, so a
+    /// program that shows a tray icon asks it to dock the icon (SYSTEM_TRAY_REQUEST_DOCK).</summary>
+    sealed class Tray : IDisposable
+    {
+        const string X11 = "libX11.so.6";
+        [DllImport(X11)] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport(X11)] static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport(X11)] static extern IntPtr XCreateSimpleWindow(IntPtr display, IntPtr parent, int x, int y, uint width, uint height, uint border, UIntPtr borderColor, UIntPtr background);
+        [DllImport(X11)] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport(X11)] static extern int XSetSelectionOwner(IntPtr display, IntPtr selection, IntPtr owner, IntPtr time);
+        [DllImport(X11)] static extern int XPending(IntPtr display);
+        [DllImport(X11)] static extern int XNextEvent(IntPtr display, long[] xevent);
+        [DllImport(X11)] static extern int XCloseDisplay(IntPtr display);
+
+        readonly IntPtr display = XOpenDisplay(IntPtr.Zero), opcode;
+
+        public Tray()
+        {
+            IntPtr window = XCreateSimpleWindow(display, XDefaultRootWindow(display), 0, 0, 1, 1, 0, UIntPtr.Zero, UIntPtr.Zero);
+            opcode = XInternAtom(display, "_NET_SYSTEM_TRAY_OPCODE", false);
+            XSetSelectionOwner(display, XInternAtom(display, "_NET_SYSTEM_TRAY_S0", false), window, IntPtr.Zero);
+            XPending(display);
+        }
+
+        /// <summary>Whether an icon asks to dock within the time.</summary>
+        public bool Docks(int seconds = 60)
+        {
+            var xevent = new long[24]; // XClientMessageEvent: type, serial, send_event, display, window, message_type, format, data.l[5]
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(300))
+                while (XPending(display) > 0)
+                {
+                    XNextEvent(display, xevent);
+                    if ((int)xevent[0] == 33 && xevent[5] == (long)opcode && xevent[8] == 0) return true;
+                }
+            return false;
+        }
+
+        public void Dispose() => XCloseDisplay(display);
     }
 }

@@ -36,7 +36,8 @@ namespace pellelia
         }
 
         /// <summary>
-        /// UpdateForm's type: the product in the units, 10 for the installer, 100 for silent.
+        /// UpdateForm's type: the product in the units, 10 for the installer, 100 for silent. The log
+        /// is the updater or installer log that FeedbackForm collects.
         /// </summary>
         static void RunUpdater(string[] args)
         {
@@ -54,7 +55,7 @@ namespace pellelia
                 type += 10;
             if (Module1.IsFirstArgument(args, "silent"))
                 type += 100;
-            Logger.Instance.Init();
+            Logger.Instance.Init(Module1.IsFirstArgument(args, "installer") ? "installer" : "updater");
             new UpdateForm(type);
             Application.Run();
         }
@@ -78,7 +79,9 @@ namespace pellelia
     /// <summary>
     /// A hidden window of the running client, found by its title: the product's commands posted
     /// to it (WM_USER and above, from this process or another) go to SettingsForm.Command, with
-    /// wParam and lParam as its two strings.
+    /// wParam and lParam as its two strings. "abDocsPelleLia" is the one PostMsgToItself posts to;
+    /// "Alririo TS MsgProc " is the one CheckAlririoCloudRunning and UpdateForm look for as the
+    /// running client (a second start posts the exit command 1322 to it).
     /// </summary>
     class CommandWindow : NativeWindow
     {
