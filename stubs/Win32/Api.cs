@@ -65,14 +65,9 @@ namespace Win32Stub
                 // ---- advapi32: registry ----
                 case "RegCreateKeyExA": case "RegCreateKeyExW":
                     return Reg.CreateKeyEx(a.U(0), a.Str(1, w), a.U(5), a.P(7), a.P(8));
-                case "RegCreateKeyA": case "RegCreateKeyW":
-                    return Reg.CreateKeyEx(a.U(0), a.Str(1, w), 0, a.P(2), IntPtr.Zero);
                 case "RegOpenKeyExA": case "RegOpenKeyExW":
                     return Reg.OpenKeyEx(a.U(0), a.Str(1, w), a.U(3), a.P(4));
-                case "RegOpenKeyA": case "RegOpenKeyW":
-                    return Reg.OpenKeyEx(a.U(0), a.Str(1, w), 0, a.P(2));
                 case "RegCloseKey": return Reg.CloseKey(a.U(0));
-                case "RegFlushKey": return Reg.FlushKey(a.U(0));
                 case "RegSetValueExA": case "RegSetValueExW":
                     return Reg.SetValueEx(a.U(0), null, a.Str(1, w), a.U(3), a.P(4), a.U(5), w);
                 case "RegSetKeyValueA": case "RegSetKeyValueW":
@@ -87,76 +82,50 @@ namespace Win32Stub
                     return Reg.DeleteKey(a.U(0), a.Str(1, w), 0);
                 case "RegEnumKeyExA": case "RegEnumKeyExW":
                     return Reg.EnumKey(a.U(0), a.U(1), a.P(2), a.P(3), w);
-                case "RegEnumValueA": case "RegEnumValueW":
-                    return Reg.EnumValue(a.U(0), a.U(1), a.P(2), a.P(3), a.P(5), a.P(6), a.P(7), w);
                 case "RegQueryInfoKeyA": case "RegQueryInfoKeyW":
                     return Reg.QueryInfoKey(a.U(0), a.P(4), a.P(5), a.P(7), a.P(8), a.P(9), a.P(11));
                 case "RegDisableReflectionKey": case "RegEnableReflectionKey":
                     return Reg.Reflection(a.U(0));
-                case "RegQueryReflectionKey":
-                    return Reg.QueryReflection(a.U(0), a.P(1));
 
                 // ---- advapi32 / wtsapi32 / userenv: tokens, SIDs, processes as another user ----
                 case "WTSGetActiveConsoleSessionId": return (IntPtr)1;
-                case "ProcessIdToSessionId": Mem.WriteInt32(a.P(1), 1); return True;
                 case "WTSQueryUserToken": return Processes.NewToken(a.P(1));
                 case "OpenProcessToken": return Processes.NewToken(a.P(2));
-                case "OpenThreadToken": return Processes.NewToken(a.P(3));
                 case "DuplicateTokenEx": return Processes.NewToken(a.P(5));
-                case "DuplicateToken": return Processes.NewToken(a.P(2));
                 case "SetTokenInformation": return Processes.SetTokenInformation(a.U(0));
-                case "GetTokenInformation": return Processes.GetTokenInformation(a.U(0), a.I(1), a.P(2), a.U(3), a.P(4));
                 case "AdjustTokenPrivileges": if (a.P(5) != IntPtr.Zero) Mem.WriteInt32(a.P(5), 0); return True;
                 case "LookupPrivilegeValueA": case "LookupPrivilegeValueW":
                     Mem.WriteInt64(a.P(2), 20); return True;
-                case "ImpersonateLoggedOnUser": case "RevertToSelf": return True;
                 case "ConvertStringSidToSidA": case "ConvertStringSidToSidW":
                     return Processes.ConvertStringSidToSid(a.Str(0, w), a.P(1));
                 case "ConvertSidToStringSidA": case "ConvertSidToStringSidW":
                     return Processes.ConvertSidToStringSid(a.P(0), a.P(1), w);
                 case "GetLengthSid": return (IntPtr)Processes.SidLength(a.P(0));
-                case "IsValidSid": return Processes.SidLength(a.P(0)) > 0 ? True : False;
                 case "CreateProcessAsUserA": case "CreateProcessAsUserW":
                     return Processes.CreateProcess(a.Str(1, w), a.Str(2, w), a.U(6), a.P(7), a.Str(8, w), a.P(10), w);
-                case "CreateProcessA": case "CreateProcessW":
-                    return Processes.CreateProcess(a.Str(0, w), a.Str(1, w), a.U(5), a.P(6), a.Str(7, w), a.P(9), w);
                 case "CreateEnvironmentBlock": return Processes.CreateEnvironmentBlock(a.P(0));
-                case "DestroyEnvironmentBlock": case "LocalFree": case "GlobalFree": case "WTSFreeMemory":
+                case "DestroyEnvironmentBlock": case "WTSFreeMemory":
                     if (a.P(0) != IntPtr.Zero) Marshal.FreeHGlobal(a.P(0));
-                    return name == "DestroyEnvironmentBlock" || name == "WTSFreeMemory" ? True : IntPtr.Zero;
-                case "LocalAlloc": return Mem.Alloc((int)a.U(1), (a.U(0) & 0x40) != 0);
-                case "GetExitCodeProcess": return Processes.GetExitCode(a.U(0), a.P(1));
+                    return True;
                 case "TerminateProcess": return Processes.Terminate(a.U(0));
                 case "OpenProcess": return Processes.Open(a.I(2));
-                case "GetProcessId": return Processes.GetId(a.U(0));
 
                 // ---- kernel32 ----
                 case "GetPrivateProfileStringA": case "GetPrivateProfileStringW":
                     return Ini.GetString(a.Str(0, w), a.Str(1, w), a.Str(2, w), a.P(3), a.U(4), a.Str(5, w), w);
                 case "WritePrivateProfileStringA": case "WritePrivateProfileStringW":
                     return Ini.WriteString(a.Str(0, w), a.Str(1, w), a.Str(2, w), a.Str(3, w));
-                case "GetPrivateProfileIntA": case "GetPrivateProfileIntW":
-                    return Ini.GetInt(a.Str(0, w), a.Str(1, w), a.I(2), a.Str(3, w));
-                case "GetPrivateProfileSectionNamesA": case "GetPrivateProfileSectionNamesW":
-                    return Ini.GetString(null, null, null, a.P(0), a.U(1), a.Str(2, w), w);
                 case "Sleep": Kernel.Sleep(a.U(0)); return IntPtr.Zero;
-                case "SleepEx": Kernel.Sleep(a.U(0)); return IntPtr.Zero;
                 case "GetCurrentThreadId": return (IntPtr)Kernel.CurrentThreadId();
-                case "GetCurrentProcessId": return (IntPtr)System.Diagnostics.Process.GetCurrentProcess().Id;
                 case "GetCurrentProcess": return (IntPtr)(-1);
-                case "GetCurrentThread": return (IntPtr)(-2);
                 case "CreateMutexA": case "CreateMutexW":
                     return Mutexes.Create(a.I(1) != 0, a.Str(2, w), false);
-                case "OpenMutexA": case "OpenMutexW":
-                    return Mutexes.Create(false, a.Str(2, w), true);
                 case "ReleaseMutex": return Mutexes.Release(a.U(0));
                 case "WaitForSingleObject": return Kernel.WaitForSingleObject(a.U(0), a.U(1));
                 case "CloseHandle": return Handles.Close(a.U(0));
                 case "GetLastError": return (IntPtr)lastError;
                 case "SetLastError": lastError = a.I(0); return IntPtr.Zero;
-                case "AllocConsole": case "FreeConsole": case "AttachConsole": return True;
-                case "Wow64DisableWow64FsRedirection": if (a.P(0) != IntPtr.Zero) Mem.WriteIntPtr(a.P(0), IntPtr.Zero); return True;
-                case "Wow64RevertWow64FsRedirection": case "Wow64EnableWow64FsRedirection": return True;
+                case "AllocConsole": case "FreeConsole": return True;
                 case "IsWow64Process": Mem.WriteInt32(a.P(1), 0); return True;
                 case "OutputDebugStringA": case "OutputDebugStringW": Trace(a.Str(0, w)); return IntPtr.Zero;
                 case "GetModuleFileNameA": case "GetModuleFileNameW":
@@ -165,8 +134,6 @@ namespace Win32Stub
                 case "lstrlenA": case "lstrlenW": { string s = a.Str(0, w); return (IntPtr)(s == null ? 0 : w ? s.Length : Encoding.UTF8.GetByteCount(s)); }
                 case "lstrcmpiA": case "lstrcmpiW":
                     return (IntPtr)Math.Sign(string.Compare(a.Str(0, w), a.Str(1, w), StringComparison.CurrentCultureIgnoreCase));
-                case "lstrcmpA": case "lstrcmpW":
-                    return (IntPtr)Math.Sign(string.Compare(a.Str(0, w), a.Str(1, w), StringComparison.CurrentCulture));
                 case "MultiByteToWideChar": return Kernel.MultiByteToWideChar(a.U(0), a.P(2), a.I(3), a.P(4), a.I(5));
                 case "WideCharToMultiByte": return Kernel.WideCharToMultiByte(a.U(0), a.P(2), a.I(3), a.P(4), a.I(5), a.P(7));
                 case "GetSystemDefaultLocaleName": return Kernel.GetSystemDefaultLocaleName(a.P(0), a.I(1));
@@ -185,17 +152,11 @@ namespace Win32Stub
                 case "ReleaseDC": Handles.Remove(a.U(1)); return True;
                 case "GetWindowLong": case "GetWindowLongA": case "GetWindowLongW":
                     return (IntPtr)(int)Windows.GetWindowLong(a.P(0), a.I(1));
-                case "GetWindowLongPtr": case "GetWindowLongPtrA": case "GetWindowLongPtrW":
-                    return (IntPtr)Windows.GetWindowLong(a.P(0), a.I(1));
                 case "SetWindowLong": case "SetWindowLongA": case "SetWindowLongW":
                     return (IntPtr)(int)Windows.SetWindowLong(a.P(0), a.I(1), a.I(2));
-                case "SetWindowLongPtr": case "SetWindowLongPtrA": case "SetWindowLongPtrW":
-                    return (IntPtr)Windows.SetWindowLong(a.P(0), a.I(1), (long)a.P(2));
-                case "SetWindowPos": case "ShowWindowAsync": case "SetForegroundWindow": case "BringWindowToTop":
-                case "UpdateLayeredWindow": case "SetLayeredWindowAttributes": case "ShowWindow":
+                case "SetWindowPos": case "ShowWindowAsync": case "SetForegroundWindow":
+                case "UpdateLayeredWindow": case "ShowWindow":
                     return True;
-                case "GetForegroundWindow": return IntPtr.Zero;
-                case "IsWindow": return Windows.IsWindow(a.P(0));
                 case "IsWindowVisible": return Windows.IsWindowVisible(a.P(0));
                 case "GetWindowRect": return Windows.GetWindowRect(a.P(0), a.P(1));
                 case "GetScrollPos": return IntPtr.Zero;

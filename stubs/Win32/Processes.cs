@@ -55,24 +55,6 @@ namespace Win32Stub
             return Api.True;
         }
 
-        /// <summary>A few classes: TokenSessionId (12), TokenElevationType (18), TokenElevation (20).</summary>
-        public static IntPtr GetTokenInformation(uint h, int cls, IntPtr info, uint len, IntPtr retLen)
-        {
-            if (Handles.Get<Token>(h) == null) return Api.Fail(ERROR_INVALID_HANDLE);
-            int value;
-            switch (cls)
-            {
-                case 12: value = 1; break;
-                case 18: value = 1; break; // TokenElevationTypeDefault
-                case 20: value = 1; break; // elevated
-                default: return Api.Fail(ERROR_INVALID_PARAMETER);
-            }
-            Mem.WriteInt32(retLen, 4);
-            if (len < 4 || info == IntPtr.Zero) return Api.Fail(ERROR_INSUFFICIENT_BUFFER);
-            Mem.WriteInt32(info, value);
-            return Api.True;
-        }
-
         // ---- SIDs: the binary layout of Windows (revision, count, 6-byte authority, sub-authorities) ----
 
         public static IntPtr ConvertStringSidToSid(string s, IntPtr pSid)
@@ -302,14 +284,6 @@ namespace Win32Stub
             return Api.True;
         }
 
-        public static IntPtr GetExitCode(uint h, IntPtr code)
-        {
-            var p = Handles.Get<ProcessHandle>(h);
-            if (p == null) return Api.Fail(ERROR_INVALID_HANDLE);
-            Mem.WriteInt32(code, p.Process.HasExited ? p.Process.ExitCode : 259); // STILL_ACTIVE
-            return Api.True;
-        }
-
         public static IntPtr Terminate(uint h)
         {
             var p = Handles.Get<ProcessHandle>(h);
@@ -322,13 +296,6 @@ namespace Win32Stub
         {
             try { return (IntPtr)Handles.Add(new ProcessHandle(Process.GetProcessById(pid))); }
             catch (Exception) { return Api.Fail(ERROR_INVALID_PARAMETER); }
-        }
-
-        public static IntPtr GetId(uint h)
-        {
-            if (h == 0xFFFFFFFF) return (IntPtr)Process.GetCurrentProcess().Id;
-            var p = Handles.Get<ProcessHandle>(h);
-            return p == null ? Api.Fail(ERROR_INVALID_HANDLE) : (IntPtr)p.Process.Id;
         }
     }
 }

@@ -169,17 +169,6 @@ namespace Win32Stub
             return Handles.Remove(hKey) is Key ? (IntPtr)ERROR_SUCCESS : (IntPtr)ERROR_INVALID_HANDLE;
         }
 
-        public static IntPtr FlushKey(uint hKey)
-        {
-            Key k = Resolve(hKey);
-            if (k == null) return (IntPtr)ERROR_INVALID_HANDLE;
-            RegistryKey rk = Open(k, false);
-            if (rk == null) return (IntPtr)ERROR_FILE_NOT_FOUND;
-            rk.Flush();
-            Close(k, rk);
-            return (IntPtr)ERROR_SUCCESS;
-        }
-
         static unsafe string ReadString(IntPtr data, uint cb, bool wide)
         {
             if (data == IntPtr.Zero) return "";
@@ -377,32 +366,6 @@ namespace Win32Stub
             return (IntPtr)ERROR_SUCCESS;
         }
 
-        public static IntPtr EnumValue(uint hKey, uint index, IntPtr lpName, IntPtr lpcchName, IntPtr lpType, IntPtr lpData, IntPtr lpcbData, bool wide)
-        {
-            Key k = Resolve(hKey);
-            if (k == null) return (IntPtr)ERROR_INVALID_HANDLE;
-            RegistryKey rk = Open(k, false);
-            if (rk == null) return (IntPtr)ERROR_FILE_NOT_FOUND;
-            try
-            {
-                string[] names = rk.GetValueNames();
-                if (index >= names.Length) return (IntPtr)ERROR_NO_MORE_ITEMS;
-                IntPtr r = CopyName(names[index], lpName, lpcchName, wide);
-                if (r != IntPtr.Zero) return r;
-                uint type;
-                byte[] bytes = ValueBytes(rk, names[index], wide, out type);
-                Mem.WriteInt32(lpType, (int)type);
-                if (lpData != IntPtr.Zero)
-                {
-                    if (Mem.ReadUInt32(lpcbData) < bytes.Length) { Mem.WriteInt32(lpcbData, bytes.Length); return (IntPtr)ERROR_MORE_DATA; }
-                    Marshal.Copy(bytes, 0, lpData, bytes.Length);
-                }
-                Mem.WriteInt32(lpcbData, bytes.Length);
-                return (IntPtr)ERROR_SUCCESS;
-            }
-            finally { Close(k, rk); }
-        }
-
         public static IntPtr QueryInfoKey(uint hKey, IntPtr subKeys, IntPtr maxSubKeyLen, IntPtr values, IntPtr maxValueNameLen, IntPtr maxValueLen, IntPtr lastWrite)
         {
             Key k = Resolve(hKey);
@@ -438,11 +401,5 @@ namespace Win32Stub
             return Resolve(hKey) == null ? (IntPtr)ERROR_INVALID_HANDLE : (IntPtr)ERROR_SUCCESS;
         }
 
-        public static IntPtr QueryReflection(uint hKey, IntPtr disabled)
-        {
-            if (Resolve(hKey) == null) return (IntPtr)ERROR_INVALID_HANDLE;
-            Mem.WriteInt32(disabled, 1);
-            return (IntPtr)ERROR_SUCCESS;
-        }
     }
 }

@@ -287,13 +287,6 @@ namespace Win32Stub
             return true;
         }
 
-        public static IntPtr IsWindow(IntPtr hwnd)
-        {
-            hwnd = (IntPtr)(long)(uint)(long)hwnd;
-            if (hwnd == IntPtr.Zero) return Api.False;
-            return WithX(d => Exists(d, hwnd), false) ? Api.True : Api.False;
-        }
-
         public static IntPtr IsWindowVisible(IntPtr hwnd)
         {
             hwnd = (IntPtr)(long)(uint)(long)hwnd;
