@@ -1,7 +1,8 @@
 #!/bin/sh
 # Starts one of the built programs under Mono and Xvfb with a machine of its own in RUNDIR:
 # home, temp, registry, %SystemDrive% (C) and %SystemRoot% (C/Windows, with the msiexec stand-in).
-# With no DISPLAY it starts an Xvfb of its own.
+# With no DISPLAY it starts an Xvfb of its own. With AOP_WEB=127.0.0.1:PORT the programs reach the
+# web servers through the stand-in listening there (stubs/WebServer), as their http_proxy.
 #   ./run.sh RUNDIR out/Setup/Setup.exe [ARGS...]
 set -e
 run=$(mkdir -p "$1" && cd "$1" && pwd); shift
@@ -11,6 +12,7 @@ cp -r "$here/out/Windows/." "$run/C/Windows/"
 export HOME="$run/home" TEMP="$run/temp" TMP="$run/temp" MONO_REGISTRY_PATH="$run/registry" \
        XDG_CONFIG_HOME="$run/home/.config" XDG_DATA_HOME="$run/home/.local/share" \
        SystemDrive="$run/C" SystemRoot="$run/C/Windows" windir="$run/C/Windows" MONO_IOMAP=all
+[ -n "$AOP_WEB" ] && export http_proxy="http://$AOP_WEB"
 cd "$run"
 [ -n "$DISPLAY" ] && exec mono "$@"
 exec xvfb-run -a mono "$@"

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using Microsoft.Win32;
 
 /// <summary>
 /// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
@@ -81,24 +83,43 @@ public partial class UtilFuncs
         throw new NotImplementedException("[main-window]");
     }
 
+    /// <summary>
+    /// The language the FAQ site is asked in: the UI language, for Chinese the culture name, as
+    /// CmdFileOperation picks the user guide.
+    /// </summary>
     public static string GetLanguageCode()
     {
-        throw new NotImplementedException("[feedback-help]");
+        CultureInfo culture = MUISetting2.GetUICulture2();
+        return culture.TwoLetterISOLanguageName == "zh" ? culture.Name : culture.TwoLetterISOLanguageName;
     }
 
+    /// <summary>
+    /// The Windows three-letter language name (ENU, DEU, CHT...) of the offline help pages.
+    /// </summary>
     public static string GetThreeLetterLanguageCode()
     {
-        throw new NotImplementedException("[feedback-help]");
+        return MUISetting2.GetUICulture2().ThreeLetterWindowsLanguageName;
     }
 
+    /// <summary>
+    /// The install folder that the installer keeps in HKLM Software\OEM\AOP, ending with a
+    /// separator; the folder of this program where that value is missing.
+    /// </summary>
     public static string GetInstallPath()
     {
-        throw new NotImplementedException("[updater]");
+        object path = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\OEM\\AOP", "InstallPath", null);
+        return path != null ? path.ToString() : Module1.GetApplicationPath() + "\\";
     }
 
+    /// <summary>
+    /// DisplayVersion of the product's Uninstall key (the 64-bit view, then Wow6432Node); empty
+    /// when the product is not installed.
+    /// </summary>
     public static string GetInstalledVersion(string guid)
     {
-        throw new NotImplementedException("[updater]");
+        string key = "Microsoft\\Windows\\CurrentVersion\\Uninstall\\{" + guid + "}";
+        return (Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\" + key, "DisplayVersion", null)
+            ?? Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\" + key, "DisplayVersion", null) ?? string.Empty).ToString();
     }
 
     public static bool IsOldSkipVersion(string version)

@@ -827,6 +827,74 @@ namespace pellelia
             }
         }
 
+        private void zipCCDLogFiles(ZipFile file)
+        {
+            // The two special CCD logs are optional and added only when they are present. Regular
+            // CCD logs are added as found.
+            if (File.Exists(getCCDStartLogFilePath()))
+                file.AddFile(getCCDStartLogFilePath(), "CCD");
+            if (File.Exists(getCCDLoginLogFilePath()))
+                file.AddFile(getCCDLoginLogFilePath(), "CCD");
+
+            foreach (string log in getCCDLogs())
+            {
+                file.AddFile(log, "CCD");
+            }
+        }
+
+        private void zipCCDMonitorServiceLogFiles(ZipFile file)
+        {
+            foreach (string log in getCCDMonitorServiceLogs())
+            {
+                file.AddFile(log, "CCDMonSrv");
+            }
+        }
+
+        private void zipClearfiSDKLogFiles(ZipFile file)
+        {
+            foreach (string log in getClearfiSDKLogs())
+            {
+                file.AddFile(log, "Clear.fi");
+            }
+
+            // This local shadows the log_file_path field, and the field is left untouched.
+            string log_file_path = "C:\\oem\\clear.fi_msi_installerCA.log";
+            if (File.Exists(log_file_path))
+                file.AddFile(log_file_path, "Clear.fi");
+
+            string log_file_path2 = "C:\\oem\\clearfi22_media_installer.log";
+            if (File.Exists(log_file_path2))
+                file.AddFile(log_file_path2, "Clear.fi");
+
+            string log_file_path3 = "C:\\oem\\clearfi22_photo_installer.log";
+            if (File.Exists(log_file_path3))
+                file.AddFile(log_file_path3, "Clear.fi");
+        }
+
+        private void zipRemoteFilesLogFiles(ZipFile file)
+        {
+            foreach (string log in getRemoteFilesLogs())
+            {
+                file.AddFile(log, "RemoteFiles");
+            }
+        }
+
+        private void zipSDDLogFiles(ZipFile file)
+        {
+            foreach (string log in getSDDLogs())
+            {
+                file.AddFile(log, "SDD");
+            }
+        }
+
+        private void zipVirtDriveLogFiles(ZipFile file)
+        {
+            foreach (string log in getVirtDriveLogs())
+            {
+                file.AddFile(log, "VirtualDrive");
+            }
+        }
+
         /// <summary>
         /// Builds "task=N&amp;input_1=...&amp;input_2=..." with each input UTF-8 URL-encoded, so
         /// spaces and '&amp;' cannot break the query. For example, inputs {"a b","x@y"} give
