@@ -82,7 +82,8 @@ namespace Tests
             {
                 try
                 {
-                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Dir)) p.Kill();
+                    // run.sh hands its machine's HOME to what it starts, and execs mono with DISPLAY set
+                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Dir) || File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir)) p.Kill();
                 }
                 catch (Exception)
                 {

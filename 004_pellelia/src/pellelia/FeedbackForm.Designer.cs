@@ -151,6 +151,7 @@ namespace pellelia
             // 
             // btn_Submit
             // 
+            this.btn_Submit.Enabled = false;
             this.btn_Submit.Location = new System.Drawing.Point(15, 380);
             this.btn_Submit.Margin = new System.Windows.Forms.Padding(15, 5, 15, 3);
             this.btn_Submit.Name = "btn_Submit";

@@ -180,7 +180,7 @@ namespace pellelia
             {
                 MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadFail, DlgIconType.error, MsgBoxBtnType.Btn_Ok);
                 unblockUI();
-                this.Close();
+                this.Invoke((Action)this.Close);
                 return;
             }
             // The share request also needs a cloud node. Without one, the upload still counts as
@@ -209,11 +209,13 @@ namespace pellelia
                 UploadComplete(String.Empty);
             // Hiding before the modal success dialog stops the form from staying visible behind
             // it.
-            this.Hide();
+            // Hidden and closed on the form's own thread: Mono's X11 driver waits there for the
+            // window to go.
+            this.Invoke((Action)this.Hide);
             MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.Btn_Ok);
             this.unblockUI();
             tbx_Comment.Text = String.Empty;
-            this.Close();
+            this.Invoke((Action)this.Close);
         }
 
         private bool uploadAlririoCloudZipLogFiles(String service_url, String application_name, String issue, String description)
