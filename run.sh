@@ -1,8 +1,9 @@
 #!/bin/sh
 # Starts one of the built programs under Mono and Xvfb with a machine of its own in RUNDIR:
 # home, temp, registry, %SystemDrive% (C) and %SystemRoot% (C/Windows, with the msiexec stand-in).
-# With no DISPLAY it starts an Xvfb of its own. With AOP_WEB=127.0.0.1:PORT the programs reach the
-# web servers through the stand-in listening there (stubs/WebServer), as their http_proxy.
+# With no DISPLAY it starts an Xvfb of its own. With AOP_WEB=DIR the programs reach the web servers
+# through the stand-in serving DIR (stubs/WebServer): its address is their http_proxy, and the
+# machine trusts its certificate authority.
 #   ./run.sh RUNDIR out/Setup/Setup.exe [ARGS...]
 set -e
 run=$(mkdir -p "$1" && cd "$1" && pwd); shift
@@ -12,7 +13,10 @@ cp -r "$here/out/Windows/." "$run/C/Windows/"
 export HOME="$run/home" TEMP="$run/temp" TMP="$run/temp" MONO_REGISTRY_PATH="$run/registry" \
        XDG_CONFIG_HOME="$run/home/.config" XDG_DATA_HOME="$run/home/.local/share" \
        SystemDrive="$run/C" SystemRoot="$run/C/Windows" windir="$run/C/Windows" MONO_IOMAP=all
-[ -n "$AOP_WEB" ] && export http_proxy="http://$AOP_WEB"
+if [ -n "$AOP_WEB" ]; then
+    export http_proxy="http://$(cat "$AOP_WEB/address")"
+    [ ! -f "$AOP_WEB/ca.pem" ] || cert-sync --quiet --user "$AOP_WEB/ca.pem" >/dev/null
+fi
 cd "$run"
 [ -n "$DISPLAY" ] && exec mono "$@"
 exec xvfb-run -a mono "$@"

@@ -83,7 +83,9 @@ namespace Tests
                 try
                 {
                     // run.sh hands its machine's HOME to what it starts, and execs mono with DISPLAY set
-                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains(Dir) || File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir)) p.Kill();
+                    // (kernel threads, with no command line, have no environment to read)
+                    string cmdline = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+                    if (cmdline.Contains(Dir) || cmdline.Length > 0 && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir)) p.Kill();
                 }
                 catch (Exception)
                 {

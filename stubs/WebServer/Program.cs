@@ -2,8 +2,9 @@
 // FAQ site (support.example/api/onlinefaq/, RequestFAQ), the feedback upload
 // ({ClusterUrl}/ops/json/logUpload, FeedbackForm), the cloud node's PHP API (CN_AsyncOperations'
 // task=N posts) and the network check (www.msftncsi.com/ncsi.txt, UtilFuncs.IsNetworkConnect).
-// The programs reach it as their HTTP proxy (http_proxy=http://127.0.0.1:PORT), so the URLs in
-// the code stay as written.
+// The programs reach it as their HTTP proxy (http_proxy=http://127.0.0.1:PORT, as DIR/address
+// says), so the URLs in the code stay as written; https ones through a tunnel it answers with TLS
+// under its own certificate authority, DIR/ca.pem, made with openssl.
 //   WebServer.exe PORT DIR
 // The FAQ site is read from DIR/faq/LANG/DEPTID.DEPTNAME/CATEGORYID.CATEGORYNAME/FAQID.TITLE.html
 // (LANG as the client asks, else "en"; DIR/faq/LANG/DEPTID.DEPTNAME/index.html is the main page).
@@ -12,10 +13,14 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Web;
@@ -29,48 +34,100 @@ static class WebServer
     static void Main(string[] args)
     {
         Dir = Path.GetFullPath(args[1]);
+        Directory.CreateDirectory(Path.Combine(Dir, "certs"));
+        if (!File.Exists(Path.Combine(Dir, "ca.pem")))
+            OpenSsl("req -x509 -newkey rsa:2048 -nodes -keyout certs/ca.key -out ca.pem -days 3650 -subj /CN=AOP-web-stand-in -addext basicConstraints=critical,CA:true");
         var listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
         listener.Start();
+        File.WriteAllText(Path.Combine(Dir, "address"), "127.0.0.1:" + args[0]);
         Console.WriteLine("listening on 127.0.0.1:" + args[0]);
         while (true)
         {
             TcpClient client = listener.AcceptTcpClient();
-            new Thread(() => Serve(client)).Start();
+            new Thread(() =>
+            {
+                using (client)
+                {
+                    try
+                    {
+                        Serve(client.GetStream(), null);
+                    }
+                    catch (Exception e)
+                    {
+                        Console.WriteLine(e.Message);
+                    }
+                }
+            }).Start();
         }
     }
 
-    static void Serve(TcpClient client)
+    /// <summary>
+    /// One request. An https URL comes as CONNECT host:port: the tunnel is answered with TLS under
+    /// a certificate for that host, signed by DIR/ca.pem (which run.sh has the machine trust).
+    /// </summary>
+    static void Serve(Stream stream, string origin)
     {
-        using (client)
-        using (NetworkStream stream = client.GetStream())
+        string[] request = ReadLine(stream).Split(' ');
+        var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        for (string line; (line = ReadLine(stream)).Length > 0;)
+            headers[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1).Trim();
+        if (request[0] == "CONNECT")
         {
-            string[] request = ReadLine(stream).Split(' ');
-            var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            for (string line; (line = ReadLine(stream)).Length > 0;)
-                headers[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1).Trim();
-            if (headers.ContainsKey("Expect"))
-                Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
-            byte[] body = new byte[headers.ContainsKey("Content-Length") ? int.Parse(headers["Content-Length"]) : 0];
-            for (int read = 0; read < body.Length;)
-                read += stream.Read(body, read, body.Length - read);
-            // a proxy gets the whole URL; a server asked directly gets the path and a Host header
-            Uri url = request[1].StartsWith("/") ? new Uri("http://" + headers["Host"] + request[1]) : new Uri(request[1]);
-            Console.WriteLine(request[0] + " " + url);
-            int status = 200;
-            string type = "application/json; charset=utf-8";
-            byte[] reply;
-            try
+            Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
+            using (var tls = new SslStream(stream))
             {
-                reply = Answer(request[0], url, headers, body, ref type);
+                tls.AuthenticateAsServer(Certificate(request[1].Split(':')[0]), false, SslProtocols.Tls12, false);
+                Serve(tls, "https://" + request[1]);
             }
-            catch (IOException)
+            return;
+        }
+        if (headers.ContainsKey("Expect"))
+            Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"));
+        byte[] body = new byte[headers.ContainsKey("Content-Length") ? int.Parse(headers["Content-Length"]) : 0];
+        for (int read = 0; read < body.Length;)
+            read += stream.Read(body, read, body.Length - read);
+        // a proxy gets the whole URL; a server asked directly, or through a tunnel, the path
+        Uri url = request[1].StartsWith("/") ? new Uri((origin ?? "http://" + headers["Host"]) + request[1]) : new Uri(request[1]);
+        Console.WriteLine(request[0] + " " + url);
+        int status = 200;
+        string type = "application/json; charset=utf-8";
+        byte[] reply;
+        try
+        {
+            reply = Answer(request[0], url, headers, body, ref type);
+        }
+        catch (IOException)
+        {
+            status = 404;
+            reply = Encoding.UTF8.GetBytes("not found");
+        }
+        Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: " + type
+            + "\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n"));
+        Write(stream, reply);
+    }
+
+    static X509Certificate2 Certificate(string host)
+    {
+        lock (Json)
+        {
+            string name = "certs/" + host;
+            if (!File.Exists(Path.Combine(Dir, name + ".pfx")))
             {
-                status = 404;
-                reply = Encoding.UTF8.GetBytes("not found");
+                OpenSsl("req -x509 -newkey rsa:2048 -nodes -keyout " + name + ".key -out " + name + ".pem -days 825 -subj /CN=" + host
+                    + " -addext subjectAltName=DNS:" + host + " -CA ca.pem -CAkey certs/ca.key");
+                // PKCS#12 with the ciphers Mono reads
+                OpenSsl("pkcs12 -export -in " + name + ".pem -inkey " + name + ".key -out " + name + ".pfx -passout pass: -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1");
             }
-            Write(stream, Encoding.ASCII.GetBytes("HTTP/1.1 " + status + (status == 200 ? " OK" : " Not Found") + "\r\nContent-Type: " + type
-                + "\r\nContent-Length: " + reply.Length + "\r\nConnection: close\r\n\r\n"));
-            Write(stream, reply);
+            return new X509Certificate2(Path.Combine(Dir, name + ".pfx"), "");
+        }
+    }
+
+    static void OpenSsl(string arguments)
+    {
+        using (Process openssl = Process.Start(new ProcessStartInfo("openssl", arguments) { WorkingDirectory = Dir, UseShellExecute = false, RedirectStandardError = true }))
+        {
+            openssl.StandardError.ReadToEnd();
+            openssl.WaitForExit();
         }
     }
 

@@ -10,15 +10,14 @@ using Xunit;
 namespace Tests.FeedbackHelp
 {
     /// <summary>
-    /// The web servers' stand-in (out/WebServer) on a free port of this machine, with its folder in
-    /// the machine's; the programs run.sh starts reach it through AOP_WEB. Not started, the port
-    /// stays closed: the site cannot be reached.
+    /// The web servers' stand-in (out/WebServer) on a free port of this machine, its folder in the
+    /// machine's; the programs run.sh starts reach it through AOP_WEB. Not started, its address is
+    /// a closed port: the sites cannot be reached.
     /// </summary>
     sealed class Web : IDisposable
     {
         public readonly string Dir;
         public string Requests = "";
-        readonly Process server;
 
         public Web(Machine m, bool running = true)
         {
@@ -27,10 +26,13 @@ namespace Tests.FeedbackHelp
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             Dir = Directory.CreateDirectory(Path.Combine(m.Dir, "web")).FullName;
-            Environment.SetEnvironmentVariable("AOP_WEB", "127.0.0.1:" + port);
+            Environment.SetEnvironmentVariable("AOP_WEB", Dir);
             if (!running)
+            {
+                File.WriteAllText(Path.Combine(Dir, "address"), "127.0.0.1:" + port);
                 return;
-            server = Process.Start(new ProcessStartInfo("mono", "'" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "' " + port + " '" + Dir + "'")
+            }
+            Process server = Process.Start(new ProcessStartInfo("mono", "'" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "' " + port + " '" + Dir + "'")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -47,12 +49,8 @@ namespace Tests.FeedbackHelp
             File.WriteAllText(Path.Combine(Dir, path), text);
         }
 
-        public void Dispose()
-        {
-            Environment.SetEnvironmentVariable("AOP_WEB", null);
-            if (server != null && !server.HasExited)
-                server.Kill();
-        }
+        /// <summary>The server ends with its machine, whose folder its command line names.</summary>
+        public void Dispose() => Environment.SetEnvironmentVariable("AOP_WEB", null);
     }
 
     /// <summary>What Gui lacks here: waiting for a condition, typing, and how a window looks.</summary>

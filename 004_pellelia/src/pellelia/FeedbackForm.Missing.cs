@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Web;
 using Ionic.Zip;
 
 namespace pellelia
@@ -51,8 +52,9 @@ namespace pellelia
                 ServicePointManager.ServerCertificateValidationCallback = checkValidationResult;
                 using (WebClient client = new WebClient())
                 {
+                    // WebClient puts the values into the URL as they are
                     client.QueryString.Add("userId", userId.ToString());
-                    client.QueryString.Add("description", description);
+                    client.QueryString.Add("description", HttpUtility.UrlEncode(description));
                     client.QueryString.Add("zipped", zipped.ToString());
                     client.UploadFile(service_url, file_path);
                 }
