@@ -134,6 +134,17 @@ namespace Tests.FeedbackHelp
         }
 
         [Fact]
+        public void Faq_ForADepartmentTheSiteRefuses_ShowsTheError()
+        {
+            using (var m = new Machine())
+            using (Faq(m))
+            {
+                m.Start(Pellelia, "faq", "Alririo Portal", "99");
+                Gui.Wait("^Unexpected Error");
+            }
+        }
+
+        [Fact]
         public void Faq_ForTheItemAlreadyOpen_OpensNoSecondWindow()
         {
             using (var m = new Machine())
