@@ -208,9 +208,8 @@ namespace pellelia
             if (UploadComplete != null)
                 UploadComplete(String.Empty);
             // Hiding before the modal success dialog stops the form from staying visible behind
-            // it.
-            // Hidden and closed on the form's own thread: Mono's X11 driver waits there for the
-            // window to go.
+            // it. Hidden and closed on the form's own thread, where Mono's X11 driver waits for
+            // the window to go.
             this.Invoke((Action)this.Hide);
             MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.Btn_Ok);
             this.unblockUI();
