@@ -17,6 +17,7 @@ if [ -n "$AOP_WEB" ]; then
     export http_proxy="http://$(cat "$AOP_WEB/address")"
     [ ! -f "$AOP_WEB/ca.pem" ] || cert-sync --quiet --user "$AOP_WEB/ca.pem" >/dev/null
 fi
+prog=$(cd "$(dirname "$1")" && pwd)/$(basename "$1"); shift
 cd "$run"
-[ -n "$DISPLAY" ] && exec mono "$@"
-exec xvfb-run -a mono "$@"
+[ -n "$DISPLAY" ] && exec mono "$prog" "$@"
+exec xvfb-run -a mono "$prog" "$@"
