@@ -83,8 +83,10 @@ namespace Tests
             {
                 try
                 {
-                    // run.sh passes the run folder to what it starts in the environment (HOME...)
-                    if ((File.ReadAllText("/proc/" + p.Id + "/cmdline") + File.ReadAllText("/proc/" + p.Id + "/environ")).Contains(Dir)) p.Kill();
+                    // run.sh hands its machine's HOME to what it starts, and execs mono with DISPLAY set
+                    // (kernel threads, with no command line, have no environment to read)
+                    string cmdline = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+                    if (cmdline.Contains(Dir) || cmdline.Length > 0 && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir)) p.Kill();
                 }
                 catch (Exception)
                 {

@@ -180,7 +180,7 @@ namespace pellelia
             {
                 MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadFail, DlgIconType.error, MsgBoxBtnType.Btn_Ok);
                 unblockUI();
-                this.Close();
+                this.Invoke((Action)this.Close);
                 return;
             }
             // The share request also needs a cloud node. Without one, the upload still counts as
@@ -208,12 +208,13 @@ namespace pellelia
             if (UploadComplete != null)
                 UploadComplete(String.Empty);
             // Hiding before the modal success dialog stops the form from staying visible behind
-            // it.
-            this.Hide();
+            // it. Hidden and closed on the form's own thread, where Mono's X11 driver waits for
+            // the window to go.
+            this.Invoke((Action)this.Hide);
             MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.Btn_Ok);
             this.unblockUI();
             tbx_Comment.Text = String.Empty;
-            this.Close();
+            this.Invoke((Action)this.Close);
         }
 
         private bool uploadAlririoCloudZipLogFiles(String service_url, String application_name, String issue, String description)
