@@ -71,11 +71,6 @@ public unsafe partial struct CcdManagerNative
         return Of(self).UserName != null;
     }
 
-    public static ulong isThereAnotherCloudPC(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
     public static bool getSync(CcdManagerNative* self)
     {
         throw new NotImplementedException("[ccd]");
@@ -136,26 +131,6 @@ public unsafe partial struct CcdManagerNative
         throw new NotImplementedException("[ccd]");
     }
 
-    public static bool isRegisteredStorageNode(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int setStorageNode(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int removeStorageNode(CcdManagerNative* self, ulong deviceId)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int removeStorageNode(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
     public static int unlink(CcdManagerNative* self, ulong deviceId)
     {
         throw new NotImplementedException("[ccd]");
@@ -172,16 +147,6 @@ public unsafe partial struct CcdManagerNative
     }
 
     public static bool isCameraRollEnabled(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int setPSNEnabled(CcdManagerNative* self, bool enable, ulong deviceId)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int setPSNEnabled(CcdManagerNative* self, bool enable)
     {
         throw new NotImplementedException("[ccd]");
     }
@@ -266,21 +231,6 @@ public unsafe partial struct CcdManagerNative
         throw new NotImplementedException("[ccd]");
     }
 
-    public static bool isLocalDevicePSNEnabled(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int getPCNum(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static long getPCID(CcdManagerNative* self, int index)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
     public static int startCcdAsyncWorker(CcdManagerNative* self)
     {
         throw new NotImplementedException("[ccd]");
@@ -337,11 +287,6 @@ public unsafe partial struct CcdManagerNative
     }
 
     public static int updateLinkedDevicesForTimer(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static bool isStorageNode(CcdManagerNative* self, ulong cloudNodeId)
     {
         throw new NotImplementedException("[ccd]");
     }
