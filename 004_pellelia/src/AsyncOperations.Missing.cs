@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
+using System.IO;
+using System.Linq;
 
 public partial class AsyncOperations
 {
@@ -23,13 +26,21 @@ public partial class AsyncOperations
         throw new NotImplementedException("[ccd]");
     }
 
+    /// <summary>
+    /// The time zone the cloud node is given: this PC's.
+    /// </summary>
     void GetTimeZoneFromXMLAsync(object sender, DoWorkEventArgs e)
     {
-        throw new NotImplementedException("[cloud-node]");
+        e.Result = TimeZoneInfo.Local.Id;
     }
 
+    /// <summary>
+    /// The virtual drive's free and total bytes: those of the drive it is mounted on.
+    /// </summary>
     void CheckVDSpaceAsync(object sender, DoWorkEventArgs e)
     {
-        throw new NotImplementedException("[cloud-node]");
+        string path = (e.Argument as ArrayList)[0].ToString().Replace('\\', Path.DirectorySeparatorChar);
+        DriveInfo drive = DriveInfo.GetDrives().Where(d => path.StartsWith(d.Name)).OrderBy(d => d.Name.Length).Last();
+        e.Result = new ulong[] { (ulong)drive.AvailableFreeSpace, (ulong)drive.TotalSize };
     }
 }

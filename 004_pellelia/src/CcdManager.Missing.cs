@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
+using System.IO;
 
 /// <summary>
 /// CcdManager members that callers use and no file defines. Each one whose job belongs to a later
@@ -126,8 +128,18 @@ public partial class CcdManager
         throw new NotImplementedException("[docs]");
     }
 
+    /// <summary>
+    /// The media the cloud node has indexed: the files on its virtual drive, by their paths there
+    /// ("/Music/a.mp3"); null while the drive is not mounted.
+    /// </summary>
     public object QueryMetadataPathList()
     {
-        throw new NotImplementedException("[cloud-node]");
+        string root = (CloudNodeMigrationHelper.dLetter + ":\\").Replace('\\', Path.DirectorySeparatorChar);
+        if (string.IsNullOrEmpty(CloudNodeMigrationHelper.dLetter) || !Directory.Exists(root))
+            return null;
+        Hashtable paths = new Hashtable();
+        foreach (string file in Directory.GetFiles(root, "*", SearchOption.AllDirectories))
+            paths[file.Substring(root.Length - 1).Replace('\\', '/')] = file;
+        return paths;
     }
 }

@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 
 /// <summary>
@@ -197,23 +200,62 @@ public partial class UtilFuncs
         throw new NotImplementedException("[updater]");
     }
 
+    /// <summary>
+    /// Whether the virtual drive's driver is loaded: Windows keeps the Enum key of a started
+    /// driver's service.
+    /// </summary>
     public static bool AonfsDriverInMemory()
     {
-        throw new NotImplementedException("[cloud-node]");
+        using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\services\Aonfs\Enum", false))
+            return key != null;
     }
 
+    /// <summary>
+    /// Runs the virtual drive's installer ("path" args) to its end; true when it succeeded. The
+    /// monitor service's stand-in runs its requests as this user, so it is started here.
+    /// </summary>
     public static bool LaunchVDriveInstallerByService(string commandLine)
     {
-        throw new NotImplementedException("[cloud-node]");
+        try
+        {
+            int end = commandLine.IndexOf('"', 1);
+            using (Process p = Process.Start(commandLine.Substring(1, end - 1), commandLine.Substring(end + 1).Trim()))
+            {
+                p.WaitForExit();
+                return p.ExitCode == 0;
+            }
+        }
+        catch (Exception ex)
+        {
+            Logger.Instance.WriteLine("LaunchVDriveInstallerByService " + commandLine + ": " + ex.Message);
+            return false;
+        }
     }
 
+    /// <summary>
+    /// Whether the process runs as this user (the Uid that /proc tells for it and for this one).
+    /// </summary>
     public static bool ProcessOwnedByUser(int processId)
     {
-        throw new NotImplementedException("[cloud-node]");
+        Func<string, string> uid = process => File.ReadAllLines("/proc/" + process + "/status").First(l => l.StartsWith("Uid:"));
+        try
+        {
+            return uid(processId.ToString()) == uid("self");
+        }
+        catch (Exception)
+        {
+            return false;
+        }
     }
 
+    /// <summary>
+    /// The XML of the Wi-Fi profile the interface is connected with, from the WLAN service's
+    /// profile store; null when it has none.
+    /// </summary>
     public static string GetWLanProfilebyService(Guid interfaceGuid)
     {
-        throw new NotImplementedException("[cloud-node]");
+        string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Microsoft\Wlansvc\Profiles\Interfaces\{" + interfaceGuid.ToString().ToUpper() + "}";
+        string profile = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.xml").FirstOrDefault() : null;
+        return profile == null ? null : File.ReadAllText(profile);
     }
 }

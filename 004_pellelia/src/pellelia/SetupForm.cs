@@ -34,12 +34,17 @@ public class SetupForm : Form
     private TrayIcon mIcon;
     private WelcomePanel mWelcomePanel;
     private CCloudNodeWizard_Panel mCloudNodeWizard;
+    private CCloudNodeManage_Panel mCloudNodeManager;
     private bool mShowCloudNodeManager;
 
     public SetupForm(TrayIcon icon)
     {
         mIcon = icon;
         mCloudNodeWizard = new CCloudNodeWizard_Panel();
+        mCloudNodeManager = new CCloudNodeManage_Panel(this);
+        UtilFuncs.CloudNodeInstance.DeviceAdded += DiscoveryAddOrbeDevice;
+        UtilFuncs.CloudNodeInstance.DeviceUpdated += DiscoveryAddOrbeDevice;
+        UtilFuncs.CloudNodeInstance.DeviceRemoved += DiscoveryRemoveOrbeDevice;
         SuspendLayout();
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
@@ -189,71 +194,110 @@ public class SetupForm : Form
 
     public bool CloudNodeDiscovered()
     {
-        throw new NotImplementedException("[cloud-node]");
+        return mCloudNodeManager.IsDiscovedCloudNode;
     }
 
+    /// <summary>
+    /// Switching the main window to its cloud-node tab is the tab controller's.
+    /// </summary>
     public void SetTabControlCloudNodePage()
     {
-        throw new NotImplementedException("[cloud-node]");
+        throw new NotImplementedException("[main-window]");
     }
 
+    /// <summary>
+    /// A node found or changed on the network: an unconfigured one is listed in the cloud-node
+    /// manager and the tray's cloud-node menu.
+    /// </summary>
     public void DiscoveryAddOrbeDevice(object sender, LocalDeviceDiscovery.LocalDeviceDiscoveryEventArgs e)
     {
-        throw new NotImplementedException("[cloud-node]");
+        if (InvokeRequired)
+        {
+            BeginInvoke(new EventHandler<LocalDeviceDiscovery.LocalDeviceDiscoveryEventArgs>(DiscoveryAddOrbeDevice), sender, e);
+            return;
+        }
+        mCloudNodeManager.UpdateCloudNodeDevice(e.Device);
+        mIcon.UpdateNodeDevice(e.Device);
     }
 
+    private void DiscoveryRemoveOrbeDevice(object sender, LocalDeviceDiscovery.LocalDeviceDiscoveryEventArgs e)
+    {
+        if (InvokeRequired)
+        {
+            BeginInvoke(new EventHandler<LocalDeviceDiscovery.LocalDeviceDiscoveryEventArgs>(DiscoveryRemoveOrbeDevice), sender, e);
+            return;
+        }
+        mCloudNodeManager.RemoveCloudNodeDevice(e.Device);
+        mIcon.RemoveNodeDevice(e.Device);
+    }
+
+    /// <summary>
+    /// What the tray's launch asked of the node ("5" its network, "8" a critical update, "7" an
+    /// optional one).
+    /// </summary>
     public void CheckForCNUpdate(string action)
     {
-        throw new NotImplementedException("[cloud-node]");
+        if (InvokeRequired)
+        {
+            Invoke(new Action<string>(CheckForCNUpdate), action);
+            return;
+        }
+        if (action == "5")
+            PromptForConnectionAndReset();
+        else if (action == "8")
+            FoundCriticalUpdate();
+        else if (action == "7")
+            FoundOptionalUpdate();
     }
 
     public void CheckForCloudNodeLabelAnimation()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeManager.shouldCheckForAnimation = true;
+        mCloudNodeManager.CheckForAnimation();
     }
 
     public void FoundCriticalUpdate()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.CheckForUpdate(true);
     }
 
     public void FoundOptionalUpdate()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.CheckForUpdate(false);
     }
 
     public void NotifyMigrate(CCloudNodeWizard_Panel.MigrateReason reason)
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.NotifyMigrate(reason);
     }
 
     public void PromptForConnectionAndReset()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.PromptForConnectionAndReset();
     }
 
     public void PromptMigrationStorageFull()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.PromptMigrationStorageFull();
     }
 
     public void PromptMigrationLogOut()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.PromptMigration(LocalizedText.MigrateOrbeLogout, LocalizedText.MsgMigrateOrbeStop);
     }
 
     public void PromptMigrationUnavailable()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.PromptMigration(LocalizedText.AlririoOrbeOffline, LocalizedText.MsgMigrateOrbeOffline);
     }
 
     public void ReadyForCloudNodeNetworkReset()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.ReadyForNetworkReset();
     }
 
     public void VDriveMounted(string drive)
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeWizard.VDriveMounted(drive);
     }
 }
