@@ -35,12 +35,12 @@ public partial class CloudNodeMigrationHelper
             ulong size = 0;
             try
             {
-                size = (ulong)new FileInfo(src).Length;
+                size = (ulong)new FileInfo(localPath(src)).Length;
                 string name = dst;
                 for (int n = 1; File.Exists(dst); n++)
                     dst = Path.Combine(Path.GetDirectoryName(name), Path.GetFileNameWithoutExtension(name) + " (" + n + ")" + Path.GetExtension(name));
                 Directory.CreateDirectory(Path.GetDirectoryName(dst));
-                File.Copy(src, dst);
+                File.Copy(localPath(src), dst);
                 if (dst != name)
                 {
                     File.AppendAllText(FilePath + "MigrationOverwrite.txt", dst + "||" + src + "||" + size + Environment.NewLine);
@@ -77,6 +77,14 @@ public partial class CloudNodeMigrationHelper
     }
 
     /// <summary>
+    /// A file of the lists, which name them as Windows does (C:\...); under Mono a drive is no root.
+    /// </summary>
+    private static string localPath(string path)
+    {
+        return Path.IsPathRooted(path) ? path : path.Substring(2).Replace('\\', Path.DirectorySeparatorChar);
+    }
+
+    /// <summary>
     /// Where a file of this PC goes on the cloud node's virtual drive.
     /// </summary>
     private string destinationOf(string src)
@@ -96,11 +104,11 @@ public partial class CloudNodeMigrationHelper
         string listFile = FilePath + "MigrationPlaylist.txt";
         if (File.Exists(listFile))
         {
-            foreach (string playlist in File.ReadAllLines(listFile).Where(File.Exists))
+            foreach (string playlist in File.ReadAllLines(listFile).Where(p => File.Exists(localPath(p))))
             {
-                string[] entries = File.ReadAllLines(playlist).Select(entry =>
+                string[] entries = File.ReadAllLines(localPath(playlist)).Select(entry =>
                 {
-                    if (entry.StartsWith("#") || !File.Exists(entry))
+                    if (entry.StartsWith("#") || !File.Exists(localPath(entry)))
                         return entry;
                     string copy = overwriteMediaTable == null ? null : overwriteMediaTable.Keys.Cast<string>().FirstOrDefault(k => (string)overwriteMediaTable[k] == entry);
                     return copy ?? destinationOf(entry);

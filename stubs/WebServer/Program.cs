@@ -45,6 +45,8 @@ static class WebServer
         using (NetworkStream stream = client.GetStream())
         {
             string[] request = ReadLine(stream).Split(' ');
+            if (request.Length < 2)   // a connection that only probes the address
+                return;
             var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             for (string line; (line = ReadLine(stream)).Length > 0;)
                 headers[line.Substring(0, line.IndexOf(':'))] = line.Substring(line.IndexOf(':') + 1).Trim();
@@ -91,7 +93,31 @@ static class WebServer
         NameValueCollection form = HttpUtility.ParseQueryString(Encoding.UTF8.GetString(body));
         if (form["task"] == null)
             throw new FileNotFoundException();
-        return Reply(new { type = int.Parse(form["task"]), return_code = 0 });
+        return Node(url.Authority, int.Parse(form["task"]), form);
+    }
+
+    /// <summary>
+    /// A cloud node's PHP API; the node is the one asked at that address. Its name and the Alririo
+    /// ID signed in on it are kept in DIR/nodes/ADDRESS; the Wi-Fi networks it sees are read from
+    /// DIR/nodes/ADDRESS.wifi, one a line: ESSID auth_mode encryp_type quality.
+    /// </summary>
+    static byte[] Node(string address, int task, NameValueCollection form)
+    {
+        string file = Path.Combine(Dir, "nodes", address.Replace(':', '_'));
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        string[] state = File.Exists(file) ? File.ReadAllLines(file) : new[] { "Alririo Orbe", "" };
+        if (task == 1)  // PROVISION: signs in with the Alririo ID and password, names it (and joins a Wi-Fi)
+        {
+            if (state[1] != "" && state[1] != form["input_1"] || state[1] == "" && string.IsNullOrEmpty(form["input_2"]))
+                return Reply(new { type = task, return_code = 1, error = "configured by another user" });
+            state = new[] { string.IsNullOrEmpty(form["input_3"]) ? state[0] : form["input_3"], form["input_1"] };
+        }
+        else if (task == 3)  // FACTORY_RESET
+            state = new[] { "Alririo Orbe", "" };
+        File.WriteAllLines(file, state);
+        var wifi = File.Exists(file + ".wifi") ? File.ReadAllLines(file + ".wifi").Select(l => l.Split(' '))
+            .Select(w => new { essid = w[0], auth_mode = int.Parse(w[1]), encryp_type = int.Parse(w[2]), quality = int.Parse(w[3]) }).ToArray() : null;
+        return Reply(new { type = task, return_code = 0, data = new { device_name = state[0], alririo_id = state[1], is_sign_in = state[1] == "" ? 0 : 1, wifi_scan_result = wifi } });
     }
 
     static byte[] Reply(object value) => Encoding.UTF8.GetBytes(Json.Serialize(value));
