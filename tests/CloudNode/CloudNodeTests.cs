@@ -99,6 +99,17 @@ namespace Tests.CloudNode
         }
 
         [Fact]
+        public void WatchDog_BringsTheSDDUpAgainUntilItIsBroughtDown()
+        {
+            using (var m = new Machine())
+            {
+                string output = Run(m, "watchdog");
+                Assert.Contains("brought up again: True", output);
+                Assert.Contains("after bringing it down: 0", output);
+            }
+        }
+
+        [Fact]
         public void Migration_CopiesTheLibraryAndItsPlaylistToTheNodesDrive()
         {
             using (var m = new Machine())

@@ -4,6 +4,7 @@
 // A message box that shows is written out ("message: ...") and answered OK.
 using System;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -18,6 +19,8 @@ static class Program
 {
     static int Main(string[] args)
     {
+        if (args.Length == 0)   // started as the install folder's sdd.exe: runs until stopped
+            Thread.Sleep(Timeout.Infinite);
         AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
         {
             string file = Path.Combine(args[1], new AssemblyName(e.Name).Name);
@@ -59,6 +62,26 @@ static class Scenario
                 setup.DiscoveryAddOrbeDevice(null, new LocalDeviceDiscoveryEventArgs(node));
             Console.WriteLine("discovered: " + setup.CloudNodeDiscovered());
             Console.WriteLine("tray: " + string.Join(", ", icon.mSetANItem.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text)));
+            return;
+        }
+        if (job == "watchdog")
+        {
+            string folder = Environment.GetEnvironmentVariable("HOME") + "/aop/";
+            Directory.CreateDirectory(folder);
+            File.Copy(Assembly.GetEntryAssembly().Location, folder + "sdd.exe");
+            Registry.LocalMachine.CreateSubKey(@"Software\OEM\AOP").SetValue("InstallPath", folder);
+            Func<int[]> sdd = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(d => d.All(char.IsDigit))
+                .Where(d => { try { return File.ReadAllText("/proc/" + d + "/cmdline").Contains(folder + "sdd.exe"); } catch (IOException) { return false; } })
+                .Select(int.Parse).ToArray();
+            CCloudNodeWizard_Panel.BringUpSDD();
+            WaitFor(() => sdd().Length == 1, "sdd up");
+            int first = sdd()[0];
+            Process.GetProcessById(first).Kill();
+            WaitFor(() => sdd().Length == 1 && sdd()[0] != first, "sdd up again");
+            Console.WriteLine("brought up again: " + (sdd()[0] != first));
+            CCloudNodeWizard_Panel.BringDownSDD();
+            Thread.Sleep(3000);
+            Console.WriteLine("after bringing it down: " + sdd().Length);
             return;
         }
         if (job == "migrate")
