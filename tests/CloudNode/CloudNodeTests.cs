@@ -25,6 +25,7 @@ namespace Tests.CloudNode
             string errors = mcs.StandardOutput.ReadToEnd();
             mcs.WaitForExit();
             Assert.True(mcs.ExitCode == 0, errors);
+            AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(exe);
             return exe;
         });
 
