@@ -91,39 +91,75 @@ public partial class CcdManager
         throw new NotImplementedException("[updater]");
     }
 
-    public void DocSaveAndGo_Add(string filePath, string thumbPath)
+    /// <summary>
+    /// A document the user saved goes to the cloud with its preview; while the network is down it
+    /// waits in the offline queue, which DocSaveAndGoSendOfflineUploadRequest sends.
+    /// </summary>
+    public unsafe void DocSaveAndGo_Add(string filePath, string thumbPath)
     {
-        throw new NotImplementedException("[docs]");
+        if (!UtilFuncs.IsNetworkConnect())
+        {
+            queueOfflineUploadRequest(filePath, thumbPath);
+            return;
+        }
+        int res;
+        fixed (char* path = filePath, thumb = thumbPath)
+            res = CcdManagerNative.DocSaveAndGo_Upload(mNative, CcdManagerNative.getPlayerID(mNative), path, thumb);
+        Logger.Instance.WriteLine("DSG Add " + filePath + ": " + res);
     }
 
-    public void DocSaveAndGo_Remove(string filePath)
+    public unsafe void DocSaveAndGo_Remove(string filePath)
     {
-        throw new NotImplementedException("[docs]");
+        removeOfflineUploadRequest(filePath);
+        int res;
+        fixed (char* path = filePath)
+            res = CcdManagerNative.DocSaveAndGo_Remove(mNative, CcdManagerNative.getPlayerID(mNative), path);
+        Logger.Instance.WriteLine("DSG Remove " + filePath + ": " + res);
     }
 
+    /// <summary>
+    /// A document saved again goes as Add sends it, without a new preview.
+    /// </summary>
     public void DocSaveAndGo_Update(string filePath)
     {
-        throw new NotImplementedException("[docs]");
+        DocSaveAndGo_Add(filePath, "");
     }
 
-    public void DocSaveAndGo_Rename(string oldPath, string newPath)
+    public unsafe void DocSaveAndGo_Rename(string oldPath, string newPath)
     {
-        throw new NotImplementedException("[docs]");
+        int res;
+        fixed (char* oldP = oldPath, newP = newPath)
+            res = CcdManagerNative.DocSaveAndGo_Rename(mNative, CcdManagerNative.getPlayerID(mNative), oldP, newP);
+        Logger.Instance.WriteLine("DSG Rename " + oldPath + " to " + newPath + ": " + res);
     }
 
-    private void DownloadThumbnailAsync(object sender, DoWorkEventArgs e)
+    /// <summary>
+    /// The preview goes out with the DownloadDocInput as its stream, null when there is none.
+    /// </summary>
+    private unsafe void DownloadThumbnailAsync(object sender, DoWorkEventArgs e)
     {
-        throw new NotImplementedException("[docs]");
+        DownloadDocInput docInfo = e.Argument as DownloadDocInput;
+        SharedBuffer response = new SharedBuffer();
+        int res;
+        fixed (char* uri = docInfo.previewUri)
+            res = CcdManagerNative.DocSaveAndGo_DownloadThumbnail(mNative, CcdManagerNative.getPlayerID(mNative), uri, &response);
+        if (res == 0)
+            docInfo.ms = new System.IO.MemoryStream(response.Take());
+        e.Result = docInfo;
+        Logger.Instance.WriteLine("DSG DownloadThumbnailAsync " + docInfo.name + ": " + res);
     }
 
-    private void MoveDocumentAsync(object sender, DoWorkEventArgs e)
+    private unsafe void MoveDocumentAsync(object sender, DoWorkEventArgs e)
     {
-        throw new NotImplementedException("[docs]");
+        MoveDocInput dataInput = e.Argument as MoveDocInput;
+        fixed (char* oldPath = dataInput.oldPath, componentId = dataInput.componentId, newPath = dataInput.newPath, revision = dataInput.revision.ToString())
+            e.Result = CcdManagerNative.DocSaveAndGo_MoveDocument(mNative, CcdManagerNative.getPlayerID(mNative), oldPath, componentId, newPath, revision);
+        Logger.Instance.WriteLine("DSG MoveDocumentAsync result:" + e.Result);
     }
 
-    public string GetDataSetNameById(int id)
+    public unsafe string GetDataSetNameById(int id)
     {
-        throw new NotImplementedException("[docs]");
+        return CcdManagerNative.getDatasetName(mNative, CcdManagerNative.getPlayerID(mNative), id);
     }
 
     public object QueryMetadataPathList()

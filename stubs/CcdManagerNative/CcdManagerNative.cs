@@ -350,29 +350,4 @@ public unsafe partial struct CcdManagerNative
     {
         throw new NotImplementedException("[ccd]");
     }
-
-    public static int DocSaveAndGo_GetDocumentMetadata(CcdManagerNative* self, long userId, char* path, char* componentId, char* revision, SharedBuffer* response)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int DocSaveAndGo_GetAllDocumentList(CcdManagerNative* self, long userId, SharedBuffer* response)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int DocSaveAndGo_CheckDocumentConflict(CcdManagerNative* self, long userId, char* path, char* componentId, SharedBuffer* response)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int DocSaveAndGo_PendingCopyback(CcdManagerNative* self, long userId, char* path, char* componentId, SharedBuffer* response)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int DocSaveAndGo_DeleteDocument(CcdManagerNative* self, long userId, char* path, char* componentId, char* revision)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
 }
