@@ -30,11 +30,12 @@ internal partial class Module1
     internal static __enative_startup_state __native_startup_state;
 
     /// <summary>
-    /// Starts the client inside the host that loaded DocsDll.
+    /// Starts the client inside the host that loaded DocsDll, as pellelia.exe starts it with no
+    /// argument; DocsDll.Stop ends it.
     /// </summary>
     public static void Enable()
     {
-        throw new NotImplementedException("[docs]");
+        pellelia.Program.RunClient(new string[0]);
     }
 
     [DllImport("user32.dll", EntryPoint = "GetWindowLongW")]

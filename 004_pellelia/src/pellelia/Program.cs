@@ -60,7 +60,7 @@ namespace pellelia
             Application.Run();
         }
 
-        static void RunClient(string[] args)
+        internal static void RunClient(string[] args)
         {
             Logger.Instance.ConsoleEnable = Module1.IsFirstArgument(args, "console");
             Logger.Instance.Init("App");
