@@ -30,15 +30,16 @@ namespace Tests.Docs
         static string Cloud => Path.Combine(Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent/cloud");
         static string Docs => Path.Combine(Cloud, "docs", User.ToString());
 
-        /// <summary>Runs the body in the client's domain, with the machine's home and the web
-        /// stand-in's address (not yet listening: the network is down) as the proxy.</summary>
+        /// <summary>Runs the body in the client's domain, with the machine's home (its application
+        /// data in AppData/Roaming, as the client's folders beside it take the one above) and the
+        /// web stand-in's address (not yet listening: the network is down) as the proxy.</summary>
         static void InClient(Machine m, CrossAppDomainDelegate body)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var env = new Dictionary<string, string> { { "HOME", "home" }, { "XDG_CONFIG_HOME", "home/.config" },
+            var env = new Dictionary<string, string> { { "HOME", "home" }, { "XDG_CONFIG_HOME", "home/AppData/Roaming" },
                 { "XDG_DATA_HOME", "home/.local/share" }, { "TEMP", "temp" }, { "MONO_REGISTRY_PATH", "registry" }, { "SystemDrive", "C" } };
             var old = env.Keys.Concat(new[] { "http_proxy" }).ToDictionary(k => k, Environment.GetEnvironmentVariable);
             foreach (var kv in env)
