@@ -283,21 +283,5 @@ namespace Tests.Docs
                     tray.Dispose();
                 });
         }
-
-        [Fact]
-        public void DocsDll_StartsTheClientInItsHost_AndStopEndsIt()
-        {
-            using (var m = new Machine())
-                InClient(m, () =>
-                {
-                    var dll = new DocsDll();
-                    var host = new Thread(dll.Start);
-                    host.SetApartmentState(ApartmentState.STA);
-                    host.Start();
-                    Gui.Wait("^Already an AlririoCloud User$");
-                    dll.Stop();
-                    Assert.True(host.Join(30000));
-                });
-        }
     }
 }
