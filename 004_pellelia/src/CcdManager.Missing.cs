@@ -86,9 +86,18 @@ public partial class CcdManager
         throw new NotImplementedException("[ccd]");
     }
 
-    public int CheckUpdate(string guid, string version, UpdateInfo info, bool needInstall)
+    /// <summary>
+    /// Fills info with the newest update of the product the cloud offers; 0 when there is one.
+    /// </summary>
+    public unsafe int CheckUpdate(string guid, string version, UpdateInfo info, bool needInstall)
     {
-        throw new NotImplementedException("[updater]");
+        IntPtr ptrGuid = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(guid);
+        IntPtr ptrVersion = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(version);
+        int res = CcdManagerNative.checkUpdate(mNative, (char*)ptrGuid, (char*)ptrVersion, info, needInstall);
+        System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrGuid);
+        System.Runtime.InteropServices.Marshal.FreeHGlobal(ptrVersion);
+        Logger.Instance.WriteLine(Logger.Category.CCD, "Check update (guid: " + guid + ", version: " + version + "): " + res + " " + info.AppVersion);
+        return res;
     }
 
     public void DocSaveAndGo_Add(string filePath, string thumbPath)

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using Microsoft.Win32;
 
 /// <summary>
 /// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
@@ -106,74 +108,107 @@ public partial class UtilFuncs
         throw new NotImplementedException("[feedback-help]");
     }
 
+    /// <summary>
+    /// The install folder that the installer keeps in HKLM Software\OEM\AOP, ending with a
+    /// separator; the folder of this program where that value is missing.
+    /// </summary>
     public static string GetInstallPath()
     {
-        throw new NotImplementedException("[updater]");
+        object path = Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\OEM\\AOP", "InstallPath", null);
+        return path != null ? path.ToString() : Module1.GetApplicationPath() + "\\";
     }
 
+    /// <summary>
+    /// DisplayVersion of the product's Uninstall key (the 64-bit view, then Wow6432Node); empty
+    /// when the product is not installed.
+    /// </summary>
     public static string GetInstalledVersion(string guid)
     {
-        throw new NotImplementedException("[updater]");
+        string key = "Microsoft\\Windows\\CurrentVersion\\Uninstall\\{" + guid + "}";
+        return (Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\" + key, "DisplayVersion", null)
+            ?? Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\" + key, "DisplayVersion", null) ?? string.Empty).ToString();
     }
 
+    /// <summary>
+    /// Whether version is newer than the one the user chose to skip, so that it may be offered.
+    /// </summary>
     public static bool IsOldSkipVersion(string version)
     {
-        throw new NotImplementedException("[updater]");
+        return GetPortalRegistryKey("SkipVersion").CompareTo(version) < 0;
     }
 
     public static void SetSkipVersion(string version)
     {
-        throw new NotImplementedException("[updater]");
+        SetPortalRegistryKey("SkipVersion", version);
     }
 
+    /// <summary>
+    /// Installed, and its files are in the folder its Uninstall key names.
+    /// </summary>
     public static bool IsProductInstalledReal(string guid)
     {
-        throw new NotImplementedException("[updater]");
+        return IsProductInstalled(guid) && System.IO.Directory.Exists(GetInstallLocation(guid));
     }
 
+    /// <summary>
+    /// The client runs: its message window is there.
+    /// </summary>
     public static bool IsAlririoCloudRunning()
     {
-        throw new NotImplementedException("[updater]");
+        return Module1.FindWindowW(null, "Alririo TS MsgProc ") != IntPtr.Zero;
     }
 
     public static bool IsAlririoVideoPlayerRunning()
     {
-        throw new NotImplementedException("[updater]");
+        return System.Diagnostics.Process.GetProcessesByName("AlririoVideoPlayer").Length > 0;
     }
 
     public static bool IsWindowUpdating()
     {
-        throw new NotImplementedException("[updater]");
+        return System.Diagnostics.Process.GetProcessesByName("wuauclt").Length > 0;
     }
 
     public static bool IsSomeMsiRunning()
     {
-        throw new NotImplementedException("[updater]");
+        return System.Diagnostics.Process.GetProcessesByName("msiexec").Length > 0;
     }
 
     public static string GetAlririoDocsExePath()
     {
-        throw new NotImplementedException("[updater]");
+        return GetProductExePath("ca4fe8b0-298c-4e5d-a486-f33b126d6a0a", "AlririoCloud Docs.exe");
     }
 
     public static string GetAlririoPhotoExePath()
     {
-        throw new NotImplementedException("[updater]");
+        return GetProductExePath("b5ad89f2-03d3-4206-8487-018298007dd0", "AlririoPhoto.exe");
     }
 
     public static string GetAlririoMediaExePath()
     {
-        throw new NotImplementedException("[updater]");
+        return GetProductExePath("e9af1707-3f3a-49e2-8345-4f2d629d0876", "AlririoMedia.exe");
     }
 
     public static string GetAlririoRemoteFilesExePath()
     {
-        throw new NotImplementedException("[updater]");
+        return GetProductExePath("13885028-098c-4799-9b71-27dac96502d5", "RemoteFilesService.exe");
     }
 
     public static string GetAlririoVideoPlayerExePath()
     {
-        throw new NotImplementedException("[updater]");
+        return GetProductExePath("b6846f20-4821-11e3-8f96-0800200c9a66", "AlririoVideoPlayer.exe");
+    }
+
+    static string GetInstallLocation(string guid)
+    {
+        return (Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{" + guid + "}", "InstallLocation", null) ?? string.Empty).ToString();
+    }
+
+    /// <summary>
+    /// The product's program in its install folder.
+    /// </summary>
+    static string GetProductExePath(string guid, string exe)
+    {
+        return System.IO.Path.Combine(GetInstallLocation(guid), exe);
     }
 
     public static bool AonfsDriverInMemory()

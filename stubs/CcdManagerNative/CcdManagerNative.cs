@@ -301,26 +301,6 @@ public unsafe partial struct CcdManagerNative
         throw new NotImplementedException("[ccd]");
     }
 
-    public static int initialUpdater(CcdManagerNative* self, char* guid, char* version)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int beginDownload(CcdManagerNative* self, char* guid, char* version)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int finishDownload(CcdManagerNative* self, char* path)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
-    public static int cancelDownload(CcdManagerNative* self)
-    {
-        throw new NotImplementedException("[ccd]");
-    }
-
     public static int getIOACStatus(CcdManagerNative* self)
     {
         throw new NotImplementedException("[ccd]");

@@ -40,8 +40,10 @@ namespace pellelia
         /// </summary>
         static void RunUpdater(string[] args)
         {
-            UpdateItemType product = UpdateItemType.AlririoPortal;
-            if (Module1.HasOptionArgument(args, "photo"))
+            UpdateItemType product = UpdateItemType.Empty;   // every product
+            if (Module1.HasOptionArgument(args, "portal"))
+                product = UpdateItemType.AlririoPortal;
+            else if (Module1.HasOptionArgument(args, "photo"))
                 product = UpdateItemType.AlririoPhoto;
             else if (Module1.HasOptionArgument(args, "media"))
                 product = UpdateItemType.AlririoMedia;
@@ -55,7 +57,22 @@ namespace pellelia
             if (Module1.IsFirstArgument(args, "silent"))
                 type += 100;
             Logger.Instance.Init();
-            new UpdateForm(type);
+            UpdateForm form = new UpdateForm(type);
+            if (type >= 100)   // silent: the form shows once its check finds an update
+            {
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    if (form.mCheckResult == CheckResult.NotYet)
+                        return;
+                    timer.Stop();
+                    if (form.mCheckResult == CheckResult.NoUpdate)
+                        form.ExitProgram();
+                    else
+                        form.Show();
+                };
+                timer.Start();
+            }
             Application.Run();
         }
 

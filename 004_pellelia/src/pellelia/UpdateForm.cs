@@ -323,7 +323,7 @@ namespace pellelia
         {
             CcdManager.Instance.StopUpdaterEventQueueMonitor();
             CcdManager.Instance.StopLDEventQueueMonitor();
-            Application.Exit();
+            Application.ExitThread();   // Mono's Exit raises Closing, which OnClose cancels
         }
 
         public void RebootNotify()
@@ -1901,7 +1901,7 @@ namespace pellelia
             }
             else
             {
-                strLcid = uiCulture.Name.Substring(0, 2) + ".rtf";
+                strLcid = uiCulture.TwoLetterISOLanguageName + ".rtf";
             }
             Logger.Instance.WriteLine("Culture:" + uiCulture.Name);
 
