@@ -2178,8 +2178,8 @@ public partial class UtilFuncs
 
     public static void LaunchUpdater()
     {
-        String szUpdaterPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
-                    + "\\updater.exe";
+        String szUpdaterPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
+                    "updater.exe");
         // isAdmin is 1 when the user is not an administrator; that value asks LaunchProcess for
         // the "runas" verb, which raises an elevation prompt.
         byte isAdmin = (byte)((!new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(
