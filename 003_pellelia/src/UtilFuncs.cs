@@ -1696,7 +1696,8 @@ public partial class UtilFuncs
     {
         Process ccdp;
         int i;
-        Process[] processes = Process.GetProcesses();
+        // By name: under Mono a process that ended since GetProcesses has no ProcessName any more
+        Process[] processes = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(Process.GetProcessesByName("ccd"), Process.GetProcessesByName("ccdd")));
         Logger.Instance.WriteLine("LaunchCCDDForInstaller - start");
         for (i = 0; i < processes.Length; i++)
         {

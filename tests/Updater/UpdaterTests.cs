@@ -35,14 +35,16 @@ namespace Tests.Updater
         static string InstalledVersion(Machine m, string guid) =>
             m.Registry("HKLM", @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{" + guid + "}", "DisplayVersion");
 
+        const string EventQueue = "the download's progress reaches UpdateForm through CcdManager's updater event queue " +
+            "(_StartUpdaterEventQueueMonitor, startCcdAsyncWorker, startLDAsyncWorker: [ccd], issue 6)";
+
         static void Exit(Machine m, System.Diagnostics.Process p)
         {
             Gui.Click("^Exit$");
             Assert.True(p.WaitForExit(30000), m.Output);
         }
 
-        [Fact(Skip = "the download's progress reaches UpdateForm through CcdManager's updater event queue " +
-            "(_StartUpdaterEventQueueMonitor, startCcdAsyncWorker, startLDAsyncWorker: [ccd], issue 6)")]
+        [Fact(Skip = EventQueue)]
         public void Updater_InstallsANewerPackage_AfterItsEula()
         {
             using (var m = new Machine())
@@ -58,6 +60,23 @@ namespace Tests.Updater
                 Gui.Wait("^No Updates$");
                 Assert.Equal("1.0.0", InstalledVersion(m, Docs));
                 Exit(m, p);
+            }
+        }
+
+        [Fact(Skip = EventQueue)]
+        public void Installer_InstallsThePackages_UpToItsFinishPage()
+        {
+            using (var m = new Machine())
+            {
+                Package(m, Docs, "1.0.0");
+                var p = m.Start(Pellelia, "installer");
+                Gui.Wait("^1.0.0$");
+                Gui.Click("^Install$");
+                Gui.Click("^Agree$");
+                Gui.Wait("^Finish$");
+                Assert.Equal("1.0.0", InstalledVersion(m, Docs));
+                Gui.Click("^Finish$");
+                Assert.True(p.WaitForExit(30000), m.Output);
             }
         }
 
