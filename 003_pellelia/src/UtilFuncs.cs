@@ -1696,7 +1696,8 @@ public partial class UtilFuncs
     {
         Process ccdp;
         int i;
-        Process[] processes = Process.GetProcesses();
+        // By name: under Mono a process that ended since GetProcesses has no ProcessName any more
+        Process[] processes = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(Process.GetProcessesByName("ccd"), Process.GetProcessesByName("ccdd")));
         Logger.Instance.WriteLine("LaunchCCDDForInstaller - start");
         for (i = 0; i < processes.Length; i++)
         {
@@ -2178,8 +2179,8 @@ public partial class UtilFuncs
 
     public static void LaunchUpdater()
     {
-        String szUpdaterPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location)
-                    + "\\updater.exe";
+        String szUpdaterPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location),
+                    "updater.exe");
         // isAdmin is 1 when the user is not an administrator; that value asks LaunchProcess for
         // the "runas" verb, which raises an elevation prompt.
         byte isAdmin = (byte)((!new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(
