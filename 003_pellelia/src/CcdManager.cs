@@ -114,7 +114,7 @@ public partial class CcdManager : IDisposable
     // Device methods
     public unsafe string DeviceName
     {
-        get { throw new NotImplementedException("[ccd]"); }
+        get { return CcdManagerNative.getDeviceName(mNative); }
         set
         {
             int res;

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.IO;
+using System.Threading;
+using LocalDevice;
 
 /// <summary>
 /// CcdManager members that callers use and no file defines. Each one whose job belongs to a later
@@ -16,74 +20,209 @@ public partial class CcdManager
         PS_NOT_READY = 4
     }
 
-    public Boolean IsPSNEnabled
+    public unsafe Boolean IsPSNEnabled
     {
-        get { throw new NotImplementedException("[ccd]"); }
+        get { return CcdManagerNative.isLocalDevicePSNEnabled(mNative); }
     }
 
+    /// <summary>
+    /// The cloud's web address, under the infra domain the CCD's configuration names.
+    /// </summary>
     public string ClusterUrl
     {
-        get { throw new NotImplementedException("[ccd]"); }
+        get
+        {
+            string conf = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\clear.fi\\AlririoCloud\\SyncAgent\\conf\\ccd.conf";
+            foreach (string line in File.ReadAllLines(conf))
+            {
+                if (line.StartsWith("infraDomain"))
+                    return "https://www." + line.Substring(line.IndexOf('=') + 1).Trim();
+            }
+            throw new Exception("No infraDomain in " + conf);
+        }
     }
 
     public string Url
     {
-        get { throw new NotImplementedException("[ccd]"); }
+        get { return ClusterUrl; }
     }
 
     public string OSVersion
     {
-        get { throw new NotImplementedException("[ccd]"); }
+        get { return Environment.OSVersion.VersionString; }
     }
 
+    /// <summary>
+    /// Reads what SaveSettings wrote (key=value lines); what the file lacks keeps its default.
+    /// </summary>
     public void LoadSettings()
     {
-        throw new NotImplementedException("[ccd]");
+        string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + settingsFile;
+        SetDefaults();
+        if (!File.Exists(path))
+            return;
+        foreach (string line in File.ReadAllLines(path))
+        {
+            string value = line.Substring(line.IndexOf('=') + 1);
+            if (line.StartsWith("Language="))
+                mLanguage = value;
+            else if (line.StartsWith("UserName="))
+                mUserName = value;
+            else if (line.StartsWith("ShowNotify="))
+                mShowNotify = Convert.ToBoolean(value);
+        }
     }
 
     private void SaveSettings()
     {
-        throw new NotImplementedException("[ccd]");
+        string path = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + settingsFile;
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllLines(path, new string[] { "Language=" + mLanguage, "UserName=" + mUserName, "ShowNotify=" + mShowNotify });
     }
 
-    public string GetDeviceClass(int index)
+    public unsafe string GetDeviceClass(int index)
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManagerNative.getDeviceClass(mNative, index);
     }
 
-    public string GetDeviceName(int index)
+    public unsafe string GetDeviceName(int index)
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManagerNative.getDeviceName(mNative, index);
     }
 
-    public string GetOSVersion(int index)
+    public unsafe string GetOSVersion(int index)
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManagerNative.getOSVersion(mNative, index);
     }
 
+    /// <summary>
+    /// A cloud PC of protocol 2.2 is a registered storage node with the cloud PC attribute; one that
+    /// is not a storage node was made by a 2.1 client.
+    /// </summary>
     public Boolean IsOldProtocol(long cloudNodeId)
     {
-        throw new NotImplementedException("[ccd]");
+        return !IsStorageNode((ulong)cloudNodeId);
     }
 
-    private void ListLanDevice()
+    private unsafe void ListLanDevice()
     {
-        throw new NotImplementedException("[ccd]");
+        List<MDnsDevice> devices = new List<MDnsDevice>();
+        string ipv4, ipv6;
+        for (int i = 0; CcdManagerNative.getLanDevice(mNative, i, out ipv4, out ipv6); i++)
+        {
+            MDnsDevice device = new MDnsDevice();
+            device.IPv4Address = ipv4;
+            device.IPv6Address = ipv6;
+            devices.Add(device);
+        }
+        Logger.Instance.WriteLine("LAN devices: " + devices.Count);
+        raise_OnLanDeviceChanged(devices);
+    }
+
+    /// <summary>
+    /// The main and the updater monitor share the CCD's event queue: each takes the events of its
+    /// own kind (update progress for the updater's), and the other's while that one is not running.
+    /// Null when the queue is empty or its head is the other's; failed when the queue is gone.
+    /// </summary>
+    private unsafe CcdEvent Dequeue(bool updater, out bool failed)
+    {
+        mDequeueMutex.WaitOne();
+        EventQueueType type = CcdManagerNative.peekEvent(mNative, 0);
+        failed = type == EventQueueType.Fail;
+        Thread other = updater ? mEventQueueMonitorThread : mUpdaterEventQueueMonitorThread;
+        bool take = type != EventQueueType.None && !failed && ((type == EventQueueType.SWUpdateProgress) == updater || other == null);
+        CcdEvent ev = take ? CcdManagerNative.dequeueEvent(mNative, 0) : null;
+        mDequeueMutex.ReleaseMutex();
+        return ev;
     }
 
     private void _StartEventQueueMonitor()
     {
-        throw new NotImplementedException("[ccd]");
+        bool failed;
+        mbStopEventQueueMonitor = false;
+        while (!mbStopEventQueueMonitor)
+        {
+            CcdEvent ev = Dequeue(false, out failed);
+            if (failed)
+            {
+                if (!mbStopEventQueueMonitor)
+                    raise_OnEventQueueFailEvent();
+                break;
+            }
+            if (ev == null)
+            {
+                Thread.Sleep(500);
+                continue;
+            }
+            Logger.Instance.WriteLine(Logger.Category.EVENT, "Event " + ev.Type + " device(" + ev.Id + ") " + ev.Name + ": " + ev.Value);
+            switch (ev.Type)
+            {
+                case EventQueueType.DeviceConnectionChange:
+                    DeviceConnectionChangeData connection = new DeviceConnectionChangeData();
+                    connection.deviceID = ev.Id;
+                    connection.State = ev.Value;
+                    raise_OnDeviceConnectionChanged(connection);
+                    break;
+                case EventQueueType.DeviceInfoChange:
+                    DeviceInfoChangeData info = new DeviceInfoChangeData();
+                    info.deviceId = ev.Id;
+                    info.deviceName = ev.Name;
+                    info.type = ev.Value;
+                    raise_OnDeviceInfoChanged(info);
+                    break;
+                case EventQueueType.StorageNodeTypeChange:
+                    raise_OnStorageNodeChangeEvent(new StorageNodeTypeChangeEvent());
+                    Action<ulong> node = ev.Value != 0 ? OnStorageNodeUpdate : OnStorageNodeDelete;
+                    if (node != null)
+                        node((ulong)ev.Id);
+                    break;
+                case EventQueueType.UserLogout:
+                    // The password was changed elsewhere (1) or this device was unlinked (2):
+                    // the window's commands for the password-changed panel and the unlinked notice.
+                    if (ev.Value == 1)
+                        UtilFuncs.SetPWChanged(true);
+                    UtilFuncs.PostMsgToItself(ev.Value == 1 ? 1126 + 8 : 1126, 0, 0);
+                    break;
+            }
+        }
     }
 
-    private void _StartLDEventQueueMonitor()
+    private unsafe void _StartLDEventQueueMonitor()
     {
-        throw new NotImplementedException("[ccd]");
+        mbStopLDEventQueueMonitor = false;
+        while (!mbStopLDEventQueueMonitor)
+        {
+            EventQueueType type = CcdManagerNative.peekEvent(mNative, 1);
+            if (type == EventQueueType.Fail)
+                break;
+            if (type == EventQueueType.None)
+            {
+                Thread.Sleep(500);
+                continue;
+            }
+            CcdManagerNative.dequeueEvent(mNative, 1);
+            ListLanDevice();
+        }
     }
 
     private void _StartUpdaterEventQueueMonitor()
     {
-        throw new NotImplementedException("[ccd]");
+        bool failed;
+        mbStopUpdaterEventQueueMonitor = false;
+        while (!mbStopUpdaterEventQueueMonitor)
+        {
+            CcdEvent ev = Dequeue(true, out failed);
+            if (failed)
+            {
+                if (!mbStopUpdaterEventQueueMonitor)
+                    raise_OnEventQueueFailEvent();
+                break;
+            }
+            if (ev == null)
+                Thread.Sleep(500);
+            else if (ev.Type == EventQueueType.SWUpdateProgress)
+                raise_OnSWUpdateEvent(new SWUpdateProgressEvent());
+        }
     }
 
     public int CheckUpdate(string guid, string version, UpdateInfo info, bool needInstall)

@@ -1,4 +1,8 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Management;
+using System.Reflection;
 
 /// <summary>
 /// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
@@ -21,39 +25,80 @@ public partial class UtilFuncs
         throw new NotImplementedException("[client-operation]");
     }
 
+    /// <summary>
+    /// The device type Link hands the CCD, from the chassis WMI reports: 1 a desktop, 2 a notebook,
+    /// 0 when it cannot tell.
+    /// </summary>
     public static int CheckDT()
     {
-        throw new NotImplementedException("[ccd]");
+        try
+        {
+            foreach (ManagementObject enclosure in new ManagementObjectSearcher("root\\CIMV2", "SELECT ChassisTypes FROM Win32_SystemEnclosure").Get())
+            {
+                foreach (ushort type in (ushort[])enclosure["ChassisTypes"])
+                {
+                    if ((type >= 3 && type <= 7) || type == 13 || type == 15 || type == 16)
+                        return 1;
+                    if ((type >= 8 && type <= 10) || type == 14)
+                        return 2;
+                }
+            }
+        }
+        catch (Exception e)
+        {
+            Logger.Instance.WriteLine("CheckDT exception: " + e.Message);
+        }
+        return 0;
     }
 
+    /// <summary>
+    /// Names the desktop client's account to the Metro apps, which read the music library's
+    /// AlririoCloud folder only.
+    /// </summary>
     public static void CreateDeskTopAccountTag()
     {
-        throw new NotImplementedException("[ccd]");
+        Directory.CreateDirectory(GetMetroSettingsFolder());
+        Module1.WritePrivateProfileStringW("RaldaVel", "UserName", CcdManager.Instance.UserName, GetMetroSettingsFolder() + "DeskTopAccount.tag");
     }
 
+    /// <summary>
+    /// Puts the cloud PC tag into the Metro apps' folder, or takes it away, as PSNTagFile does.
+    /// </summary>
     public static void SyncCloudTag()
     {
-        throw new NotImplementedException("[ccd]");
+        string metroTag = GetMetroSettingsFolder() + "EnablePSN.tag";
+        Directory.CreateDirectory(GetMetroSettingsFolder());
+        if (File.Exists(GetPSNTagFullPath()))
+            File.Copy(GetPSNTagFullPath(), metroTag, true);
+        else
+            File.Delete(metroTag);
     }
 
+    /// <summary>
+    /// Tells the readers of the info file (the Remote Files namespace extension) whether this
+    /// device serves Remote Files.
+    /// </summary>
     public static void UpdateNSERemoteFilesDeviceStatus()
     {
-        throw new NotImplementedException("[ccd]");
+        Module1.WritePrivateProfileStringW("Info", "RemoteFiles", CcdManager.Instance.IsRemoteFileEnabled() ? "1" : "0", GetRaldaVelInfoFileFullPath());
     }
 
+    /// <summary>
+    /// Starts the cloud media agent to commit all pictures to the cloud PC again.
+    /// </summary>
     public static void NotifyCloudAgentToReCommitAll()
     {
-        throw new NotImplementedException("[ccd]");
+        LaunchProcess(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\cloudMediaAgent.exe", "-recommitall", ProcessWindowStyle.Hidden, false);
     }
 
     public static string GetToSLink()
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManager.Instance.Url + "/ops/tos";
     }
 
     public static string GetPPLink()
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManager.Instance.Url + "/ops/privacy";
     }
 
     public static void CreateShortcutInInExplorer()

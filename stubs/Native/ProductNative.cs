@@ -16,4 +16,17 @@ public partial struct stStorageNodeTypeChangeEvent { }
 public partial struct stSyncBackCompletionEvent { }
 public partial struct stUserLogoutEvent { }
 
-public enum EventQueueType { }
+/// <summary>
+/// The kind of the event at the head of a CCD event queue (CcdManagerNative.peekEvent).
+/// </summary>
+public enum EventQueueType
+{
+    None,
+    Fail,
+    DeviceConnectionChange,
+    DeviceInfoChange,
+    StorageNodeTypeChange,
+    UserLogout,
+    SWUpdateProgress,
+    LanDeviceChange
+}

@@ -67,6 +67,7 @@ namespace pellelia
             AppDomain.CurrentDomain.UnhandledException += Module1.PortalUnhandledException;
             if (Module1.CheckAlririoCloudRunning() < 0)
                 return;
+            CcdManager.Instance.LoadSettings();
             SettingsForm form = new SettingsForm();
             mCommandWindow = new CommandWindow("abDocsPelleLia", form);
             mMsgProcWindow = new CommandWindow("Alririo TS MsgProc ", form);
