@@ -118,29 +118,71 @@ public partial class UtilFuncs
         return CcdManager.Instance.Url + "/ops/privacy";
     }
 
+    /// <summary>
+    /// Puts the Mobile Uploads folder among the favourites of Explorer's navigation pane (the
+    /// user's Links folder).
+    /// </summary>
     public static void CreateShortcutInInExplorer()
     {
-        throw new NotImplementedException("[main-window]");
+        string links = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Links");
+        Directory.CreateDirectory(links);
+        File.WriteAllText(Path.Combine(links, "Mobile Uploads.url"), "[InternetShortcut]\r\nURL=" + new Uri(GetRemoteFileFolder()).AbsoluteUri + "\r\n");
     }
 
+    /// <summary>
+    /// Whether RegisterProduct left its tag file.
+    /// </summary>
     public static bool IsProductRegistered()
     {
-        throw new NotImplementedException("[main-window]");
+        return File.Exists(CommLib.CommDef._RegisterSuccessFile);
     }
 
+    private static readonly string[] OfficeKeys = { @"Software\Microsoft\Office", @"Software\Wow6432Node\Microsoft\Office" };
+
+    /// <summary>
+    /// Whether Office of that version (11.0: 2003 ... 15.0: 2013) installed the application (WORD,
+    /// EXCEL, POWERPOINT): its InstallRoot holds a Path, in the machine's 64- or 32-bit view.
+    /// </summary>
     public static bool IsOfficeVersionSupport(string app, string version)
     {
-        throw new NotImplementedException("[main-window]");
+        foreach (string office in OfficeKeys)
+            if (Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + office + "\\" + version + "\\" + app + @"\InstallRoot", "Path", null) != null)
+                return true;
+        return false;
     }
 
+    /// <summary>
+    /// For Office 2010's click-to-run editions, which install no InstallRoot: 0 when the
+    /// application is not one of them, 1 Starter (it loads no add-ins), 2 Home and Student.
+    /// </summary>
     public static int IsOfficeStarterOrHomeStudent(string app)
     {
-        throw new NotImplementedException("[main-window]");
+        foreach (string office in OfficeKeys)
+        {
+            string product = Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + office + @"\14.0\Common\InstalledPackages\" + app, "ProductName", null) as string;
+            if (product != null)
+                return product.Contains("Starter") ? 1 : product.Contains("Home and Student") ? 2 : 0;
+        }
+        return 0;
     }
 
+    /// <summary>
+    /// An Office add-in is enabled when its key's LoadBehavior is 3 (load at start-up). Enable and
+    /// Disable write 3 and 2; all answer whether the add-in's key is there and the operation holds.
+    /// hive is HKEY_LOCAL_MACHINE (-2147483646) or HKEY_CURRENT_USER; wow64 reads the key as
+    /// written, without the 32-bit view's redirection.
+    /// </summary>
     public static bool IsRegistryAddInEnabled(int hive, bool wow64, string key, OperationEnum operation)
     {
-        throw new NotImplementedException("[main-window]");
+        using (RegistryKey root = RegistryKey.OpenBaseKey(hive == -2147483646 ? RegistryHive.LocalMachine : RegistryHive.CurrentUser, wow64 ? RegistryView.Registry64 : RegistryView.Default))
+        using (RegistryKey addIn = root.OpenSubKey(key, operation != OperationEnum.Query))
+        {
+            if (addIn == null)
+                return false;
+            if (operation != OperationEnum.Query)
+                addIn.SetValue("LoadBehavior", operation == OperationEnum.Enable ? 3 : 2, RegistryValueKind.DWord);
+            return (int)addIn.GetValue("LoadBehavior", 0) == (operation == OperationEnum.Disable ? 2 : 3);
+        }
     }
 
     /// <summary>

@@ -12,7 +12,7 @@ namespace CommLib
         /// </summary>
         public static string _RegisterSuccessFile
         {
-            get { throw new NotImplementedException("[main-window]"); }
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + "\\clear.fi\\AlririoCloud\\RaldaVel\\RegisterSuccess.tag"; }
         }
     }
 

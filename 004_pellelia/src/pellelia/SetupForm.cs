@@ -35,16 +35,31 @@ public class SetupForm : Form
     private WelcomePanel mWelcomePanel;
     private CCloudNodeWizard_Panel mCloudNodeWizard;
     private bool mShowCloudNodeManager;
+    private CTabController mTabController;
+    private CControlPanel mControlPanel;
+    private DevicePanel mDevicePanel;
+    private CCloudNodeManage_Panel mCloudNodeManager;
 
     public SetupForm(TrayIcon icon)
     {
         mIcon = icon;
         mCloudNodeWizard = new CCloudNodeWizard_Panel();
+        mControlPanel = new CControlPanel(this);
+        mDevicePanel = new DevicePanel();
+        mCloudNodeManager = new CCloudNodeManage_Panel(this);
+        mTabController = new CTabController(this, mControlPanel, mDevicePanel, mCloudNodeManager, mCloudNodeWizard);
+        foreach (Control panel in new Control[] { mTabController, mControlPanel, mDevicePanel, mCloudNodeManager, mCloudNodeWizard })
+        {
+            panel.Hide();
+            Controls.Add(panel);
+        }
+        mDevicePanel.RegisterDeviceEvent();
+        AsyncOperations.Instance.ApplySettingsComplete += ApplySettingsComplete;
         SuspendLayout();
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
         BackColor = MyColor.BackColor;
-        ClientSize = new Size((int)(730 * DPIAware.DpiRate()), (int)(500 * DPIAware.DpiRate()));
+        ClientSize = new Size((int)(758 * DPIAware.DpiRate()), (int)(558 * DPIAware.DpiRate()));
         FormBorderStyle = FormBorderStyle.None;
         Name = "SetupForm";
         ShowInTaskbar = false;
@@ -105,6 +120,7 @@ public class SetupForm : Form
     public void ShowCloudNdMgPanel(bool show)
     {
         mShowCloudNodeManager = show;
+        mTabController.ShowCloudNdMgPanel(show);
     }
 
     public bool CloudNodeBeingConfigured()
@@ -132,34 +148,54 @@ public class SetupForm : Form
         throw new NotImplementedException("[ccd]");
     }
 
+    /// <summary>Whether Docs save-and-go is on, as last applied.</summary>
     public bool IsDocSNG
     {
-        get { throw new NotImplementedException("[main-window]"); }
+        get { return UtilFuncs.DocsEnable; }
     }
 
     public bool IsIOACChecked
     {
-        get { throw new NotImplementedException("[main-window]"); }
+        get { return mControlPanel.IsIOACChecked; }
     }
 
+    /// <summary>
+    /// Shows the tab the controller switched to (the controller shows the control panel and the
+    /// cloud-node panels itself) over the welcome page.
+    /// </summary>
     public void ChangeState(StateEvent state)
     {
-        throw new NotImplementedException("[main-window]");
+        if (mWelcomePanel != null)
+            mWelcomePanel.Hide();
+        mTabController.Show();
+        if (state == StateEvent.DeviceMgr)
+        {
+            mControlPanel.Hide();
+            mCloudNodeManager.Hide();
+            mCloudNodeWizard.Hide();
+            mDevicePanel.Show();
+        }
+        else if (state == StateEvent.ForceDisablePSN)
+        {
+            mControlPanel.IsCloudPCChecked = false;
+            mControlPanel.UpdateItemCheckedDict();
+        }
     }
 
     public void SetControlPage()
     {
-        throw new NotImplementedException("[main-window]");
+        mTabController.Page = CTabButton.SelectState.ControlPanel;
     }
 
     public bool IsNormalTypeApply()
     {
-        throw new NotImplementedException("[main-window]");
+        return mTabController.ControlPanelLayout == ControlPanelType.Normal;
     }
 
+    /// <summary>True while the control panel is on screen: its unapplied choices must stay.</summary>
     public bool IsSyncPanelState()
     {
-        throw new NotImplementedException("[main-window]");
+        return Visible && mControlPanel.Visible;
     }
 
     public bool EnableService(int hWnd, int service)
@@ -167,24 +203,40 @@ public class SetupForm : Form
         throw new NotImplementedException("[main-window]");
     }
 
+    /// <summary>Reads the settings back from the CCD; ResetSettingsComplete shows them.</summary>
     public void ResetSettings()
     {
-        throw new NotImplementedException("[main-window]");
+        AsyncOperations.Instance.ResetSettings();
     }
 
     public void ResetSettingsComplete(string result, bool enableCameraRoll, bool enableRemoteFile)
     {
-        throw new NotImplementedException("[main-window]");
+        if (!string.IsNullOrEmpty(result))
+            CMyMessageBox.ShowErrorMessage(result);
+        mControlPanel.Reset(enableCameraRoll, enableRemoteFile);
+        mControlPanel.UpdateItemCheckedDict();
+        mTabController.Page = mTabController.Page;
+    }
+
+    private void ApplySettingsComplete(string result)
+    {
+        if (!string.IsNullOrEmpty(result))
+        {
+            CMyMessageBox.ShowErrorMessage(result);
+            mControlPanel.ItemsRestore();
+        }
+        else
+            mControlPanel.UpdateItemCheckedDict();
     }
 
     public void UpdateDocSNG()
     {
-        throw new NotImplementedException("[main-window]");
+        mTabController.UpdateDocSNG();
     }
 
     public void UpdateIOAC()
     {
-        throw new NotImplementedException("[main-window]");
+        mControlPanel.UpdateIOACStatus();
     }
 
     public bool CloudNodeDiscovered()
@@ -194,7 +246,7 @@ public class SetupForm : Form
 
     public void SetTabControlCloudNodePage()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mTabController.Page = CTabButton.SelectState.CloudNodeManagement;
     }
 
     public void DiscoveryAddOrbeDevice(object sender, LocalDeviceDiscovery.LocalDeviceDiscoveryEventArgs e)
@@ -209,7 +261,8 @@ public class SetupForm : Form
 
     public void CheckForCloudNodeLabelAnimation()
     {
-        throw new NotImplementedException("[cloud-node]");
+        mCloudNodeManager.shouldCheckForAnimation = true;
+        mCloudNodeManager.CheckForAnimation();
     }
 
     public void FoundCriticalUpdate()
