@@ -54,6 +54,7 @@ public class SetupForm : Form
             Controls.Add(panel);
         }
         mDevicePanel.RegisterDeviceEvent();
+        UtilFuncs.MainWaitingDialog = new WaitingDialog(this);
         AsyncOperations.Instance.ApplySettingsComplete += ApplySettingsComplete;
         SuspendLayout();
         AutoScaleDimensions = new SizeF(6F, 13F);
