@@ -219,15 +219,22 @@ public class SetupForm : Form
         mTabController.Page = mTabController.Page;
     }
 
+    /// <summary>
+    /// Raised while the waiting box still disables this window (under Mono its switches then read
+    /// as unchecked), so the panel takes the result once the box has closed.
+    /// </summary>
     private void ApplySettingsComplete(string result)
     {
-        if (!string.IsNullOrEmpty(result))
+        BeginInvoke(new MethodInvoker(delegate
         {
-            CMyMessageBox.ShowErrorMessage(result);
-            mControlPanel.ItemsRestore();
-        }
-        else
-            mControlPanel.UpdateItemCheckedDict();
+            if (!string.IsNullOrEmpty(result))
+            {
+                CMyMessageBox.ShowErrorMessage(result);
+                mControlPanel.ItemsRestore();
+            }
+            else
+                mControlPanel.UpdateItemCheckedDict();
+        }));
     }
 
     public void UpdateDocSNG()

@@ -1,0 +1,106 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Tests.MainWindow
+{
+    /// <summary>
+    /// The main window of pellelia.exe for ann@example.com, signed in on this PC ("thispc") with a
+    /// second linked device, an Android tablet. The sign-in page is issue 6's ([ccd]) and not yet
+    /// in this branch, so the account is put in the CCD stand-in's files as its sign-in leaves them.
+    /// </summary>
+    public class MainWindowTests
+    {
+        const string Pellelia = "pellelia/pellelia.exe";
+
+        static string SyncAgent(Machine m) => Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent");
+
+        static void SignedIn(Machine m, string ccd = "")
+        {
+            string dir = SyncAgent(m);
+            foreach (string sub in new[] { "cloud/users", "cloud/devices", "ccd" }) Directory.CreateDirectory(Path.Combine(dir, sub));
+            string session = BitConverter.ToString(SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes("secret1"))).Replace("-", "");
+            File.WriteAllText(Path.Combine(dir, "cloud/users/ann@example.com"), "id=77\npassword=secret1\nfirstName=Ann\nvalidated=1\neula=1\n");
+            File.WriteAllText(Path.Combine(dir, "cloud/devices/101"), "id=101\nuser=ann@example.com\nname=thispc\nclass=Notebook\nos=Linux\nonline=2\n");
+            File.WriteAllText(Path.Combine(dir, "cloud/devices/102"), "id=102\nuser=ann@example.com\nname=Kitchen Tablet\nclass=Tablet\nos=Android 4.2\nandroid=1\nonline=1\n");
+            File.WriteAllText(Path.Combine(dir, "ccd/state"), "user=ann@example.com\nuserId=77\nsession=" + session + "\ndeviceId=101\n" + ccd);
+            File.WriteAllText(Path.Combine(dir, "settings.txt"), "Language=en\nUserName=ann@example.com\nShowNotify=True\n");
+        }
+
+        static void Until(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(300);
+            Assert.True(condition(), what);
+        }
+
+        static string Ini(Machine m) => File.ReadAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"));
+
+        static void ControlPanel()
+        {
+            Gui.Click("^Control Panel$", 100, 12);
+            Gui.Wait("^Select items to sync or share with the cloud.$");
+        }
+
+        [Fact]
+        public void DeviceManager_ShowsTheLinkedDevicesWithNameAndPlatform()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Gui.Wait("^thispc$");
+                Gui.Click("^Kitchen Ta", 20, 5);
+                Gui.Wait("^Kitchen Tablet$");
+                Gui.Wait("^Android 4.2$");
+            }
+        }
+
+        [Fact]
+        public void DeviceManager_UnlinksTheOtherDevice()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                Gui.Click("^Kitchen Ta", 20, 5);
+                Gui.Click("Unlink$", 30, 10);
+                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                Gui.Wait(@"^Devices:\(1\)");
+                Assert.False(File.Exists(Path.Combine(SyncAgent(m), "cloud/devices/102")));
+                Assert.True(File.Exists(Path.Combine(SyncAgent(m), "cloud/devices/101")));
+            }
+        }
+
+        [Fact]
+        public void ControlPanel_ApplyTurnsPicStreamOnInTheCcdAndTheIniFile()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^PicStream$", -70, 8);
+                Gui.Click("^Apply$", 30, 10);
+                Until(() => File.ReadAllText(Path.Combine(SyncAgent(m), "ccd/state")).Contains("cameraRoll=1"), "the CCD keeps PicStream on");
+                Until(() => Ini(m).Contains("PicStream_ann@example.com=True"), "the ini file keeps PicStream on");
+            }
+        }
+
+        [Fact]
+        public void ResetSettings_ReadsTheCcdsSettingsBack()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m, "cameraRoll=1\n");
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Until(() => Ini(m).Contains("PicStream_ann@example.com=True") && Ini(m).Contains("RemoteFiles_ann@example.com=False"), "the settings read back");
+            }
+        }
+    }
+}
