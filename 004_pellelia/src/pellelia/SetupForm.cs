@@ -199,9 +199,22 @@ public class SetupForm : Form
         return Visible && mControlPanel.Visible;
     }
 
+    /// <summary>
+    /// Another program (hWnd) asks for a service, by its IconType: its switch is turned on and
+    /// applied. False for a service the control panel does not have.
+    /// </summary>
     public bool EnableService(int hWnd, int service)
     {
-        throw new NotImplementedException("[main-window]");
+        switch ((IconType)service)
+        {
+            case IconType.Camera: mControlPanel.IsCameraRollChecked = true; break;
+            case IconType.CloudPC: mControlPanel.IsCloudPCChecked = true; break;
+            case IconType.DocSNG: mControlPanel.IsDocSNGCheckedWhenTutorial = true; break;
+            case IconType.RemoteFile: mControlPanel.IsRemoteFileChecked = true; break;
+            default: return false;
+        }
+        mControlPanel.ApplySetting();
+        return true;
     }
 
     /// <summary>Reads the settings back from the CCD; ResetSettingsComplete shows them.</summary>
