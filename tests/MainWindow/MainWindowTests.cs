@@ -102,5 +102,22 @@ namespace Tests.MainWindow
                 Until(() => Ini(m).Contains("PicStream_ann@example.com=True") && Ini(m).Contains("RemoteFiles_ann@example.com=False"), "the settings read back");
             }
         }
+
+        [Fact]
+        public void ControlPanel_IoacOnAMachineWhoseAdapterIsNotReady_ShowsTheUnavailableBalloon()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                // The IOAC diagnosis found one LAN adapter, with an error.
+                string key = Directory.CreateDirectory(Path.Combine(m.Dir, "registry/LocalMachine/software/oem/alririocloud")).FullName;
+                File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"LAN\" type=\"string\">0;</value></values>");
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^Allow other devices to use AlririoCloud Remote Files", -70, 8);
+                Gui.Click("^Enable Alririo Always Connect$", -70, 8);
+                Gui.Wait("^Always connected feature is unavailable in this environment");
+            }
+        }
     }
 }
