@@ -39,6 +39,9 @@ public class SetupForm : Form
     private CControlPanel mControlPanel;
     private DevicePanel mDevicePanel;
     private CCloudNodeManage_Panel mCloudNodeManager;
+    private LinkTourPanel mLinkTour;
+    private PicStreamTourPanel mPicStreamTour;
+    private RemoteFilesTourPanel mRemoteFilesTour;
 
     public SetupForm(TrayIcon icon)
     {
@@ -55,6 +58,7 @@ public class SetupForm : Form
         }
         mDevicePanel.RegisterDeviceEvent();
         UtilFuncs.MainWaitingDialog = new WaitingDialog(this);
+        mIcon.TourClick = ShowTour;
         AsyncOperations.Instance.ApplySettingsComplete += ApplySettingsComplete;
         SuspendLayout();
         AutoScaleDimensions = new SizeF(6F, 13F);
@@ -248,6 +252,61 @@ public class SetupForm : Form
             else
                 mControlPanel.UpdateItemCheckedDict();
         }));
+    }
+
+    /// <summary>
+    /// The tray's Tour: the experience tour over the main window, from linking a mobile device on
+    /// to PicStream and Remote Files; each panel's Experience button goes on to the next, Show
+    /// ends it on the control panel, Finish ends it where it was.
+    /// </summary>
+    private void ShowTour()
+    {
+        if (mLinkTour == null)
+        {
+            mLinkTour = new LinkTourPanel();
+            mPicStreamTour = new PicStreamTourPanel();
+            mRemoteFilesTour = new RemoteFilesTourPanel();
+            mLinkTour.ShowPrevious(false);
+            mLinkTour.Skip_Click = mLinkTour.Finish_Click = delegate { ShowTourPanel(mPicStreamTour); };
+            mPicStreamTour.Experience_Click = delegate { ShowTourPanel(mRemoteFilesTour); };
+            mRemoteFilesTour.Experience_Click = delegate { ShowTourPanel(mLinkTour); };
+            mPicStreamTour.Finish_Click = mRemoteFilesTour.Finish_Click = delegate { EndTour(false); };
+            mPicStreamTour.Show_Click = mRemoteFilesTour.Show_Click = delegate { EndTour(true); };
+            foreach (Control tour in new Control[] { mLinkTour, mPicStreamTour, mRemoteFilesTour })
+            {
+                tour.Location = mTabController.Location;
+                tour.Hide();
+                Controls.Add(tour);
+            }
+        }
+        IsExperienceTour = true;
+        mIcon.SetTourItem(false);
+        ShowTourPanel(mLinkTour);
+        UtilFuncs.PostMsgToItself(1323, 0, 0);
+    }
+
+    private void ShowTourPanel(Control tour)
+    {
+        mLinkTour.Stop();
+        mPicStreamTour.Stop();
+        mRemoteFilesTour.Stop();
+        foreach (Control panel in new Control[] { mLinkTour, mPicStreamTour, mRemoteFilesTour })
+            panel.Visible = panel == tour;
+        tour.BringToFront();
+        if (tour == mLinkTour) mLinkTour.Start();
+        else if (tour == mPicStreamTour) mPicStreamTour.Start();
+        else mRemoteFilesTour.Start();
+    }
+
+    private void EndTour(bool showControlPanel)
+    {
+        ShowTourPanel(mLinkTour);
+        mLinkTour.Stop();
+        mLinkTour.Hide();
+        IsExperienceTour = false;
+        mIcon.SetTourItem(true);
+        if (showControlPanel)
+            SetControlPage();
     }
 
     public void UpdateDocSNG()
