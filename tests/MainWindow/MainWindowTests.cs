@@ -19,7 +19,7 @@ namespace Tests.MainWindow
 
         static string SyncAgent(Machine m) => Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent");
 
-        static void SignedIn(Machine m, string ccd = "")
+        internal static void SignedIn(Machine m, string ccd = "")
         {
             string dir = SyncAgent(m);
             foreach (string sub in new[] { "cloud/users", "cloud/devices", "ccd" }) Directory.CreateDirectory(Path.Combine(dir, sub));

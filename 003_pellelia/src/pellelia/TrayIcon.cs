@@ -859,7 +859,9 @@ namespace pellelia
                 //invoke show context menu
                 MethodInfo inf = mIcon.GetType().GetMethod("ShowContextMenu"
                                      , BindingFlags.Instance | BindingFlags.NonPublic);
-                inf.Invoke(mIcon, null);
+                // Mono's NotifyIcon has no ShowContextMenu: it shows the menu itself.
+                if (inf != null)
+                    inf.Invoke(mIcon, null);
             }
         }
 
