@@ -119,5 +119,46 @@ namespace Tests.MainWindow
                 Gui.Wait("^Always connected feature is unavailable in this environment");
             }
         }
+
+        /// <summary>
+        /// Opens the tray icon's menu in a tray (trayer, at the display's top right corner) and
+        /// clicks its item'th item.
+        /// </summary>
+        static void TrayMenu(int item)
+        {
+            string size = Sh("xdotool getdisplaygeometry");
+            int width = int.Parse(size.Split(' ')[0]);
+            Sh("xdotool mousemove " + (width - 20) + " 16 click 3 sleep 1.5 mousemove " + (width - 250) + " " + (28 + 22 * item) + " click 1");
+        }
+
+        static string Sh(string command)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c '" + command + "'") { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        [Fact]
+        public void TrayMenu_About_ShowsTheVersionBox()
+        {
+            var trayer = System.Diagnostics.Process.Start("trayer", "--edge top --align right --widthtype pixel --width 100 --height 24");
+            try
+            {
+                using (var m = new Machine())
+                {
+                    SignedIn(m);
+                    m.Start(Pellelia);
+                    Gui.Wait(@"^Devices:\(2\)");
+                    Thread.Sleep(1000);
+                    TrayMenu(5);
+                    Gui.Wait("^About AlririoCloud$");
+                }
+            }
+            finally
+            {
+                trayer.Kill();
+            }
+        }
     }
 }
