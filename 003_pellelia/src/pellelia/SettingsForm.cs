@@ -113,7 +113,7 @@ namespace pellelia
         {
             mIcon.SetIconByStatus(status);
 
-            if (status == StatusIcon.Default)
+            if (status == StatusIcon.Connected)
                 mIcon.SetTourItem(frm_Setup.IsDuringTutorial == false);
         }
 
