@@ -139,25 +139,43 @@ namespace Tests.MainWindow
             return output.Trim();
         }
 
-        [Fact]
-        public void TrayMenu_About_ShowsTheVersionBox()
+        /// <summary>pellelia.exe for the signed-in account with its icon in a tray; the item'th
+        /// item of the icon's menu clicked once the main window shows.</summary>
+        static void ClickTrayMenu(Machine m, int item)
         {
             var trayer = System.Diagnostics.Process.Start("trayer", "--edge top --align right --widthtype pixel --width 100 --height 24");
             try
             {
-                using (var m = new Machine())
-                {
-                    SignedIn(m);
-                    m.Start(Pellelia);
-                    Gui.Wait(@"^Devices:\(2\)");
-                    Thread.Sleep(1000);
-                    TrayMenu(5);
-                    Gui.Wait("^About AlririoCloud$");
-                }
+                SignedIn(m);
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Thread.Sleep(1000);
+                TrayMenu(item);
             }
             finally
             {
                 trayer.Kill();
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_About_ShowsTheVersionBox()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 6);
+                Gui.Wait("^About AlririoCloud$");
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_Tour_ShowsTheExperienceTourOverTheMainWindow()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 2);
+                Gui.Wait("^Set up later$");
+                Assert.True(Gui.Shows("^Next$"));
             }
         }
     }
