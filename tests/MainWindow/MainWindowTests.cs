@@ -178,5 +178,24 @@ namespace Tests.MainWindow
                 Assert.True(Gui.Shows("^Next$"));
             }
         }
+
+        [Fact]
+        public void RegisterProduct_WithTheReenteredPassword_RegistersWithTheService()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                string key = Directory.CreateDirectory(Path.Combine(m.Dir, "registry/LocalMachine/software/oem/metadata")).FullName;
+                File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"Brand\" type=\"string\">Alririo</value></values>");
+                m.Start(Pellelia);
+                Gui.Click("has not been registered yet", 20, 26);
+                Gui.Wait("^PasswordChange$");
+                Sh("xdotool type --delay 50 secret1");
+                Gui.Click("^Register Product$", 20, 8);
+                Gui.Wait("^Alririo PortalMessageBox$");
+                Assert.True(File.Exists(Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/RaldaVel/RegisterSuccess.tag")));
+                Assert.Contains("user=ann@example.com", File.ReadAllText(Directory.GetFiles(Path.Combine(SyncAgent(m), "cloud/registrations")).Single()));
+            }
+        }
     }
 }
