@@ -110,8 +110,7 @@ namespace Tests.MainWindow
             {
                 SignedIn(m);
                 // The IOAC diagnosis found one LAN adapter, with an error.
-                string key = Directory.CreateDirectory(Path.Combine(m.Dir, "registry/LocalMachine/software/oem/alririocloud")).FullName;
-                File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"LAN\" type=\"string\">0;</value></values>");
+                RegistryValue(m, HKLM, "SOFTWARE/OEM/AlririoCloud", "LAN", "string", "0;");
                 m.Start(Pellelia);
                 ControlPanel();
                 Gui.Click("^Allow other devices to use AlririoCloud Remote Files", -70, 8);
@@ -185,8 +184,7 @@ namespace Tests.MainWindow
             using (var m = new Machine())
             {
                 SignedIn(m);
-                string key = Directory.CreateDirectory(Path.Combine(m.Dir, "registry/LocalMachine/software/oem/metadata")).FullName;
-                File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"Brand\" type=\"string\">Alririo</value></values>");
+                RegistryValue(m, HKLM, "Software/OEM/Metadata", "Brand", "string", "Alririo");
                 m.Start(Pellelia);
                 Gui.Click("has not been registered yet", 20, 26);
                 Gui.Wait("^PasswordChange$");
@@ -195,6 +193,39 @@ namespace Tests.MainWindow
                 Gui.Wait("^Alririo PortalMessageBox$");
                 Assert.True(File.Exists(Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/RaldaVel/RegisterSuccess.tag")));
                 Assert.Contains("user=ann@example.com", File.ReadAllText(Directory.GetFiles(Path.Combine(SyncAgent(m), "cloud/registrations")).Single()));
+            }
+        }
+
+        const string HKLM = "registry/LocalMachine/", HKCU = "home/.mono/registry/CurrentUser/";
+
+        static void RegistryValue(Machine m, string hive, string key, string name, string type, string value)
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(m.Dir, hive + key.ToLowerInvariant())).FullName;
+            File.WriteAllText(Path.Combine(dir, "values.xml"), "<values><value name=\"" + name + "\" type=\"" + type + "\">" + value + "</value></values>");
+        }
+
+        [Fact]
+        public void ControlPanel_ActivateEnablesTheOfficeAddInsTheRegistryHasOff()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                Directory.CreateDirectory(Path.Combine(m.Dir, "home/.local/share/clear.fi"));
+                File.WriteAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"), "[Settings]\nDocs_ann@example.com=True\n");
+                RegistryValue(m, HKLM, "Software/Microsoft/Office/15.0/Word/InstallRoot", "Path", "string", "C:\\Office15\\");
+                string[] addIns = { "Word/Addins/AlririoWordAddIn", "Excel/Addins/AlririoExcelAddIn", "PowerPoint/Addins/AlririoPowerPointAddIn" };
+                foreach (string addIn in addIns)
+                    foreach (string suffix in new[] { "", "64" })
+                    {
+                        RegistryValue(m, HKLM, "Software/Wow6432Node/Microsoft/Office/" + addIn + suffix, "LoadBehavior", "int", "2");
+                        RegistryValue(m, HKCU, "Software/Microsoft/Office/" + addIn + suffix, "LoadBehavior", "int", "2");
+                    }
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^Activate$", 20, 8);
+                Until(() => addIns.All(a => m.Registry("HKCU", "Software/Microsoft/Office/" + a, "LoadBehavior") == "3"
+                    && m.Registry("HKCU", "Software/Microsoft/Office/" + a + "64", "LoadBehavior") == "3"
+                    && m.Registry("HKLM", "Software/Wow6432Node/Microsoft/Office/" + a, "LoadBehavior") == "3"), "the add-ins load at start-up");
             }
         }
     }
