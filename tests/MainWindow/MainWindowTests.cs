@@ -153,7 +153,9 @@ namespace Tests.MainWindow
             }
             finally
             {
+                // the next tray can only start once this one has let go of the display's tray
                 trayer.Kill();
+                trayer.WaitForExit();
             }
         }
 
