@@ -4,6 +4,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Microsoft.Win32;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Management;
+using System.Reflection;
 
 /// <summary>
 /// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
@@ -41,64 +46,147 @@ public partial class UtilFuncs
         OperateCcdbyService(CCDMonSrv.REQTYPE.EnableIoac, "EnableBIOSWakeUpByCCDMonSrv", true);
     }
 
+    /// <summary>
+    /// The device type Link hands the CCD, from the chassis WMI reports: 1 a desktop, 2 a notebook,
+    /// 0 when it cannot tell.
+    /// </summary>
     public static int CheckDT()
     {
-        throw new NotImplementedException("[ccd]");
+        try
+        {
+            foreach (ManagementObject enclosure in new ManagementObjectSearcher("root\\CIMV2", "SELECT ChassisTypes FROM Win32_SystemEnclosure").Get())
+            {
+                foreach (ushort type in (ushort[])enclosure["ChassisTypes"])
+                {
+                    if ((type >= 3 && type <= 7) || type == 13 || type == 15 || type == 16)
+                        return 1;
+                    if ((type >= 8 && type <= 10) || type == 14)
+                        return 2;
+                }
+            }
+        }
+        catch (Exception e)
+        {
+            Logger.Instance.WriteLine("CheckDT exception: " + e.Message);
+        }
+        return 0;
     }
 
+    /// <summary>
+    /// Names the desktop client's account to the Metro apps, which read the music library's
+    /// AlririoCloud folder only.
+    /// </summary>
     public static void CreateDeskTopAccountTag()
     {
-        throw new NotImplementedException("[ccd]");
+        Directory.CreateDirectory(GetMetroSettingsFolder());
+        Module1.WritePrivateProfileStringW("RaldaVel", "UserName", CcdManager.Instance.UserName, GetMetroSettingsFolder() + "DeskTopAccount.tag");
     }
 
+    /// <summary>
+    /// Puts the cloud PC tag into the Metro apps' folder, or takes it away, as PSNTagFile does.
+    /// </summary>
     public static void SyncCloudTag()
     {
-        throw new NotImplementedException("[ccd]");
+        string metroTag = GetMetroSettingsFolder() + "EnablePSN.tag";
+        Directory.CreateDirectory(GetMetroSettingsFolder());
+        if (File.Exists(GetPSNTagFullPath()))
+            File.Copy(GetPSNTagFullPath(), metroTag, true);
+        else
+            File.Delete(metroTag);
     }
 
+    /// <summary>
+    /// Tells the readers of the info file (the Remote Files namespace extension) whether this
+    /// device serves Remote Files.
+    /// </summary>
     public static void UpdateNSERemoteFilesDeviceStatus()
     {
-        throw new NotImplementedException("[ccd]");
+        Module1.WritePrivateProfileStringW("Info", "RemoteFiles", CcdManager.Instance.IsRemoteFileEnabled() ? "1" : "0", GetRaldaVelInfoFileFullPath());
     }
 
+    /// <summary>
+    /// Starts the cloud media agent to commit all pictures to the cloud PC again.
+    /// </summary>
     public static void NotifyCloudAgentToReCommitAll()
     {
-        throw new NotImplementedException("[ccd]");
+        LaunchProcess(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\cloudMediaAgent.exe", "-recommitall", ProcessWindowStyle.Hidden, false);
     }
 
     public static string GetToSLink()
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManager.Instance.Url + "/ops/tos";
     }
 
     public static string GetPPLink()
     {
-        throw new NotImplementedException("[ccd]");
+        return CcdManager.Instance.Url + "/ops/privacy";
     }
 
+    /// <summary>
+    /// Puts the Mobile Uploads folder among the favourites of Explorer's navigation pane (the
+    /// user's Links folder).
+    /// </summary>
     public static void CreateShortcutInInExplorer()
     {
-        throw new NotImplementedException("[main-window]");
+        string links = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Links");
+        Directory.CreateDirectory(links);
+        File.WriteAllText(Path.Combine(links, "Mobile Uploads.url"), "[InternetShortcut]\r\nURL=" + new Uri(GetRemoteFileFolder()).AbsoluteUri + "\r\n");
     }
 
+    /// <summary>
+    /// Whether RegisterProduct left its tag file.
+    /// </summary>
     public static bool IsProductRegistered()
     {
-        throw new NotImplementedException("[main-window]");
+        return File.Exists(CommLib.CommDef._RegisterSuccessFile);
     }
 
+    private static readonly string[] OfficeKeys = { @"Software\Microsoft\Office", @"Software\Wow6432Node\Microsoft\Office" };
+
+    /// <summary>
+    /// Whether Office of that version (11.0: 2003 ... 15.0: 2013) installed the application (WORD,
+    /// EXCEL, POWERPOINT): its InstallRoot holds a Path, in the machine's 64- or 32-bit view.
+    /// </summary>
     public static bool IsOfficeVersionSupport(string app, string version)
     {
-        throw new NotImplementedException("[main-window]");
+        foreach (string office in OfficeKeys)
+            if (Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + office + "\\" + version + "\\" + app + @"\InstallRoot", "Path", null) != null)
+                return true;
+        return false;
     }
 
+    /// <summary>
+    /// For Office 2010's click-to-run editions, which install no InstallRoot: 0 when the
+    /// application is not one of them, 1 Starter (it loads no add-ins), 2 Home and Student.
+    /// </summary>
     public static int IsOfficeStarterOrHomeStudent(string app)
     {
-        throw new NotImplementedException("[main-window]");
+        foreach (string office in OfficeKeys)
+        {
+            string product = Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + office + @"\14.0\Common\InstalledPackages\" + app, "ProductName", null) as string;
+            if (product != null)
+                return product.Contains("Starter") ? 1 : product.Contains("Home and Student") ? 2 : 0;
+        }
+        return 0;
     }
 
+    /// <summary>
+    /// An Office add-in is enabled when its key's LoadBehavior is 3 (load at start-up). Enable and
+    /// Disable write 3 and 2; all answer whether the add-in's key is there and the operation holds.
+    /// hive is HKEY_LOCAL_MACHINE (-2147483646) or HKEY_CURRENT_USER; wow64 reads the key as
+    /// written, without the 32-bit view's redirection.
+    /// </summary>
     public static bool IsRegistryAddInEnabled(int hive, bool wow64, string key, OperationEnum operation)
     {
-        throw new NotImplementedException("[main-window]");
+        using (RegistryKey root = RegistryKey.OpenBaseKey(hive == -2147483646 ? RegistryHive.LocalMachine : RegistryHive.CurrentUser, wow64 ? RegistryView.Registry64 : RegistryView.Default))
+        using (RegistryKey addIn = root.OpenSubKey(key, operation != OperationEnum.Query))
+        {
+            if (addIn == null)
+                return false;
+            if (operation != OperationEnum.Query)
+                addIn.SetValue("LoadBehavior", operation == OperationEnum.Enable ? 3 : 2, RegistryValueKind.DWord);
+            return (int)addIn.GetValue("LoadBehavior", 0) == (operation == OperationEnum.Disable ? 2 : 3);
+        }
     }
 
     /// <summary>

@@ -36,12 +36,30 @@ public class SetupForm : Form
     private CCloudNodeWizard_Panel mCloudNodeWizard;
     private CCloudNodeManage_Panel mCloudNodeManager;
     private bool mShowCloudNodeManager;
+    private CTabController mTabController;
+    private CControlPanel mControlPanel;
+    private DevicePanel mDevicePanel;
+    private LinkTourPanel mLinkTour;
+    private PicStreamTourPanel mPicStreamTour;
+    private RemoteFilesTourPanel mRemoteFilesTour;
 
     public SetupForm(TrayIcon icon)
     {
         mIcon = icon;
         mCloudNodeWizard = new CCloudNodeWizard_Panel();
+        mControlPanel = new CControlPanel(this);
+        mDevicePanel = new DevicePanel();
         mCloudNodeManager = new CCloudNodeManage_Panel(this);
+        mTabController = new CTabController(this, mControlPanel, mDevicePanel, mCloudNodeManager, mCloudNodeWizard);
+        foreach (Control panel in new Control[] { mTabController, mControlPanel, mDevicePanel, mCloudNodeManager, mCloudNodeWizard })
+        {
+            panel.Hide();
+            Controls.Add(panel);
+        }
+        mDevicePanel.RegisterDeviceEvent();
+        UtilFuncs.MainWaitingDialog = new WaitingDialog(this);
+        mIcon.TourClick = ShowTour;
+        AsyncOperations.Instance.ApplySettingsComplete += ApplySettingsComplete;
         UtilFuncs.CloudNodeInstance.DeviceAdded += DiscoveryAddOrbeDevice;
         UtilFuncs.CloudNodeInstance.DeviceUpdated += DiscoveryAddOrbeDevice;
         UtilFuncs.CloudNodeInstance.DeviceRemoved += DiscoveryRemoveOrbeDevice;
@@ -49,7 +67,7 @@ public class SetupForm : Form
         AutoScaleDimensions = new SizeF(6F, 13F);
         AutoScaleMode = AutoScaleMode.Font;
         BackColor = MyColor.BackColor;
-        ClientSize = new Size((int)(730 * DPIAware.DpiRate()), (int)(500 * DPIAware.DpiRate()));
+        ClientSize = new Size((int)(758 * DPIAware.DpiRate()), (int)(558 * DPIAware.DpiRate()));
         FormBorderStyle = FormBorderStyle.None;
         Name = "SetupForm";
         ShowInTaskbar = false;
@@ -110,6 +128,7 @@ public class SetupForm : Form
     public void ShowCloudNdMgPanel(bool show)
     {
         mShowCloudNodeManager = show;
+        mTabController.ShowCloudNdMgPanel(show);
     }
 
     public bool CloudNodeBeingConfigured()
@@ -137,59 +156,170 @@ public class SetupForm : Form
         throw new NotImplementedException("[ccd]");
     }
 
+    /// <summary>Whether Docs save-and-go is on, as last applied.</summary>
     public bool IsDocSNG
     {
-        get { throw new NotImplementedException("[main-window]"); }
+        get { return UtilFuncs.DocsEnable; }
     }
 
     public bool IsIOACChecked
     {
-        get { throw new NotImplementedException("[main-window]"); }
+        get { return mControlPanel.IsIOACChecked; }
     }
 
+    /// <summary>
+    /// Shows the tab the controller switched to (the controller shows the control panel and the
+    /// cloud-node panels itself) over the welcome page.
+    /// </summary>
     public void ChangeState(StateEvent state)
     {
-        throw new NotImplementedException("[main-window]");
+        if (mWelcomePanel != null)
+            mWelcomePanel.Hide();
+        mTabController.Show();
+        if (state == StateEvent.DeviceMgr)
+        {
+            mControlPanel.Hide();
+            mCloudNodeManager.Hide();
+            mCloudNodeWizard.Hide();
+            mDevicePanel.Show();
+        }
+        else if (state == StateEvent.ForceDisablePSN)
+        {
+            mControlPanel.IsCloudPCChecked = false;
+            mControlPanel.UpdateItemCheckedDict();
+        }
     }
 
     public void SetControlPage()
     {
-        throw new NotImplementedException("[main-window]");
+        mTabController.Page = CTabButton.SelectState.ControlPanel;
     }
 
     public bool IsNormalTypeApply()
     {
-        throw new NotImplementedException("[main-window]");
+        return mTabController.ControlPanelLayout == ControlPanelType.Normal;
     }
 
+    /// <summary>True while the control panel is on screen: its unapplied choices must stay.</summary>
     public bool IsSyncPanelState()
     {
-        throw new NotImplementedException("[main-window]");
+        return Visible && mControlPanel.Visible;
     }
 
+    /// <summary>
+    /// Another program (hWnd) asks for a service, by its IconType: its switch is turned on and
+    /// applied. False for a service the control panel does not have.
+    /// </summary>
     public bool EnableService(int hWnd, int service)
     {
-        throw new NotImplementedException("[main-window]");
+        switch ((IconType)service)
+        {
+            case IconType.Camera: mControlPanel.IsCameraRollChecked = true; break;
+            case IconType.CloudPC: mControlPanel.IsCloudPCChecked = true; break;
+            case IconType.DocSNG: mControlPanel.IsDocSNGCheckedWhenTutorial = true; break;
+            case IconType.RemoteFile: mControlPanel.IsRemoteFileChecked = true; break;
+            default: return false;
+        }
+        mControlPanel.ApplySetting();
+        return true;
     }
 
+    /// <summary>Reads the settings back from the CCD; ResetSettingsComplete shows them.</summary>
     public void ResetSettings()
     {
-        throw new NotImplementedException("[main-window]");
+        AsyncOperations.Instance.ResetSettings();
     }
 
     public void ResetSettingsComplete(string result, bool enableCameraRoll, bool enableRemoteFile)
     {
-        throw new NotImplementedException("[main-window]");
+        if (!string.IsNullOrEmpty(result))
+            CMyMessageBox.ShowErrorMessage(result);
+        mControlPanel.Reset(enableCameraRoll, enableRemoteFile);
+        mControlPanel.UpdateItemCheckedDict();
+        mTabController.Page = mTabController.Page;
+    }
+
+    /// <summary>
+    /// Raised while the waiting box still disables this window (under Mono its switches then read
+    /// as unchecked), so the panel takes the result once the box has closed.
+    /// </summary>
+    private void ApplySettingsComplete(string result)
+    {
+        BeginInvoke(new MethodInvoker(delegate
+        {
+            if (!string.IsNullOrEmpty(result))
+            {
+                CMyMessageBox.ShowErrorMessage(result);
+                mControlPanel.ItemsRestore();
+            }
+            else
+                mControlPanel.UpdateItemCheckedDict();
+        }));
+    }
+
+    /// <summary>
+    /// The tray's Tour: the experience tour over the main window, from linking a mobile device on
+    /// to PicStream and Remote Files; each panel's Experience button goes on to the next, Show
+    /// ends it on the control panel, Finish ends it where it was.
+    /// </summary>
+    private void ShowTour()
+    {
+        if (mLinkTour == null)
+        {
+            mLinkTour = new LinkTourPanel();
+            mPicStreamTour = new PicStreamTourPanel();
+            mRemoteFilesTour = new RemoteFilesTourPanel();
+            mLinkTour.ShowPrevious(false);
+            mLinkTour.Skip_Click = mLinkTour.Finish_Click = delegate { ShowTourPanel(mPicStreamTour); };
+            mPicStreamTour.Experience_Click = delegate { ShowTourPanel(mRemoteFilesTour); };
+            mRemoteFilesTour.Experience_Click = delegate { ShowTourPanel(mLinkTour); };
+            mPicStreamTour.Finish_Click = mRemoteFilesTour.Finish_Click = delegate { EndTour(false); };
+            mPicStreamTour.Show_Click = mRemoteFilesTour.Show_Click = delegate { EndTour(true); };
+            foreach (Control tour in new Control[] { mLinkTour, mPicStreamTour, mRemoteFilesTour })
+            {
+                tour.Location = mTabController.Location;
+                tour.Hide();
+                Controls.Add(tour);
+            }
+        }
+        IsExperienceTour = true;
+        mIcon.SetTourItem(false);
+        ShowTourPanel(mLinkTour);
+        UtilFuncs.PostMsgToItself(1323, 0, 0);
+    }
+
+    private void ShowTourPanel(Control tour)
+    {
+        mLinkTour.Stop();
+        mPicStreamTour.Stop();
+        mRemoteFilesTour.Stop();
+        foreach (Control panel in new Control[] { mLinkTour, mPicStreamTour, mRemoteFilesTour })
+            panel.Visible = panel == tour;
+        tour.BringToFront();
+        if (tour == mLinkTour) mLinkTour.Start();
+        else if (tour == mPicStreamTour) mPicStreamTour.Start();
+        else mRemoteFilesTour.Start();
+    }
+
+    private void EndTour(bool showControlPanel)
+    {
+        ShowTourPanel(mLinkTour);
+        mLinkTour.Stop();
+        mLinkTour.Hide();
+        IsExperienceTour = false;
+        mIcon.SetTourItem(true);
+        if (showControlPanel)
+            SetControlPage();
     }
 
     public void UpdateDocSNG()
     {
-        throw new NotImplementedException("[main-window]");
+        mTabController.UpdateDocSNG();
     }
 
     public void UpdateIOAC()
     {
-        throw new NotImplementedException("[main-window]");
+        mControlPanel.UpdateIOACStatus();
     }
 
     public bool CloudNodeDiscovered()
@@ -202,7 +332,7 @@ public class SetupForm : Form
     /// </summary>
     public void SetTabControlCloudNodePage()
     {
-        throw new NotImplementedException("[main-window]");
+        mTabController.Page = CTabButton.SelectState.CloudNodeManagement;
     }
 
     /// <summary>

@@ -1,0 +1,234 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace Tests.MainWindow
+{
+    /// <summary>
+    /// The main window of pellelia.exe for ann@example.com, signed in on this PC ("thispc") with a
+    /// second linked device, an Android tablet. The sign-in page is issue 6's ([ccd]) and not yet
+    /// in this branch, so the account is put in the CCD stand-in's files as its sign-in leaves them.
+    /// </summary>
+    public class MainWindowTests
+    {
+        const string Pellelia = "pellelia/pellelia.exe";
+
+        static string SyncAgent(Machine m) => Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent");
+
+        internal static void SignedIn(Machine m, string ccd = "")
+        {
+            string dir = SyncAgent(m);
+            foreach (string sub in new[] { "cloud/users", "cloud/devices", "ccd" }) Directory.CreateDirectory(Path.Combine(dir, sub));
+            string session = BitConverter.ToString(SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes("secret1"))).Replace("-", "");
+            File.WriteAllText(Path.Combine(dir, "cloud/users/ann@example.com"), "id=77\npassword=secret1\nfirstName=Ann\nvalidated=1\neula=1\n");
+            File.WriteAllText(Path.Combine(dir, "cloud/devices/101"), "id=101\nuser=ann@example.com\nname=thispc\nclass=Notebook\nos=Linux\nonline=2\n");
+            File.WriteAllText(Path.Combine(dir, "cloud/devices/102"), "id=102\nuser=ann@example.com\nname=Kitchen Tablet\nclass=Tablet\nos=Android 4.2\nandroid=1\nonline=1\n");
+            File.WriteAllText(Path.Combine(dir, "ccd/state"), "user=ann@example.com\nuserId=77\nsession=" + session + "\ndeviceId=101\n" + ccd);
+            File.WriteAllText(Path.Combine(dir, "settings.txt"), "Language=en\nUserName=ann@example.com\nShowNotify=True\n");
+        }
+
+        static void Until(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(300);
+            Assert.True(condition(), what);
+        }
+
+        static string Ini(Machine m) => File.ReadAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"));
+
+        static void ControlPanel()
+        {
+            Gui.Click("^Control Panel$", 100, 12);
+            Gui.Wait("^Select items to sync or share with the cloud.$");
+        }
+
+        [Fact]
+        public void DeviceManager_ShowsTheLinkedDevicesWithNameAndPlatform()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Gui.Wait("^thispc$");
+                Gui.Click("^Kitchen Ta", 20, 5);
+                Gui.Wait("^Kitchen Tablet$");
+                Gui.Wait("^Android 4.2$");
+            }
+        }
+
+        [Fact]
+        public void DeviceManager_UnlinksTheOtherDevice()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                Gui.Click("^Kitchen Ta", 20, 5);
+                Gui.Click("Unlink$", 30, 10);
+                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                Gui.Wait(@"^Devices:\(1\)");
+                Assert.False(File.Exists(Path.Combine(SyncAgent(m), "cloud/devices/102")));
+                Assert.True(File.Exists(Path.Combine(SyncAgent(m), "cloud/devices/101")));
+            }
+        }
+
+        [Fact]
+        public void ControlPanel_ApplyTurnsPicStreamOnInTheCcdAndTheIniFile()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^PicStream$", -70, 8);
+                Gui.Click("^Apply$", 30, 10);
+                Until(() => File.ReadAllText(Path.Combine(SyncAgent(m), "ccd/state")).Contains("cameraRoll=1"), "the CCD keeps PicStream on");
+                Until(() => Ini(m).Contains("PicStream_ann@example.com=True"), "the ini file keeps PicStream on");
+            }
+        }
+
+        [Fact]
+        public void ResetSettings_ReadsTheCcdsSettingsBack()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m, "cameraRoll=1\n");
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Until(() => Ini(m).Contains("PicStream_ann@example.com=True") && Ini(m).Contains("RemoteFiles_ann@example.com=False"), "the settings read back");
+            }
+        }
+
+        [Fact]
+        public void ControlPanel_IoacOnAMachineWhoseAdapterIsNotReady_ShowsTheUnavailableBalloon()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                // The IOAC diagnosis found one LAN adapter, with an error.
+                RegistryValue(m, HKLM, "SOFTWARE/OEM/AlririoCloud", "LAN", "string", "0;");
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^Allow other devices to use AlririoCloud Remote Files", -70, 8);
+                Gui.Click("^Enable Alririo Always Connect$", -70, 8);
+                Gui.Wait("^Always connected feature is unavailable in this environment");
+            }
+        }
+
+        /// <summary>
+        /// Opens the tray icon's menu in a tray (trayer, at the display's top right corner) and
+        /// clicks its item'th item.
+        /// </summary>
+        static void TrayMenu(int item)
+        {
+            string size = Sh("xdotool getdisplaygeometry");
+            int width = int.Parse(size.Split(' ')[0]);
+            Sh("xdotool mousemove " + (width - 20) + " 16 click 3 sleep 1.5 mousemove " + (width - 250) + " " + (28 + 22 * item) + " click 1");
+        }
+
+        static string Sh(string command)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c '" + command + "'") { UseShellExecute = false, RedirectStandardOutput = true });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output.Trim();
+        }
+
+        /// <summary>pellelia.exe for the signed-in account with its icon in a tray; the item'th
+        /// item of the icon's menu clicked once the main window shows.</summary>
+        static void ClickTrayMenu(Machine m, int item)
+        {
+            var trayer = System.Diagnostics.Process.Start("trayer", "--edge top --align right --widthtype pixel --width 100 --height 24");
+            try
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Thread.Sleep(1000);
+                TrayMenu(item);
+            }
+            finally
+            {
+                // the next tray can only start once this one has let go of the display's tray
+                trayer.Kill();
+                trayer.WaitForExit();
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_About_ShowsTheVersionBox()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 6);
+                Gui.Wait("^About AlririoCloud$");
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_Tour_ShowsTheExperienceTourOverTheMainWindow()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 2);
+                Gui.Wait("^Set up later$");
+                Assert.True(Gui.Shows("^Next$"));
+            }
+        }
+
+        [Fact]
+        public void RegisterProduct_WithTheReenteredPassword_RegistersWithTheService()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                RegistryValue(m, HKLM, "Software/OEM/Metadata", "Brand", "string", "Alririo");
+                m.Start(Pellelia);
+                Gui.Click("has not been registered yet", 20, 26);
+                Gui.Wait("^PasswordChange$");
+                Sh("xdotool type --delay 50 secret1");
+                Gui.Click("^Register Product$", 20, 8);
+                Gui.Wait("^Alririo PortalMessageBox$");
+                Assert.True(File.Exists(Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/RaldaVel/RegisterSuccess.tag")));
+                Assert.Contains("user=ann@example.com", File.ReadAllText(Directory.GetFiles(Path.Combine(SyncAgent(m), "cloud/registrations")).Single()));
+            }
+        }
+
+        const string HKLM = "registry/LocalMachine/", HKCU = "home/.mono/registry/CurrentUser/";
+
+        static void RegistryValue(Machine m, string hive, string key, string name, string type, string value)
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(m.Dir, hive + key.ToLowerInvariant())).FullName;
+            File.WriteAllText(Path.Combine(dir, "values.xml"), "<values><value name=\"" + name + "\" type=\"" + type + "\">" + value + "</value></values>");
+        }
+
+        [Fact]
+        public void ControlPanel_ActivateEnablesTheOfficeAddInsTheRegistryHasOff()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                Directory.CreateDirectory(Path.Combine(m.Dir, "home/.local/share/clear.fi"));
+                File.WriteAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"), "[Settings]\nDocs_ann@example.com=True\n");
+                RegistryValue(m, HKLM, "Software/Microsoft/Office/15.0/Word/InstallRoot", "Path", "string", "C:\\Office15\\");
+                string[] addIns = { "Word/Addins/AlririoWordAddIn", "Excel/Addins/AlririoExcelAddIn", "PowerPoint/Addins/AlririoPowerPointAddIn" };
+                foreach (string addIn in addIns)
+                    foreach (string suffix in new[] { "", "64" })
+                    {
+                        RegistryValue(m, HKLM, "Software/Wow6432Node/Microsoft/Office/" + addIn + suffix, "LoadBehavior", "int", "2");
+                        RegistryValue(m, HKCU, "Software/Microsoft/Office/" + addIn + suffix, "LoadBehavior", "int", "2");
+                    }
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^Activate$", 20, 8);
+                Until(() => addIns.All(a => m.Registry("HKCU", "Software/Microsoft/Office/" + a, "LoadBehavior") == "3"
+                    && m.Registry("HKCU", "Software/Microsoft/Office/" + a + "64", "LoadBehavior") == "3"
+                    && m.Registry("HKLM", "Software/Wow6432Node/Microsoft/Office/" + a, "LoadBehavior") == "3"), "the add-ins load at start-up");
+            }
+        }
+    }
+}
