@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
@@ -8,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DPTAgent.DataModel;
@@ -94,12 +92,9 @@ namespace Tests.Docs
         static void SignIn()
         {
             Assert.Equal(0, CcdManager.Instance.UserID);
-            foreach (object state in ((IDictionary)typeof(CcdManagerNative).GetField("mStates", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Values)
-            {
-                state.GetType().GetField("UserName").SetValue(state, "docs@example.com");
-                state.GetType().GetField("UserId").SetValue(state, User);
-                state.GetType().GetField("LocalDeviceId").SetValue(state, Device);
-            }
+            // the CCD stand-in's state of a signed-in user on this device
+            string ccd = Directory.CreateDirectory(Path.Combine(Cloud, "../ccd")).FullName;
+            File.WriteAllText(Path.Combine(ccd, "state"), "user=docs@example.com\nuserId=" + User + "\ndeviceId=" + Device + "\n");
         }
 
         static string Save(string name, string text)
