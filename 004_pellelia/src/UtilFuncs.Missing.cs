@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Management;
 using System.Reflection;
+using Microsoft.Win32;
 
 /// <summary>
 /// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
@@ -141,9 +142,17 @@ public partial class UtilFuncs
         throw new NotImplementedException("[updater]");
     }
 
+    /// <summary>
+    /// The DisplayVersion of the product's Uninstall key (64-bit view first, as IsProductInstalled
+    /// looks); empty when it is not installed.
+    /// </summary>
     public static string GetInstalledVersion(string guid)
     {
-        throw new NotImplementedException("[updater]");
+        string key = "Microsoft\\Windows\\CurrentVersion\\Uninstall\\{" + guid + "}";
+        using (RegistryKey uninstall = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + key) ?? Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\" + key))
+        {
+            return uninstall == null ? string.Empty : Convert.ToString(uninstall.GetValue("DisplayVersion"));
+        }
     }
 
     public static bool IsOldSkipVersion(string version)

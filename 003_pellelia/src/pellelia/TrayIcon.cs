@@ -856,10 +856,10 @@ namespace pellelia
                     mSetANItem.Visible = false;
                 }
 
-                //invoke show context menu
+                //invoke show context menu (Mono's NotifyIcon has no such method; it shows the menu itself)
                 MethodInfo inf = mIcon.GetType().GetMethod("ShowContextMenu"
                                      , BindingFlags.Instance | BindingFlags.NonPublic);
-                inf.Invoke(mIcon, null);
+                inf?.Invoke(mIcon, null);
             }
         }
 

@@ -13,8 +13,9 @@ public enum StateEvent
 
 /// <summary>
 /// The window SettingsForm shows over its AlphaBGForm background: the welcome page for a user who
-/// is not signed in; the sign-in and sign-up pages, the main window's tabs and the cloud-node
-/// wizard are filled in by the issues their tags name.
+/// is not signed in, the sign-in and sign-up pages, the page that asks to verify a new account's
+/// e-mail, and the main page for a signed-in user; the main window's tabs and the cloud-node wizard
+/// are filled in by the issues their tags name.
 /// </summary>
 public class SetupForm : Form
 {
@@ -33,6 +34,14 @@ public class SetupForm : Form
 
     private TrayIcon mIcon;
     private WelcomePanel mWelcomePanel;
+    private SignInPanel mSignInPanel = new SignInPanel();
+    private SignUpPanel mSignUpPanel = new SignUpPanel();
+    private VerifyPanel mVerifyPanel = new VerifyPanel();
+    private Panel mMainPanel = new Panel();
+    private Label mAccountLabel = new Label();
+    // The account and password of the last sign-in or sign-up begun here.
+    private string mEmail;
+    private string mPassword;
     private CCloudNodeWizard_Panel mCloudNodeWizard;
     private bool mShowCloudNodeManager;
 
@@ -65,6 +74,33 @@ public class SetupForm : Form
         {
             if (WindowState == FormWindowState.Minimized && OnClickMinimize != null) OnClickMinimize();
         };
+        mSignInPanel.Back_Click = ShowSignInPage;
+        mSignInPanel.Next_Click = delegate { SignIn(mSignInPanel.Email, mSignInPanel.Password, false); };
+        mSignUpPanel.Back_Click = ShowSignInPage;
+        mSignUpPanel.Next_Click = SignUp;
+        // The terms were agreed to on the sign-up page.
+        mVerifyPanel.Back_Click = ShowSignUp;
+        mVerifyPanel.Next_Click = delegate { SignIn(mEmail, mPassword, true); };
+        mAccountLabel.Font = MyFont.Bold(14F);
+        mAccountLabel.ForeColor = MyColor.Green;
+        mAccountLabel.Bounds = new Rectangle((int)(30 * DPIAware.DpiRate()), (int)(30 * DPIAware.DpiRate()), (int)(670 * DPIAware.DpiRate()), (int)(30 * DPIAware.DpiRate()));
+        Label enjoy = new Label();
+        enjoy.Font = MyFont.SemiBold();
+        enjoy.ForeColor = MyColor.Black;
+        enjoy.Bounds = new Rectangle((int)(30 * DPIAware.DpiRate()), (int)(70 * DPIAware.DpiRate()), (int)(670 * DPIAware.DpiRate()), (int)(30 * DPIAware.DpiRate()));
+        enjoy.Text = LocalizedText.MsgEnjoyAlririoCloudService.Trim();
+        mMainPanel.BackColor = MyColor.BackColor;
+        mMainPanel.Size = mSignInPanel.Size;
+        mMainPanel.Controls.Add(mAccountLabel);
+        mMainPanel.Controls.Add(enjoy);
+        foreach (Control page in new Control[] { mSignInPanel, mSignUpPanel, mVerifyPanel, mMainPanel })
+        {
+            page.Visible = false;
+            Controls.Add(page);
+        }
+        AsyncOperations.Instance.LoginComplete += OnLoginComplete;
+        AsyncOperations.Instance.RegisterComplete += OnRegisterComplete;
+        AsyncOperations.Instance.LogoutComplete += OnLogoutComplete;
         ResumeLayout(false);
     }
 
@@ -83,8 +119,17 @@ public class SetupForm : Form
             Controls.Add(mWelcomePanel);
         }
         mWelcomePanel.Reset();
-        mWelcomePanel.Show();
-        mWelcomePanel.BringToFront();
+        ShowPage(mWelcomePanel);
+    }
+
+    /// <summary>
+    /// Shows one page alone and brings the window, with its background, to the front.
+    /// </summary>
+    private void ShowPage(Control page)
+    {
+        foreach (Control control in Controls)
+            control.Visible = control == page;
+        page.BringToFront();
         Form background = Owner;
         if (background != null)
         {
@@ -96,6 +141,12 @@ public class SetupForm : Form
         {
             Show();
         }
+    }
+
+    private void ShowMainPage()
+    {
+        mAccountLabel.Text = CcdManager.Instance.UserName;
+        ShowPage(mMainPanel);
     }
 
     /// <summary>
@@ -114,22 +165,135 @@ public class SetupForm : Form
 
     private void ShowSignIn()
     {
-        throw new NotImplementedException("[ccd]");
+        ShowPage(mSignInPanel);
     }
 
     private void ShowSignUp()
     {
-        throw new NotImplementedException("[ccd]");
+        ShowPage(mSignUpPanel);
     }
 
+    private void SignIn(string email, string password, bool eula)
+    {
+        if (UtilFuncs.IsGuest())
+        {
+            CMyMessageBox.ShowErrorMessage(LocalizedText.GuestNotSupprted);
+            return;
+        }
+        mEmail = email;
+        mPassword = password;
+        AsyncOperations.Instance.Login(email, password, Environment.MachineName.ToLower(), false, eula, false);
+    }
+
+    private void SignUp()
+    {
+        if (UtilFuncs.IsGuest())
+        {
+            CMyMessageBox.ShowErrorMessage(LocalizedText.GuestNotSupprted);
+            return;
+        }
+        mEmail = mSignUpPanel.Email;
+        mPassword = mSignUpPanel.Password;
+        AsyncOperations.Instance.Register(mEmail, mPassword, Environment.MachineName.ToLower(), false, mSignUpPanel.FirstName,
+            mSignUpPanel.LastName, mSignUpPanel.CountryCode, mSignUpPanel.ContactAgree, mSignUpPanel.WithProduct);
+    }
+
+    /// <summary>
+    /// The message for a failed sign-in, sign-up or sign-out, by the code in the error text.
+    /// </summary>
+    private static string ErrorText(string result)
+    {
+        if (result.Contains("-32205"))
+            return LocalizedText.MsgAlririoIDorPasswordIsIncorrect;
+        if (result.Contains("-32206"))
+            return LocalizedText.MsgCheckYourEmailBox;
+        if (result.Contains("-32210"))
+            return LocalizedText.IdUnavaiableDescription;
+        if (result.Contains("-32211"))
+            return LocalizedText.MsgInvalidEmail;
+        if (result.Contains("-9096"))
+            return LocalizedText.MsgTimeOut;
+        if (result.Contains("-9611"))
+            return LocalizedText.MsgSSLError;
+        if (result.Contains("-9032") || result.Contains("-9603"))
+            return LocalizedText.MetroLostConnectionTryAgain;
+        return UtilFuncs.FilterErrorCode(result);
+    }
+
+    /// <summary>
+    /// Signed in: the main page. An account that has not agreed to the terms yet (30440) is asked
+    /// to, and signed in again when it agrees.
+    /// </summary>
+    private void OnLoginComplete(string result)
+    {
+        if (result.Length == 0)
+        {
+            mIcon.SetIconByStatus(StatusIcon.Connected);
+            ShowMainPage();
+        }
+        else if (result.Contains("30440"))
+        {
+            if (CMyMessageBox.Show(LocalizedText.NewEulaAgree, LocalizedText.EndUserLicenseAgreement, DlgIconType.info, DialogType.normal, false, null, MsgBoxBtnType.MBTN_YN_AGREE) == DialogResult.OK)
+                SignIn(mEmail, mPassword, true);
+        }
+        else
+        {
+            CMyMessageBox.ShowErrorMessage(ErrorText(result));
+        }
+    }
+
+    /// <summary>
+    /// A new account waits for its activation mail: the verify page, whose Next signs it in. One
+    /// validated at once has been signed in.
+    /// </summary>
+    private void OnRegisterComplete(string result)
+    {
+        if (result == EmailStatus.UserValidate.ToString())
+        {
+            mVerifyPanel.Email = mEmail;
+            ShowPage(mVerifyPanel);
+        }
+        else if (result.Length == 0)
+        {
+            OnLoginComplete(result);
+        }
+        else
+        {
+            CMyMessageBox.ShowErrorMessage(ErrorText(result));
+        }
+    }
+
+    private void OnLogoutComplete(string result)
+    {
+        if (result.Length == 0)
+            ShowSignInPage();
+        else
+            CMyMessageBox.ShowErrorMessage(ErrorText(result));
+    }
+
+    /// <summary>
+    /// The password the password-changed panel signs in with, kept on the sign-in page should that
+    /// sign-in fail.
+    /// </summary>
     public void SetPassword(string password)
     {
-        throw new NotImplementedException("[ccd]");
+        mPassword = password;
+        mSignInPanel.Password = password;
     }
 
+    /// <summary>
+    /// The password was changed elsewhere: the window gives way to the password-changed panel, with
+    /// the sign-in page for this account behind it.
+    /// </summary>
     public void LoginStateForPWChanged()
     {
-        throw new NotImplementedException("[ccd]");
+        mEmail = CcdManager.Instance.UserName;
+        mSignInPanel.Email = mEmail;
+        mSignInPanel.Password = string.Empty;
+        foreach (Control control in Controls)
+            control.Visible = control == mSignInPanel;
+        if (Owner != null)
+            Owner.Hide();
     }
 
     public bool IsDocSNG
@@ -222,9 +386,14 @@ public class SetupForm : Form
         throw new NotImplementedException("[cloud-node]");
     }
 
+    /// <summary>
+    /// Tells a running migration to the cloud node that the user signs out or changed his password;
+    /// with none running there is nothing to tell.
+    /// </summary>
     public void NotifyMigrate(CCloudNodeWizard_Panel.MigrateReason reason)
     {
-        throw new NotImplementedException("[cloud-node]");
+        if (CloudNodeMigrationHelper.running)
+            throw new NotImplementedException("[cloud-node]");
     }
 
     public void PromptForConnectionAndReset()
