@@ -1,0 +1,221 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace Tests.Ccd
+{
+    /// <summary>
+    /// pellelia.exe's sign-up, sign-in and sign-out on the CCD stand-in, driven as a person does:
+    /// on an Alririo machine (so the welcome page offers Sign up) with the tray's debug items on.
+    /// The mails the cloud sends are read from the stand-in's mailbox.
+    /// </summary>
+    public class SignInTests
+    {
+        const string Pellelia = "pellelia/pellelia.exe";
+        const string Password = "Secret123";
+
+        static void SetRegistry(Machine m, string dir, string name, string value)
+        {
+            Directory.CreateDirectory(Path.Combine(m.Dir, dir));
+            File.WriteAllText(Path.Combine(m.Dir, dir, "values.xml"), "<values><value name=\"" + name + "\" type=\"string\">" + value + "</value></values>");
+        }
+
+        static Machine NewMachine()
+        {
+            var m = new Machine();
+            SetRegistry(m, "registry/LocalMachine/software/oem/metadata", "Brand", "Alririo");
+            SetRegistry(m, "home/.mono/registry/CurrentUser/software/oem/alririocloud", "Debug", "1");
+            return m;
+        }
+
+        static string Cloud(Machine m, params string[] path)
+        {
+            return Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent/cloud", Path.Combine(path));
+        }
+
+        static void Xdotool(string args)
+        {
+            Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }).WaitForExit();
+            Thread.Sleep(300);
+        }
+
+        /// <summary>Clicks the text box under the label with that text and types into it.</summary>
+        static void Fill(string label, string text)
+        {
+            Gui.Click(label, 20, 32);
+            Xdotool("type --delay 20 '" + text + "'");
+        }
+
+        /// <summary>The code the cloud mailed for activating the account, as the mail gives it.</summary>
+        static string MailedCode(Machine m, string email)
+        {
+            return Regex.Match(File.ReadAllText(Cloud(m, "mail", email)), @"code=(\d+)").Groups[1].Value;
+        }
+
+        /// <summary>The program's own client in this process, on the machine's SyncAgent folder.</summary>
+        static CcdManager Client(Machine m)
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(m.Dir, "home/.local/share"));
+            // Its picture folder goes two levels above the roaming application data, as on Windows.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(m.Dir, "home/AppData/Roaming"));
+            return CcdManager.Instance;
+        }
+
+        /// <summary>An account made and activated the way the sign-up page and the mail do it.</summary>
+        static void Account(Machine m, string email)
+        {
+            Client(m).Register("Bo", Password, email, "Ek", "SE");
+            Client(m).Validation(MailedCode(m, email));
+        }
+
+        /// <summary>Runs the body with pellelia.exe started on the machine, and ends it after.</summary>
+        static void WithPellelia(Machine m, Action body)
+        {
+            Process p = m.Start(Pellelia);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                p.Kill();
+                p.WaitForExit();
+            }
+        }
+
+        static void SignIn(string email, string password)
+        {
+            Gui.Click("^Already an AlririoCloud User$");
+            Fill("^Email \\(Alririo ID\\)$", email);
+            Fill("^Password$", password);
+            Gui.Click("^Sign in$");
+        }
+
+        static void SignUp(string email)
+        {
+            Gui.Click("^Create an Alririo ID$");
+            Fill("^First Name:$", "Ann");
+            Fill("^Last Name:$", "Lee");
+            Fill("^Email \\(Alririo ID\\)$", email);
+            Fill("^Password \\(8", Password);
+            Fill("^Confirm Password$", Password);
+            Xdotool("key Tab Down");     // the country, next in the tab order
+            Gui.Click("^I agree to", 5, 10);
+            Gui.Click("^Sign up$");
+        }
+
+        [Fact]
+        public void NewAccount_SignedUpAndVerified_SignsIn_LinksThisDevice_AndOpensTheMainWindow()
+        {
+            using (var m = NewMachine())
+            {
+                WithPellelia(m, () =>
+                {
+                    SignUp("ann@example.com");
+                    Gui.Wait("^Verify Alririo ID$");
+                    Gui.Click("^Next$");
+                    Gui.Wait("^Check your email inbox for the activation email");
+                    Gui.Click("^OK$");
+                    // The user follows the activation link of the mail.
+                    Client(m).Validation(MailedCode(m, "ann@example.com"));
+                    Gui.Click("^Next$");
+                    Gui.Wait("^ann@example.com$");
+                });
+                Assert.True(Client(m).IsDeviceLinked);
+                Client(m).UpdateLinkedDevices();
+                Assert.Equal(1, Client(m).NumDevices);
+                Assert.Equal(Environment.MachineName.ToLower(), Client(m).GetDeviceName(0));
+            }
+        }
+
+        [Fact]
+        public void WrongPassword_ShowsTheCodesMessage()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                WithPellelia(m, () =>
+                {
+                    SignIn("bo@example.com", "Wrong1234");
+                    Gui.Wait("^The Alririo ID or password you entered is incorrect$");
+                });
+                Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void SigningUpAnEmailWithAnAccount_IsRefused()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "ann@example.com");
+                WithPellelia(m, () =>
+                {
+                    SignUp("ann@example.com");
+                    Gui.Wait("^The e-mail address is registered$");
+                });
+                Assert.Contains("firstName=Bo", File.ReadAllText(Cloud(m, "users", "ann@example.com")));
+            }
+        }
+
+        [Fact]
+        public void Restart_KeepsTheSignedInState_AndTheTraysSignOutReturnsToTheWelcomePage()
+        {
+            using (var m = NewMachine())
+            using (Process tray = Process.Start(new ProcessStartInfo("trayer") { UseShellExecute = false }))
+            {
+                try
+                {
+                    Account(m, "bo@example.com");
+                    WithPellelia(m, () =>
+                    {
+                        SignIn("bo@example.com", Password);
+                        Gui.Wait("^bo@example.com$");
+                    });
+                    WithPellelia(m, () =>
+                    {
+                        Thread.Sleep(15000);
+                        Assert.False(Gui.Shows("^Create an Alririo ID$"));
+                        // The tray icon sits first in the tray; Sign Out is the menu's last but one.
+                        Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10 click 3");
+                        Xdotool("key --delay 300 Up Up Return");
+                        Gui.Wait("^Create an Alririo ID$");
+                    });
+                    Assert.False(Client(m).IsLoggedIn);
+                }
+                finally
+                {
+                    tray.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void PasswordChangedElsewhere_AsksForIt_SignsInWithTheNewOne_OrSignsOut()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                string account = Cloud(m, "users", "bo@example.com");
+                WithPellelia(m, () =>
+                {
+                    SignIn("bo@example.com", Password);
+                    Gui.Wait("^bo@example.com$");
+                    File.WriteAllText(account, File.ReadAllText(account).Replace("password=" + Password, "password=Changed456"));
+                    Fill("^Password$", "Changed456");
+                    Gui.Click("^Sign in$");
+                    while (Gui.Shows("^Sign out from this account$"))
+                        Thread.Sleep(300);
+                    Gui.Wait("^bo@example.com$");
+                    File.WriteAllText(account, File.ReadAllText(account).Replace("password=Changed456", "password=Third7890"));
+                    Gui.Click("^Sign out from this account$");
+                    Gui.Wait("^Create an Alririo ID$");
+                });
+                Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+    }
+}
