@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -177,7 +178,10 @@ namespace Tests.Ccd
                     });
                     WithPellelia(m, () =>
                     {
-                        Thread.Sleep(15000);
+                        string logs = Path.Combine(m.Dir, "home/.local/share/AOP SDK/alririo infra/alririo/SyncAgent/logs");
+                        for (int i = 0; i < 120 && Directory.GetFiles(logs, "App.log.*").Sum(f => Regex.Matches(File.ReadAllText(f), "Initial form finish").Count) < 2; i++)
+                            Thread.Sleep(500);
+                        Thread.Sleep(2000);
                         Assert.False(Gui.Shows("^Create an Alririo ID$"));
                         // The tray icon sits first in the tray; Sign Out is the menu's last but one.
                         Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10 click 3");
