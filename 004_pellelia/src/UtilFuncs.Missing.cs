@@ -9,6 +9,7 @@ using System.Globalization;
 using System.IO;
 using System.Management;
 using System.Reflection;
+using Microsoft.Win32;
 
 /// <summary>
 /// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
