@@ -140,18 +140,26 @@ public unsafe partial struct CcdManagerNative
         return d.Get("user") == ccd.Get("user") ? d : Record.Load(d.File + ".none");
     }
 
-    /// <summary>0 when the signed-in user's session holds and this machine is one of his devices.</summary>
-    private static int Local(out Record ccd, out Record device)
+    /// <summary>0 when the signed-in user's session holds and the device is his.</summary>
+    private static int Owned(long id, out Record device)
     {
+        Record ccd;
         int res = Session(out ccd);
-        device = OwnDevice(ccd, long.Parse("0" + ccd.Get("deviceId")));
-        return res != 0 ? res : device.Exists ? 0 : NotLinked;
+        device = OwnDevice(ccd, id);
+        return res != 0 ? res : device.Exists ? 0 : NoSuchDevice;
+    }
+
+    /// <summary>0 when the signed-in user's session holds and this machine is one of his devices.</summary>
+    private static int Local(out Record device)
+    {
+        int res = Owned(long.Parse("0" + Ccd().Get("deviceId")), out device);
+        return res == NoSuchDevice ? NotLinked : res;
     }
 
     private static int SetLocal(string key, bool value)
     {
-        Record ccd, device;
-        int res = Local(out ccd, out device);
+        Record device;
+        int res = Local(out device);
         if (res == 0)
         {
             device[key] = value ? "1" : "0";
@@ -226,8 +234,8 @@ public unsafe partial struct CcdManagerNative
     /// <summary>Names this device.</summary>
     public static int setDeviceClass(CcdManagerNative* self, char* name)
     {
-        Record ccd, device;
-        int res = Local(out ccd, out device);
+        Record device;
+        int res = Local(out device);
         if (res == 0)
         {
             device["name"] = Text(name);
@@ -238,15 +246,15 @@ public unsafe partial struct CcdManagerNative
 
     public static string getDeviceName(CcdManagerNative* self)
     {
-        Record ccd, device;
-        Local(out ccd, out device);
+        Record device;
+        Local(out device);
         return device.Get("name");
     }
 
     public static bool isDeviceLinked(CcdManagerNative* self)
     {
-        Record ccd, device;
-        int res = Local(out ccd, out device);
+        Record device;
+        int res = Local(out device);
         return res == 0 || res == SessionInvalid && device.Exists;
     }
 
@@ -429,11 +437,8 @@ public unsafe partial struct CcdManagerNative
 
     public static int removeStorageNode(CcdManagerNative* self, ulong deviceId)
     {
-        Record ccd;
-        int res = Session(out ccd);
-        Record device = OwnDevice(ccd, (long)deviceId);
-        if (res == 0 && !device.Exists)
-            return NoSuchDevice;
+        Record device;
+        int res = Owned((long)deviceId, out device);
         if (res == 0)
         {
             device["storageNode"] = device["psn"] = "0";
@@ -449,11 +454,8 @@ public unsafe partial struct CcdManagerNative
 
     public static int unlink(CcdManagerNative* self, ulong deviceId)
     {
-        Record ccd;
-        int res = Session(out ccd);
-        Record device = OwnDevice(ccd, (long)deviceId);
-        if (res == 0 && !device.Exists)
-            return NoSuchDevice;
+        Record device;
+        int res = Owned((long)deviceId, out device);
         if (res == 0)
             File.Delete(device.File);
         return res;
@@ -477,11 +479,8 @@ public unsafe partial struct CcdManagerNative
     /// <summary>Makes a device of the user's the cloud PC, or no longer one.</summary>
     public static int setPSNEnabled(CcdManagerNative* self, bool enable, ulong deviceId)
     {
-        Record ccd;
-        int res = Session(out ccd);
-        Record device = OwnDevice(ccd, (long)deviceId);
-        if (res == 0 && !device.Exists)
-            return NoSuchDevice;
+        Record device;
+        int res = Owned((long)deviceId, out device);
         if (res == 0 && !enable && !device.Flag("psn"))
             return PSNNotEnabled;
         if (res == 0)
@@ -619,8 +618,8 @@ public unsafe partial struct CcdManagerNative
 
     public static bool isLocalDevicePSNEnabled(CcdManagerNative* self)
     {
-        Record ccd, device;
-        Local(out ccd, out device);
+        Record device;
+        Local(out device);
         return device.Flag("psn");
     }
 
