@@ -206,23 +206,16 @@ public partial class CcdManager
         }
     }
 
-    private void _StartUpdaterEventQueueMonitor()
+    private unsafe void _StartUpdaterEventQueueMonitor()
     {
-        bool failed;
         mbStopUpdaterEventQueueMonitor = false;
         while (!mbStopUpdaterEventQueueMonitor)
         {
-            CcdEvent ev = Dequeue(true, out failed);
-            if (failed)
-            {
-                if (!mbStopUpdaterEventQueueMonitor)
-                    raise_OnEventQueueFailEvent();
-                break;
-            }
+            SWUpdateProgressEvent ev = CcdManagerNative.takeSWUpdateEvent(mNative);
             if (ev == null)
-                Thread.Sleep(500);
-            else if (ev.Type == EventQueueType.SWUpdateProgress)
-                raise_OnSWUpdateEvent(new SWUpdateProgressEvent());
+                Thread.Sleep(50);
+            else
+                raise_OnSWUpdateEvent(ev);
         }
     }
 

@@ -35,16 +35,13 @@ namespace Tests.Updater
         static string InstalledVersion(Machine m, string guid) =>
             m.Registry("HKLM", @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\{" + guid + "}", "DisplayVersion");
 
-        const string EventQueue = "the download's progress reaches UpdateForm through CcdManager's updater event queue " +
-            "(_StartUpdaterEventQueueMonitor, startCcdAsyncWorker, startLDAsyncWorker: [ccd], issue 6)";
-
         static void Exit(Machine m, System.Diagnostics.Process p)
         {
             Gui.Click("^Exit$");
             Assert.True(p.WaitForExit(30000), m.Output);
         }
 
-        [Fact(Skip = EventQueue)]
+        [Fact]
         public void Updater_InstallsANewerPackage_AfterItsEula()
         {
             using (var m = new Machine())
@@ -63,7 +60,7 @@ namespace Tests.Updater
             }
         }
 
-        [Fact(Skip = EventQueue)]
+        [Fact]
         public void Installer_InstallsThePackages_UpToItsFinishPage()
         {
             using (var m = new Machine())
