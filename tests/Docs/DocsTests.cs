@@ -78,6 +78,7 @@ namespace Tests.Docs
             int port = (int)AppDomain.CurrentDomain.GetData("port");
             Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "\" " + port + " \"" + Dir + "/web\"")
                 { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadLine();
+            Until(UtilFuncs.IsNetworkConnect);
         }
 
         static void Until(Func<bool> done)
