@@ -77,8 +77,9 @@ static class Scenario
             WaitFor(() => sdd().Length == 1, "sdd up");
             int first = sdd()[0];
             Process.GetProcessById(first).Kill();
-            WaitFor(() => sdd().Length == 1 && sdd()[0] != first, "sdd up again");
-            Console.WriteLine("brought up again: " + (sdd()[0] != first));
+            int[] again = null;
+            WaitFor(() => (again = sdd()).Length == 1 && again[0] != first, "sdd up again");
+            Console.WriteLine("brought up again: " + (again[0] != first));
             CCloudNodeWizard_Panel.BringDownSDD();
             Thread.Sleep(3000);
             Console.WriteLine("after bringing it down: " + sdd().Length);
