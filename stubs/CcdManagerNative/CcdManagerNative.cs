@@ -40,9 +40,9 @@ public class CcdEvent
 
 public unsafe partial struct CcdManagerNative
 {
-    public const int NotSignedIn = -9010, NotLinked = -9011, NoSuchDevice = -9012, StorageNodeExists = -9097,
+    public const int NotSignedIn = -9010, NotLinked = -9011, NoSuchDevice = -9012,
         SessionInvalid = -32202, WrongCredentials = -32205, NotValidated = -32206, NoAccount = -32207,
-        AccountExists = -32210, InvalidEmail = -32211, AlreadyValidated = -32212, PSNNotEnabled = -32241,
+        AccountExists = -32210, InvalidEmail = -32211, AlreadyValidated = -32212,
         EulaNotAccepted = -30440;
 
     private class State
