@@ -76,6 +76,7 @@ namespace Tests.MainWindow
             {
                 SignedIn(m);
                 m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
                 Gui.Click("^Kitchen Ta", 20, 5);
                 Gui.Click("Unlink$", 30, 10);
                 Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
