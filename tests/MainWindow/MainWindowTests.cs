@@ -101,6 +101,23 @@ namespace Tests.MainWindow
         }
 
         [Fact]
+        public void FirstRun_ShowsTheTutorial_WhoseExpressSetupTurnsTheServicesOn()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                // the first run the installer leaves
+                RegistryValue(m, HKCU, "Software/OEM/AlririoCloud", "FirstRun", "string", "1");
+                m.Start(Pellelia);
+                Gui.Wait("^Select setup type to enable AlririoCloud service$");
+                Gui.Click("^Next$", 30, 10);
+                Until(() => File.ReadAllText(Path.Combine(SyncAgent(m), "ccd/state")).Contains("cameraRoll=1"), "the CCD keeps PicStream on");
+                Until(() => Ini(m).Contains("RemoteFiles_ann@example.com=True"), "the ini file keeps Remote Files on");
+                Assert.False(Gui.Shows("^Select setup type to enable AlririoCloud service$"));
+            }
+        }
+
+        [Fact]
         public void ResetSettings_ReadsTheCcdsSettingsBack()
         {
             using (var m = new Machine())

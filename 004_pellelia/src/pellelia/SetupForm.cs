@@ -51,6 +51,8 @@ public class SetupForm : Form
     private LinkTourPanel mLinkTour;
     private PicStreamTourPanel mPicStreamTour;
     private RemoteFilesTourPanel mRemoteFilesTour;
+    private BaseTutorialPanel[] mTutorial;
+    private int mTutorialStep;
 
     public SetupForm(TrayIcon icon)
     {
@@ -401,6 +403,50 @@ public class SetupForm : Form
         mControlPanel.Reset(enableCameraRoll, enableRemoteFile);
         mControlPanel.UpdateItemCheckedDict();
         mTabController.Page = mTabController.Page;
+        if (UtilFuncs.IsFirstRun())
+            ShowTutorial();
+    }
+
+    /// <summary>
+    /// The first run's tutorial over the main window: the setup type, then for a customized setup
+    /// a page a service; the choices are applied as the control panel's.
+    /// </summary>
+    private void ShowTutorial()
+    {
+        mTutorial = new BaseTutorialPanel[] { new TutorialSetupPanel(), new PicStreamTutorialPanel(), new CloudTutorialPanel(), new DocsTutorialPanel(), new RemoteFilesTutorialPanel() };
+        foreach (BaseTutorialPanel page in mTutorial)
+        {
+            page.Location = mTabController.Location;
+            page.Next_Click = delegate { ShowTutorialStep(mTutorialStep + 1); };
+            page.Previous_Click = delegate { ShowTutorialStep(mTutorialStep - 1); };
+            page.Hide();
+            Controls.Add(page);
+        }
+        IsDuringTutorial = true;
+        mIcon.SetTourItem(false);
+        ShowTutorialStep(0);
+    }
+
+    private void ShowTutorialStep(int step)
+    {
+        bool express = ((TutorialSetupPanel)mTutorial[0]).IsExpressSetup;
+        if (step < mTutorial.Length && !(step == 1 && express))
+        {
+            mTutorialStep = step;
+            foreach (BaseTutorialPanel page in mTutorial)
+                page.Visible = page == mTutorial[step];
+            mTutorial[step].BringToFront();
+            return;
+        }
+        mTutorial[mTutorialStep].Hide();
+        IsDuringTutorial = false;
+        mIcon.SetTourItem(true);
+        SetControlPage();
+        mControlPanel.IsCameraRollChecked = express || ((PicStreamTutorialPanel)mTutorial[1]).IsEnabled;
+        mControlPanel.IsCloudPCChecked = ((CloudTutorialPanel)mTutorial[2]).IsEnabled;
+        mControlPanel.IsDocSNGCheckedWhenTutorial = express && UtilFuncs.IsOfficeVersionSupport() || ((DocsTutorialPanel)mTutorial[3]).IsEnabled;
+        mControlPanel.IsRemoteFileChecked = express || ((RemoteFilesTutorialPanel)mTutorial[4]).IsEnabled;
+        mControlPanel.ApplySetting();
     }
 
     /// <summary>
