@@ -377,7 +377,11 @@ public partial class UtilFuncs
     {
         try
         {
-            Process.Start(url);
+            // Mono's shell execute never reaches the desktop's opener
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                Process.Start("xdg-open", "\"" + url.Replace('\\', '/') + "\"");
+            else
+                Process.Start(url);
         }
         catch (System.ComponentModel.Win32Exception ex)
         {

@@ -713,7 +713,11 @@ public class CControlPanel : Panel
         {
             path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyPictures);
         }
-        System.Diagnostics.Process.Start(path);
+        // Mono's shell execute never reaches the desktop's opener
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+            System.Diagnostics.Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
+        else
+            System.Diagnostics.Process.Start(path);
     }
 
     private void OnCloudPCButtonClick()
@@ -737,7 +741,10 @@ public class CControlPanel : Panel
 
     private void OnRemoteFileButtonClick()
     {
-        System.Diagnostics.Process.Start(UtilFuncs.GetRemoteFileFolder());
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+            System.Diagnostics.Process.Start("xdg-open", "\"" + UtilFuncs.GetRemoteFileFolder().Replace('\\', '/') + "\"");
+        else
+            System.Diagnostics.Process.Start(UtilFuncs.GetRemoteFileFolder());
     }
 
     // ControPanel small button event
