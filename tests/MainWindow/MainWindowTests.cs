@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -164,17 +165,18 @@ namespace Tests.MainWindow
             return output.Trim();
         }
 
-        /// <summary>pellelia.exe for the signed-in account with its icon in a tray; the item'th
-        /// item of the icon's menu clicked once the main window shows.</summary>
-        static void ClickTrayMenu(Machine m, int item)
+        /// <summary>pellelia.exe for the signed-in account (or as start starts it) with its icon in a
+        /// tray; the item'th item of the icon's menu clicked once the main window shows and ready
+        /// has run.</summary>
+        static void ClickTrayMenu(Machine m, int item, Action start = null, Action ready = null)
         {
             var trayer = System.Diagnostics.Process.Start("trayer", "--edge top --align right --widthtype pixel --width 100 --height 24");
             try
             {
-                SignedIn(m);
-                m.Start(Pellelia);
+                (start ?? (() => { SignedIn(m); m.Start(Pellelia); }))();
                 Gui.Wait(@"^Devices:\(2\)");
                 Thread.Sleep(1000);
+                ready?.Invoke();
                 TrayMenu(item);
             }
             finally
@@ -182,6 +184,116 @@ namespace Tests.MainWindow
                 // the next tray can only start once this one has let go of the display's tray
                 trayer.Kill();
                 trayer.WaitForExit();
+            }
+        }
+
+        /// <summary>pellelia.exe for the signed-in account, the desktop's opener a stand-in that
+        /// notes what it is given in the file this returns.</summary>
+        static string StartWithOpener(Machine m)
+        {
+            string bin = Directory.CreateDirectory(Path.Combine(m.Dir, "bin")).FullName, path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> '" + bin + "/opened'\n");
+            Sh("chmod +x " + bin + "/xdg-open");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+            return Path.Combine(bin, "opened");
+        }
+
+        [DllImport("libX11.so.6")] static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] static extern IntPtr XInternAtom(IntPtr display, string name, bool onlyIfExists);
+        [DllImport("libX11.so.6")] static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, long[] xevent);
+        [DllImport("libX11.so.6")] static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>Closes the window as a desktop's close button does (WM_DELETE_WINDOW).</summary>
+        static void Close(string window)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            var xevent = new long[24]; // XClientMessageEvent: type, serial, send_event, display, window, message_type, format, data.l[5]
+            xevent[0] = 33;
+            xevent[4] = long.Parse(window);
+            xevent[5] = (long)XInternAtom(display, "WM_PROTOCOLS", false);
+            xevent[6] = 32;
+            xevent[7] = (long)XInternAtom(display, "WM_DELETE_WINDOW", false);
+            XSendEvent(display, new IntPtr(xevent[4]), false, IntPtr.Zero, xevent);
+            XCloseDisplay(display);
+        }
+
+        [Fact]
+        public void TrayMenu_Open_ShowsTheClosedMainWindowAgain()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 0, ready: () =>
+                {
+                    Close(Gui.Wait("^Alririo Portal$"));
+                    Until(() => !Gui.Shows(@"^Devices:\(2\)"), "the main window closes");
+                });
+                Gui.Wait(@"^Devices:\(2\)");
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_Website_OpensTheCloudsSite()
+        {
+            using (var m = new Machine())
+            {
+                string opened = null;
+                ClickTrayMenu(m, 1, () => opened = StartWithOpener(m));
+                Until(() => File.Exists(opened), "the site opened");
+                Assert.Equal("https://www.pc-odm.cloudvendor.example", File.ReadAllText(opened).Trim());
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_CheckForUpdates_OpensTheUpdater()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 3);
+                Gui.Wait("^AlririoCloud Software Update$");
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_Feedback_OpensTheFeedbackForm()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 4);
+                Gui.Wait("^Please tell us about the problems$");
+            }
+        }
+
+        [Fact]
+        public void TrayMenu_Help_OpensThePortalsHelp()
+        {
+            using (var m = new Machine())
+            {
+                ClickTrayMenu(m, 5);
+                Gui.Wait("^Alririo Portal Help $");
+            }
+        }
+
+        [Fact]
+        public void ControlPanel_FolderButtons_OpenThePicStreamAndUploadsFolders()
+        {
+            using (var m = new Machine())
+            {
+                string opened = StartWithOpener(m);
+                ControlPanel();
+                Gui.Click("^Browse$", 20, 8);
+                Gui.Click("^Browse Uploads$", 20, 8);
+                Until(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2, "both folders opened");
+                Assert.Contains(Path.Combine(m.Dir, "PicStream"), File.ReadAllLines(opened));
+                Assert.Contains(Path.Combine(m.Dir, "Mobile Uploads"), File.ReadAllLines(opened));
             }
         }
 
