@@ -4,16 +4,11 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using Microsoft.Win32;
-using System.Diagnostics;
-using System.Globalization;
-using System.IO;
 using System.Management;
 using System.Reflection;
-using Microsoft.Win32;
 
 /// <summary>
-/// UtilFuncs members that callers use and no file defines. Each one whose job belongs to a later
-/// issue says so with that issue's tag.
+/// UtilFuncs members that callers use and no file defines.
 /// </summary>
 public partial class UtilFuncs
 {
