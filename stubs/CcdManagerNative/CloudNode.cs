@@ -1,54 +1,44 @@
 // Stands in for the storage-node and cloud-PC part of CcdManagerNative (see CcdManagerNative.cs):
 // the account's storage nodes (this PC registers itself at sign-in; a cloud node is registered
-// when the wizard configures it) and which of them is the cloud PC. The cloud's record of them is
-// the file StorageNodes.txt in the SyncAgent folder, one node a line: user ID, device ID, and 1
-// where the node is the cloud PC.
-using System.Collections.Generic;
-using System.IO;
+// when the wizard configures it) and which of them is the cloud PC. The cloud keeps them as the
+// flags storageNode and psn (the cloud PC) of the devices' files, cloud/devices/<id>.
 using System.Linq;
 
 public unsafe partial struct CcdManagerNative
 {
-    private static readonly string StorageNodesFile = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData)
-        + @"\AOP SDK\alririo infra\alririo\SyncAgent\StorageNodes.txt";
-
-    /// <summary>The user's storage nodes: device ID, and whether it is the cloud PC.</summary>
-    private static Dictionary<long, bool> StorageNodes(CcdManagerNative* self)
+    /// <summary>Sets a device's storage-node flags; the device must be the signed-in user's.</summary>
+    private static int SetNode(long id, bool storageNode, bool psn)
     {
-        var nodes = new Dictionary<long, bool>();
-        if (File.Exists(StorageNodesFile))
-            foreach (string[] f in File.ReadAllLines(StorageNodesFile).Select(l => l.Split(' ')).Where(f => f[0] == Of(self).UserId.ToString()))
-                nodes[long.Parse(f[1])] = f[2] == "1";
-        return nodes;
+        Record device;
+        int res = Owned(id, out device);
+        if (res == 0)
+        {
+            device["storageNode"] = storageNode ? "1" : "0";
+            device["psn"] = psn ? "1" : "0";
+            device.Save();
+        }
+        return res;
     }
 
-    private static int SaveStorageNodes(CcdManagerNative* self, Dictionary<long, bool> nodes)
+    /// <summary>The signed-in user's cloud PCs.</summary>
+    private static long[] CloudPCs()
     {
-        string user = Of(self).UserId.ToString();
-        var lines = File.Exists(StorageNodesFile) ? File.ReadAllLines(StorageNodesFile).Where(l => l.Split(' ')[0] != user).ToList() : new List<string>();
-        lines.AddRange(nodes.Select(n => user + " " + n.Key + " " + (n.Value ? 1 : 0)));
-        Directory.CreateDirectory(Path.GetDirectoryName(StorageNodesFile));
-        File.WriteAllLines(StorageNodesFile, lines);
-        return 0;
+        return Devices(Ccd().Get("user")).Where(d => d.Flag("psn")).Select(d => d.Id).ToArray();
     }
 
     public static bool isRegisteredStorageNode(CcdManagerNative* self)
     {
-        return StorageNodes(self).ContainsKey(Of(self).LocalDeviceId);
+        return isStorageNode(self, (ulong)Of(self).LocalDeviceId);
     }
 
     public static int setStorageNode(CcdManagerNative* self)
     {
-        var nodes = StorageNodes(self);
-        if (!nodes.ContainsKey(Of(self).LocalDeviceId))
-            nodes[Of(self).LocalDeviceId] = false;
-        return SaveStorageNodes(self, nodes);
+        return SetNode(Of(self).LocalDeviceId, true, isLocalDevicePSNEnabled(self));
     }
 
     public static int removeStorageNode(CcdManagerNative* self, ulong deviceId)
     {
-        var nodes = StorageNodes(self);
-        return nodes.Remove((long)deviceId) ? SaveStorageNodes(self, nodes) : -1;
+        return isStorageNode(self, deviceId) ? SetNode((long)deviceId, false, false) : -1;
     }
 
     public static int removeStorageNode(CcdManagerNative* self)
@@ -58,14 +48,12 @@ public unsafe partial struct CcdManagerNative
 
     public static bool isStorageNode(CcdManagerNative* self, ulong cloudNodeId)
     {
-        return StorageNodes(self).ContainsKey((long)cloudNodeId);
+        return OwnDevice(Ccd(), (long)cloudNodeId).Flag("storageNode");
     }
 
     public static int setPSNEnabled(CcdManagerNative* self, bool enable, ulong deviceId)
     {
-        var nodes = StorageNodes(self);
-        nodes[(long)deviceId] = enable;
-        return SaveStorageNodes(self, nodes);
+        return SetNode((long)deviceId, true, enable);
     }
 
     public static int setPSNEnabled(CcdManagerNative* self, bool enable)
@@ -75,23 +63,22 @@ public unsafe partial struct CcdManagerNative
 
     public static bool isLocalDevicePSNEnabled(CcdManagerNative* self)
     {
-        bool psn;
-        return StorageNodes(self).TryGetValue(Of(self).LocalDeviceId, out psn) && psn;
+        return OwnDevice(Ccd(), Of(self).LocalDeviceId).Flag("psn");
     }
 
     /// <summary>The cloud PC when it is another device than this one, else 0.</summary>
     public static ulong isThereAnotherCloudPC(CcdManagerNative* self)
     {
-        return (ulong)StorageNodes(self).Where(n => n.Value && n.Key != Of(self).LocalDeviceId).Select(n => n.Key).FirstOrDefault();
+        return (ulong)CloudPCs().FirstOrDefault(id => id != Of(self).LocalDeviceId);
     }
 
     public static int getPCNum(CcdManagerNative* self)
     {
-        return StorageNodes(self).Count(n => n.Value);
+        return CloudPCs().Length;
     }
 
     public static long getPCID(CcdManagerNative* self, int index)
     {
-        return StorageNodes(self).Where(n => n.Value).Select(n => n.Key).ElementAtOrDefault(index);
+        return CloudPCs().ElementAtOrDefault(index);
     }
 }

@@ -5,7 +5,7 @@
 // The programs reach it as their HTTP proxy (http_proxy=http://127.0.0.1:PORT, as DIR/address
 // says), so the URLs in the code stay as written; https ones through a tunnel it answers with TLS
 // under its own certificate authority, DIR/ca.pem, made with openssl.
-//   WebServer.exe PORT DIR
+//   WebServer.exe PORT DIR [CLOUD]
 // The FAQ site is read from DIR/faq/LANG/DEPTID.DEPTNAME/CATEGORYID.CATEGORYNAME/FAQID.TITLE.html
 // (LANG as the client asks, else "en"; DIR/faq/LANG/DEPTID.DEPTNAME/index.html is the main page).
 // Each upload and PHP post is kept in a folder of its own, DIR/uploads/N/: its query and form
@@ -28,12 +28,13 @@ using System.Web.Script.Serialization;
 
 static class WebServer
 {
-    static string Dir;
+    static string Dir, Cloud;
     static readonly JavaScriptSerializer Json = new JavaScriptSerializer();
 
     static void Main(string[] args)
     {
         Dir = Path.GetFullPath(args[1]);
+        Cloud = args.Length > 2 ? args[2] : null;
         Directory.CreateDirectory(Path.Combine(Dir, "certs"));
         if (!File.Exists(Path.Combine(Dir, "ca.pem")))
             OpenSsl("req -x509 -newkey rsa:2048 -nodes -keyout certs/ca.key -out ca.pem -days 3650 -subj /CN=AOP-web-stand-in -addext basicConstraints=critical,CA:true");
@@ -155,8 +156,10 @@ static class WebServer
 
     /// <summary>
     /// A cloud node's PHP API; the node is the one asked at that address. Its name and the Alririo
-    /// ID signed in on it are kept in DIR/nodes/ADDRESS; the Wi-Fi networks it sees are read from
-    /// DIR/nodes/ADDRESS.wifi, one a line: ESSID auth_mode encryp_type quality.
+    /// ID signed in on it are kept in DIR/nodes/ADDRESS, with its device ID as a third line; the
+    /// Wi-Fi networks it sees are read from DIR/nodes/ADDRESS.wifi, one a line: ESSID auth_mode
+    /// encryp_type quality. Signed in, a node with a device ID is one of that user's devices in the
+    /// CCD stand-in's cloud (the folder CLOUD, cloud/devices/ID).
     /// </summary>
     static byte[] Node(string address, int task, NameValueCollection form)
     {
@@ -167,10 +170,16 @@ static class WebServer
         {
             if (state[1] != "" && state[1] != form["input_1"] || state[1] == "" && string.IsNullOrEmpty(form["input_2"]))
                 return Reply(new { type = task, return_code = 1, error = "configured by another user" });
-            state = new[] { string.IsNullOrEmpty(form["input_3"]) ? state[0] : form["input_3"], form["input_1"] };
+            state = new[] { string.IsNullOrEmpty(form["input_3"]) ? state[0] : form["input_3"], form["input_1"], state.ElementAtOrDefault(2) ?? "" };
+            if (Cloud != null && state[2] != "")
+            {
+                string device = Path.Combine(Cloud, "devices", state[2]);
+                var lines = (File.Exists(device) ? File.ReadAllLines(device) : new string[0]).Where(l => !l.StartsWith("user=") && !l.StartsWith("name="));
+                File.WriteAllLines(device, lines.Concat(new[] { "id=" + state[2], "user=" + state[1], "name=" + state[0], "class=CloudNode", "online=2" }).Distinct());
+            }
         }
         else if (task == 3)  // FACTORY_RESET
-            state = new[] { "Alririo Orbe", "" };
+            state = new[] { "Alririo Orbe", "", state.ElementAtOrDefault(2) ?? "" };
         File.WriteAllLines(file, state);
         var wifi = File.Exists(file + ".wifi") ? File.ReadAllLines(file + ".wifi").Select(l => l.Split(' '))
             .Select(w => new { essid = w[0], auth_mode = int.Parse(w[1]), encryp_type = int.Parse(w[2]), quality = int.Parse(w[3]) }).ToArray() : null;

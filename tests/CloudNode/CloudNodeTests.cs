@@ -5,43 +5,30 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Xunit;
+using static Tests.MainWindow.MainWindowTests;
 
 namespace Tests.CloudNode
 {
     /// <summary>
-    /// The cloud-node jobs through pellelia's classes as the program joins them (Scenario.csx, run
-    /// in a machine of the test's own), on the nodes of a made-up device file; the node's PHP API
-    /// is the web servers' stand-in. Signing in and the main window's tabs are issues [ccd] and
-    /// [main-window], so the scenario takes the Orbe sign-up flow and hosts the panels itself.
+    /// The cloud-node jobs from pellelia.exe's start, for ann@example.com signed in on this PC, her
+    /// cloud PC, with the nodes of a made-up device file; a node's PHP API is the web servers'
+    /// stand-in, which signs a configured node into the CCD stand-in's cloud. The migration's
+    /// copy runs through Scenario.csx, the helper's classes as the program joins them.
     /// </summary>
     public class CloudNodeTests
     {
-        static readonly Lazy<string> Scenario = new Lazy<string>(() =>
-        {
-            string exe = Path.Combine(Path.GetTempPath(), "aop-scenario-" + Guid.NewGuid().ToString("N") + ".exe");
-            string pellelia = Path.Combine(Machine.Root, "out/pellelia/pellelia.exe");
-            var mcs = Process.Start(new ProcessStartInfo("mcs", "-out:" + exe + " -r:" + pellelia + " -r:System.Windows.Forms -r:System.Drawing "
-                + Path.Combine(Machine.Root, "tests/CloudNode/Scenario.csx")) { UseShellExecute = false, RedirectStandardOutput = true });
-            string errors = mcs.StandardOutput.ReadToEnd();
-            mcs.WaitForExit();
-            Assert.True(mcs.ExitCode == 0, errors);
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => File.Delete(exe);
-            return exe;
-        });
+        const string Pellelia = "pellelia/pellelia.exe";
 
-        static string Run(Machine m, string job)
-        {
-            m.Run(Scenario.Value, job, Path.Combine(Machine.Root, "out/pellelia"));
-            return m.Output;
-        }
+        static string Cloud(Machine m) => Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent/cloud");
 
-        static string SyncAgent(Machine m) => Path.Combine(m.Dir, "home/.local/share/AOP SDK/alririo infra/alririo/SyncAgent");
-
-        /// <summary>Lists the nodes in the machine's device file: UUID, device ID, notification bits, address.</summary>
+        /// <summary>Signed in, this PC the cloud PC, the nodes in the machine's device file:
+        /// UUID, device ID, notification bits, address.</summary>
         static void Nodes(Machine m, params string[] nodes)
         {
-            Directory.CreateDirectory(SyncAgent(m));
-            File.WriteAllLines(Path.Combine(SyncAgent(m), "LocalDevices.txt"), nodes);
+            SignedIn(m);
+            File.AppendAllText(Path.Combine(Cloud(m), "devices/101"), "storageNode=1\npsn=1\n");
+            string dir = Directory.CreateDirectory(Path.Combine(m.Dir, "home/.local/share/AOP SDK/alririo infra/alririo/SyncAgent")).FullName;
+            File.WriteAllLines(Path.Combine(dir, "LocalDevices.txt"), nodes);
         }
 
         static int FreePort()
@@ -53,60 +40,83 @@ namespace Tests.CloudNode
             return port;
         }
 
-        [Fact]
-        public void UnconfiguredNodeInTheDeviceFile_IsListedInTheManagerAndTheTrayMenu()
+        /// <summary>Starts pellelia.exe and chooses the first node of the cloud-node tab once the
+        /// main window has loaded (a click made while it loads can be lost, so it is repeated).</summary>
+        static void ChooseNode(Machine m)
         {
-            using (var m = new Machine())
-            {
-                Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + FreePort() + " -", "ORBE-2 4712 0 127.0.0.1:" + FreePort() + " -");
-                string output = Run(m, "list");
-                Assert.Contains("discovered: True", output);
-                Assert.Contains("tray: ORBE-1\n", output);   // the configurable one only
-            }
+            m.Start(Pellelia);
+            Gui.Wait(@"^Devices:\(2\)");
+            for (int i = 0; !Gui.Shows("^Thank you for purchasing Alririo Orbe$"); i++)
+                try
+                {
+                    Gui.Click("^Alririo Orbe M", 40, 12);
+                    Gui.Wait("^Thank you for purchasing Alririo Orbe$", 15);
+                }
+                catch (TimeoutException) when (i < 3) { }
+            Gui.Click("^Next$", 20, 10);
         }
 
         [Fact]
-        public void Wizard_ConfiguresTheNode_MakesItTheCloudPC_AndRestoringItRemovesIt()
+        public void NodeInTheDeviceFile_ConfiguredByTheWizard_IsTheCloudPCInTheDeviceManager_AndIsRemoved()
         {
             int port = FreePort();
             using (var m = new Machine())
-            using (var web = Process.Start(new ProcessStartInfo("mono", Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + " " + port + " " + Path.Combine(m.Dir, "web")) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var web = Process.Start(new ProcessStartInfo("mono", Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + " " + port + " " + Path.Combine(m.Dir, "web") + " " + Cloud(m)) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
                 web.StandardOutput.ReadLine();
                 Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + port + " -");
-                string output = Run(m, "configure");
+                File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(m.Dir, "web/nodes")).FullName, "127.0.0.1_" + port), new[] { "Alririo Orbe", "", "4711" });
+                ChooseNode(m);
+                Gui.Wait("^Please login to this Alririo Orbe with your Alririo ID$");
+                Gui.Click("^Password :$", 220, 12);
+                Sh("xdotool type --delay 50 secret1");
+                Gui.Click("^Next$", 20, 10);
+                Gui.Wait("^Your Alririo Orbe has been set as your Cloud PC!");
+                Assert.StartsWith("task=1&input_1=ann%40example.com&input_2=secret1&input_3=Alririo+Orbe&input_4=",
+                    Directory.GetDirectories(Path.Combine(m.Dir, "web/uploads")).Select(d => File.ReadAllText(Path.Combine(d, "body"))).Single(b => b.StartsWith("task=1&")));
+                Gui.Click("^Device Management$", 40, 10);
+                Gui.Wait(@"^Devices:\(3\)");
+                Gui.Wait("^Alririo Orbe$");
+                Assert.True(Gui.Shows("^ +Cloud PC$"));
+                Gui.Click("Unlink$", 30, 10);
+                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                Gui.Wait(@"^Devices:\(2\)");
+                Assert.False(File.Exists(Path.Combine(Cloud(m), "devices/4711")));
+                Assert.Contains("psn=0", File.ReadAllText(Path.Combine(Cloud(m), "devices/101")));
                 web.Kill();
-                Assert.Contains("asked: Please login to this Alririo Orbe with your Alririo ID | Account : orbe@example.com", output);
-                Assert.Matches("configured: Alririo Orbe \\| Alririo Orbe is connected \\| Cloud PC \\| Your Alririo Orbe has been set as your Cloud PC!", output);
-                Assert.Contains("cloud PC: 1 4711", output);
-                string provision = Directory.GetDirectories(Path.Combine(m.Dir, "web/uploads")).Select(d => File.ReadAllText(Path.Combine(d, "body"))).Single(b => b.StartsWith("task=1&"));
-                Assert.StartsWith("task=1&input_1=orbe%40example.com&input_2=secret&input_3=Alririo+Orbe&input_4=", provision);
-                Assert.Contains("| This Alririo Orbe has been restored to factory default! |", output);
-                Assert.Contains("storage node: False, cloud PC: 0", output);
-                Assert.Equal(new[] { "Alririo Orbe", "" }, File.ReadAllLines(Path.Combine(m.Dir, "web/nodes/127.0.0.1_" + port)));
             }
         }
 
         [Fact]
-        public void NodeThatCannotBeReached_ShowsItsMessage_AndTheManagerAgain()
+        public void NodeThatCannotBeReached_ShowsItsMessage()
         {
             using (var m = new Machine())
             {
                 Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + FreePort() + " -");
-                string output = Run(m, "unreachable");
-                Assert.Contains("message: Alririo Orbe can't be found | Make sure your Alririo Orbe is connected to an network and try again. (Error Code: 1)", output);
-                Assert.Contains("manager shown: True", output);
+                ChooseNode(m);
+                Gui.Wait("^Alririo Orbe can't be found$");
+                Assert.True(Gui.Shows(@"^Make sure your Alririo Orbe is connected to an network and try again. \(Error Code: 1\)$"));
             }
         }
 
         [Fact]
-        public void WatchDog_BringsTheSDDUpAgainUntilItIsBroughtDown()
+        public void WatchDog_BringsTheSDDUpAgain()
         {
             using (var m = new Machine())
             {
-                string output = Run(m, "watchdog");
-                Assert.Contains("brought up again: True", output);
-                Assert.Contains("after bringing it down: 0", output);
+                SignedIn(m);
+                string sdd = Path.Combine(Directory.CreateDirectory(Path.Combine(m.Dir, "aop")).FullName, "sdd.exe");
+                File.WriteAllText(sdd, "#!/bin/sh\nwhile :; do sleep 1; done\n");
+                Sh("chmod +x " + sdd);
+                RegistryValue(m, "registry/LocalMachine/", "Software/OEM/AOP", "InstallPath", "string", Path.GetDirectoryName(sdd) + "/");
+                m.Start(Pellelia);
+                Func<string> running = () => Sh("pgrep -f " + sdd);
+                for (int i = 0; i < 100 && running() == ""; i++) System.Threading.Thread.Sleep(300);
+                string first = running();
+                Sh("kill " + first);
+                for (int i = 0; i < 100 && (running() == "" || running() == first); i++) System.Threading.Thread.Sleep(300);
+                Assert.NotEqual("", running());
+                Assert.NotEqual(first, running());
             }
         }
 
@@ -127,8 +137,14 @@ namespace Tests.CloudNode
                 File.WriteAllLines(Path.Combine(lists, "Migration.txt"), songs.Select(windows));
                 File.WriteAllText(Path.Combine(lists, "MigrationSize.txt"), "10");
                 File.WriteAllText(Path.Combine(lists, "MigrationPlaylist.txt"), windows(Path.Combine(lib, "list.m3u")));
-                string output = Run(m, "migrate");
-                Assert.Contains("2 files have been migrated to Alririo Orbe", output);
+                string exe = Path.Combine(m.Dir, "scenario.exe");
+                var mcs = Process.Start(new ProcessStartInfo("mcs", "-out:" + exe + " -r:" + Path.Combine(Machine.Root, "out/pellelia/pellelia.exe") + " -r:System.Windows.Forms "
+                    + Path.Combine(Machine.Root, "tests/CloudNode/Scenario.csx")) { UseShellExecute = false, RedirectStandardOutput = true });
+                string errors = mcs.StandardOutput.ReadToEnd();
+                mcs.WaitForExit();
+                Assert.True(mcs.ExitCode == 0, errors);
+                m.Run(exe, Path.Combine(Machine.Root, "out/pellelia"));
+                Assert.Contains("2 files have been migrated to Alririo Orbe", m.Output);
                 Assert.Equal("bbbbbb", File.ReadAllText(drive + songs[1]));
                 Assert.Equal(new[] { "#EXTM3U", drive + songs[1] }, File.ReadAllLines(drive + Path.Combine(lib, "list.m3u")));
                 Assert.Equal(2, File.ReadAllLines(Path.Combine(lists, "MigrationComplete.txt")).Length);

@@ -139,7 +139,7 @@ namespace Tests.MainWindow
             Sh("xdotool mousemove " + (width - 20) + " 16 click 3 sleep 1.5 mousemove " + (width - 250) + " " + (28 + 22 * item) + " click 1");
         }
 
-        static string Sh(string command)
+        internal static string Sh(string command)
         {
             var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c '" + command + "'") { UseShellExecute = false, RedirectStandardOutput = true });
             string output = p.StandardOutput.ReadToEnd();
@@ -211,7 +211,7 @@ namespace Tests.MainWindow
 
         const string HKLM = "registry/LocalMachine/", HKCU = "home/.mono/registry/CurrentUser/";
 
-        static void RegistryValue(Machine m, string hive, string key, string name, string type, string value)
+        internal static void RegistryValue(Machine m, string hive, string key, string name, string type, string value)
         {
             string dir = Directory.CreateDirectory(Path.Combine(m.Dir, hive + key.ToLowerInvariant())).FullName;
             File.WriteAllText(Path.Combine(dir, "values.xml"), "<values><value name=\"" + name + "\" type=\"" + type + "\">" + value + "</value></values>");
