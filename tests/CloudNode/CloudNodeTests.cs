@@ -53,6 +53,7 @@ namespace Tests.CloudNode
                     Gui.Wait("^Thank you for purchasing Alririo Orbe$", 15);
                 }
                 catch (TimeoutException) when (i < 3) { }
+            Gui.Wait("^Alririo Orbe$");
             Gui.Click("^Next$", 20, 10);
         }
 
@@ -88,14 +89,18 @@ namespace Tests.CloudNode
         }
 
         [Fact]
-        public void NodeThatCannotBeReached_ShowsItsMessage()
+        public void NodeThatCannotBeReached_ShowsItsMessage_AndTheNodesAgain()
         {
             using (var m = new Machine())
             {
                 Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + FreePort() + " -");
                 ChooseNode(m);
-                Gui.Wait("^Alririo Orbe can't be found$");
+                string box = Gui.Wait("^Alririo PortalMessageBox$");
+                Assert.True(Gui.Shows("^Alririo Orbe can't be found$"));
                 Assert.True(Gui.Shows(@"^Make sure your Alririo Orbe is connected to an network and try again. \(Error Code: 1\)$"));
+                Assert.False(Gui.Shows("^Thank you for purchasing Alririo Orbe$"));
+                Gui.Key(box, "Return");
+                Gui.Wait("^Thank you for purchasing Alririo Orbe$");
             }
         }
 
