@@ -159,7 +159,7 @@ static class WebServer
     /// ID signed in on it are kept in DIR/nodes/ADDRESS, with its device ID as a third line; the
     /// Wi-Fi networks it sees are read from DIR/nodes/ADDRESS.wifi, one a line: ESSID auth_mode
     /// encryp_type quality. Signed in, a node with a device ID is one of that user's devices in the
-    /// CCD stand-in's cloud (the folder CLOUD, cloud/devices/ID).
+    /// CCD stand-in's cloud, the folder CLOUD (CLOUD/devices/ID).
     /// </summary>
     static byte[] Node(string address, int task, NameValueCollection form)
     {
