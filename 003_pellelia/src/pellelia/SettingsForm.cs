@@ -574,6 +574,7 @@ namespace pellelia
             mIcon.Parent = frm_Setup;
 
             UtilFuncs.MonitorDownloadFile(true);
+            UtilFuncs._FileWatcher = new FileMonitor.FileWatcher(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
 
             NetworkChange.NetworkAvailabilityChanged += new NetworkAvailabilityChangedEventHandler(NetworkAvailabilityChanged);
             NetworkChange.NetworkAddressChanged += new NetworkAddressChangedEventHandler(NetWorkAddressChanged);

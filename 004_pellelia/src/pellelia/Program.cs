@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace pellelia
@@ -115,10 +116,22 @@ namespace pellelia
 
         protected override void WndProc(ref Message m)
         {
+            // the Docs commands (1724-1727, 1779, 1780) carry their paths as handles of the strings
+            bool paths = m.Msg >= 1535 + 189 && m.Msg <= 1535 + 192 || m.Msg == 1535 + 244 || m.Msg == 1535 + 245;
             if (m.Msg >= 0x0400)
-                mForm.Command(m.Msg, m.WParam.ToString(), m.LParam.ToString());
+                mForm.Command(m.Msg, paths ? Take(m.WParam) : m.WParam.ToString(), paths ? Take(m.LParam) : m.LParam.ToString());
             else
                 base.WndProc(ref m);
+        }
+
+        private static string Take(IntPtr handle)
+        {
+            if (handle == IntPtr.Zero)
+                return "";
+            GCHandle text = GCHandle.FromIntPtr(handle);
+            string s = (string)text.Target;
+            text.Free();
+            return s;
         }
     }
 }
