@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Collections;
 using System.ComponentModel;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
+using DPTAgent.DataModel;
 using LocalDevice;
 
 /// <summary>
@@ -183,6 +185,21 @@ public partial class CcdManager
                     if (ev.Value == 1)
                         UtilFuncs.SetPWChanged(true);
                     UtilFuncs.PostMsgToItself(ev.Value == 1 ? 1126 + 8 : 1126, 0, 0);
+                    break;
+                case EventQueueType.DocConflict:
+                    // the window's command that has the tray check the document and tell of it
+                    UtilFuncs.PostMsgToItself(1535 + 244, GCHandle.ToIntPtr(GCHandle.Alloc(ev.Name)).ToInt32(), 0);
+                    break;
+                case EventQueueType.SyncBackCompletion:
+                    raise_OnDSGSyncBackFinishedEvent(ev.ComponentId, ev.Name, ev.Id.ToString());
+                    break;
+                case EventQueueType.DatasetContentChange:
+                    if (OnDatasetContentChange != null)
+                        OnDatasetContentChange(new DatasetContentChangeData { datasetId = ev.Id });
+                    break;
+                case EventQueueType.DatasetSyncComplete:
+                    if (OnDatasetSyncComplete != null)
+                        OnDatasetSyncComplete(new DatasetSyncCompleteData { datasetId = ev.Id });
                     break;
             }
         }

@@ -13,7 +13,7 @@
 // Besides the calls CcdManager makes, it serves what the C++/CLI code read from the native object
 // itself: the linked devices' names, classes and OS versions, the LAN devices, and the events of the
 // two queues whose pointers are the object's first two fields (peekEvent, dequeueEvent), which a
-// worker fills as the CCD does: by watching the account and its devices.
+// worker fills as the CCD does: by watching the account, its devices, documents and datasets.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +28,8 @@ using System.Web;
 /// <summary>
 /// One event of a CCD event queue: a device (Id) with its name, and a value whose meaning depends
 /// on the type (the new online state; 1 linked, 2 unlinked, 3 renamed; 1 storage node, 0 none; 1
-/// password changed, 2 device unlinked).
+/// password changed, 2 device unlinked); for a document, its file on this device (Name), and for a
+/// revision copied back, its number (Id), the document's name and component id; for a dataset, its id.
 /// </summary>
 public class CcdEvent
 {
@@ -36,6 +37,7 @@ public class CcdEvent
     public long Id;
     public string Name;
     public int Value;
+    public string ComponentId;
 }
 
 public unsafe partial struct CcdManagerNative
@@ -637,8 +639,13 @@ public unsafe partial struct CcdManagerNative
 
     private static void Post(Queue<CcdEvent> queue, EventQueueType type, long id, string name, int value)
     {
+        Post(queue, new CcdEvent { Type = type, Id = id, Name = name, Value = value });
+    }
+
+    private static void Post(Queue<CcdEvent> queue, CcdEvent ev)
+    {
         lock (queue)
-            queue.Enqueue(new CcdEvent { Type = type, Id = id, Name = name, Value = value });
+            queue.Enqueue(ev);
     }
 
     /// <summary>Looks at the signed-in user's devices and session once a second and queues what
@@ -648,8 +655,10 @@ public unsafe partial struct CcdManagerNative
         string user = null;
         int session = 0;
         Dictionary<long, Record> devices = null;
+        HashSet<string> conflicted = new HashSet<string>();
         for (; Queued(queue); Thread.Sleep(1000))
         {
+            WatchDocs(queue, conflicted);
             lock (mCloudLock)
             {
                 Record ccd;

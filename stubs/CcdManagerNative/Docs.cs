@@ -4,10 +4,13 @@
 //       with slashes>, as FileConflictForm asks for it), "path" (the file on the device that saved
 //       it), each live revision N as the file N with N.dev (the id of the device that saved it) and
 //       N.png (its preview), and <device id>.base (the revision that device has)
-//   cloud/datasets/<user id>/<id>         a dataset of the user, the file holding its name
+//   cloud/datasets/<user id>/<id>         a dataset of the user, the file holding its name, and
+//       <id>.files/ its content, which the CCD syncs to this machine's ccd/datasets/<id>/
 // A save supersedes the revisions the saving device had; one that another device saved meanwhile
 // stays beside it, and the document is in conflict while it has more than one live revision. The
 // one revision left, when the device has another, is copied back into the device's file. The
+// event queue tells of a document of this device coming into conflict, of a revision copied back,
+// and of a dataset's content changing and its sync completing. The
 // answers are JSON lists of revisions with the fields of FileConflictForm's ConflictItemContent.
 using System;
 using System.Collections.Generic;
@@ -118,6 +121,10 @@ public unsafe partial struct CcdManagerNative
         {
             File.Copy(Path.Combine(doc, revisions[0].ToString()), File.ReadAllText(Path.Combine(doc, "path")), true);
             File.WriteAllText(had, revisions[0].ToString());
+            Queue<CcdEvent> queue = Of(self).Queues[0];
+            if (queue != null)
+                Post(queue, new CcdEvent { Type = EventQueueType.SyncBackCompletion, Id = revisions[0],
+                    Name = File.ReadAllText(Path.Combine(doc, "name")), ComponentId = Path.GetFileName(doc) });
         }
     }
 
@@ -255,6 +262,41 @@ public unsafe partial struct CcdManagerNative
             return docs == null ? DocsNotSignedIn : NoSuchDocument;
         response->Fill(File.ReadAllBytes(Path.Combine(docs, new string(previewUri))));
         return 0;
+    }
+
+    /// <summary>Queues this device's documents that came into conflict since the last look, and
+    /// syncs the content of the user's datasets that changed.</summary>
+    private static void WatchDocs(Queue<CcdEvent> queue, HashSet<string> conflicted)
+    {
+        Record ccd = Ccd();
+        if (ccd.Get("userId") == "")
+            return;
+        string docs = Root("cloud", "docs", ccd.Get("userId")), datasets = Root("cloud", "datasets", ccd.Get("userId"));
+        try
+        {
+            string[] now = Directory.Exists(docs) ? Directory.GetDirectories(docs).Where(d =>
+                File.Exists(Path.Combine(d, ccd.Get("deviceId") + ".base")) && Revisions(d).Count > 1).ToArray() : new string[0];
+            foreach (string doc in now.Except(conflicted))
+                Post(queue, new CcdEvent { Type = EventQueueType.DocConflict, Name = File.ReadAllText(Path.Combine(doc, "path")) });
+            conflicted.Clear();
+            conflicted.UnionWith(now);
+        }
+        catch (IOException)
+        {
+            // a document removed while it was looked at: the next look sees the rest
+        }
+        foreach (string content in Directory.Exists(datasets) ? Directory.GetDirectories(datasets, "*.files") : new string[0])
+        {
+            long id = long.Parse(Path.GetFileNameWithoutExtension(content));
+            string copy = Directory.CreateDirectory(Root("ccd", "datasets", id.ToString())).FullName;
+            string[] changed = Directory.GetFiles(content).Where(f => !File.Exists(Path.Combine(copy, Path.GetFileName(f)))).ToArray();
+            if (changed.Length == 0)
+                continue;
+            Post(queue, new CcdEvent { Type = EventQueueType.DatasetContentChange, Id = id });
+            foreach (string file in changed)
+                File.Copy(file, Path.Combine(copy, Path.GetFileName(file)));
+            Post(queue, new CcdEvent { Type = EventQueueType.DatasetSyncComplete, Id = id });
+        }
     }
 
     public static string getDatasetName(CcdManagerNative* self, long userId, int id)

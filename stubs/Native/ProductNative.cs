@@ -28,5 +28,9 @@ public enum EventQueueType
     StorageNodeTypeChange,
     UserLogout,
     SWUpdateProgress,
-    LanDeviceChange
+    LanDeviceChange,
+    DocConflict,
+    SyncBackCompletion,
+    DatasetContentChange,
+    DatasetSyncComplete
 }
