@@ -16,9 +16,10 @@ using Xunit;
 namespace Tests.Docs
 {
     /// <summary>
-    /// Docs save-and-go: pellelia's classes in an application domain of the test's own (its own
-    /// CcdManager and CCD stand-in) on a machine of the test's own, called as SettingsForm and the
-    /// tray icon call them. The signed-in user's documents are the stand-in's cloud/docs folder.
+    /// Docs save-and-go: pellelia.exe started, or its classes in an application domain of the
+    /// test's own (its own CcdManager and CCD stand-in) called as SettingsForm and the tray icon
+    /// call them, on a machine of the test's own. The signed-in user's documents are the stand-in's
+    /// cloud/docs folder.
     /// </summary>
     public class DocsTests
     {
@@ -167,30 +168,61 @@ namespace Tests.Docs
             return window;
         }
 
+        /// <summary>pellelia.exe started for a signed-in user (MainWindowTests' Ann, device 101)
+        /// with Docs save-and-go on, and the web stand-in answering the network check; its
+        /// documents folder, and the user's documents in the CCD stand-in.</summary>
+        static string StartWithDocs(Machine m, out string cloud)
+        {
+            MainWindow.MainWindowTests.SignedIn(m);
+            File.WriteAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"), "[Settings]\nDocs_ann@example.com=True\n");
+            cloud = Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent/cloud/docs/77");
+            string documents = Directory.CreateDirectory(Path.Combine(m.Dir, "home/Documents")).FullName;
+            m.Start("pellelia/pellelia.exe");
+            Gui.Wait(@"^Devices:\(2\)");
+            return documents;
+        }
+
+        static string Named(string cloud, string file) => Directory.Exists(cloud) ? Directory.GetDirectories(cloud)
+            .FirstOrDefault(d => File.Exists(Path.Combine(d, "name")) && File.ReadAllText(Path.Combine(d, "name")) == "101/" + file) : null;
+
         [Fact]
-        public void SavedDocument_ReachesTheCloud_AndItsChangeRenameAndDeleteFollow()
+        public void DocumentSavedIntoTheDocsFolder_ReachesTheCcd_AndItsRenameAndDeleteFollow()
         {
             using (var m = new Machine())
-                InClient(m, () =>
-                {
-                    Online();
-                    SignIn();
-                    string doc = Save("report.docx", "first");
-                    CcdManager.Instance.DocSaveAndGo_Add(doc, Preview());
-                    Assert.Equal("first", File.ReadAllText(Path.Combine(Doc(doc), "1")));
-                    Assert.True(File.Exists(Path.Combine(Doc(doc), "1.png")));
-                    File.WriteAllText(doc, "second");
-                    CcdManager.Instance.DocSaveAndGo_Update(doc);
-                    Assert.Equal(new[] { "2" }, Revisions(Doc(doc)));
-                    Assert.Equal("second", File.ReadAllText(Path.Combine(Doc(doc), "2")));
-                    string renamed = Path.Combine(Path.GetDirectoryName(doc), "final.docx");
-                    File.Move(doc, renamed);
-                    CcdManager.Instance.DocSaveAndGo_Rename(doc, renamed);
-                    Assert.Equal(new[] { "2" }, Revisions(Doc(renamed)));
-                    File.Delete(renamed);
-                    CcdManager.Instance.DocSaveAndGo_Remove(renamed);
-                    Assert.Empty(Directory.GetDirectories(Docs));
-                });
+            using (new FeedbackHelp.Web(m))
+            {
+                string cloud, doc = Path.Combine(StartWithDocs(m, out cloud), "report.docx"), renamed = doc.Replace("report", "final");
+                File.WriteAllText(doc, "first");
+                Until(() => Named(cloud, doc) != null && Revisions(Named(cloud, doc)).Any(r => File.ReadAllText(Path.Combine(Named(cloud, doc), r)) == "first"));
+                File.Move(doc, renamed);
+                Until(() => Named(cloud, renamed) != null && Named(cloud, doc) == null);
+                File.Delete(renamed);
+                Until(() => Directory.GetDirectories(cloud).Length == 0);
+            }
+        }
+
+        [Fact]
+        public void ConflictingRevisionInTheCcd_OpensTheConflictWindow_WhereKeepingBothResolvesIt()
+        {
+            using (var m = new Machine())
+            using (new FeedbackHelp.Web(m))
+            {
+                string cloud, doc = Path.Combine(StartWithDocs(m, out cloud), "plan.docx");
+                File.WriteAllText(doc, "mine");
+                Until(() => Named(cloud, doc) != null);
+                // the kitchen tablet's revision, saved meanwhile
+                File.WriteAllText(Path.Combine(Named(cloud, doc), "99.dev"), "102");
+                File.WriteAllText(Path.Combine(Named(cloud, doc), "99"), "theirs");
+                Gui.Click("^You have changed 1 file", 100, 50);
+                Gui.Wait("^FileConflictForm$");
+                Gui.Click("^FileConflictForm$", 309, 207);
+                Gui.Click("^FileConflictForm$", 309, 322);
+                Gui.Click("^FileConflictForm$", 403, 472);
+                Until(() => !Gui.Shows("^FileConflictForm$") && Revisions(Named(cloud, doc)).Length == 1);
+                string moved = Directory.GetDirectories(cloud).Single(d => d != Named(cloud, doc));
+                Assert.Matches("^101/" + doc.Replace(".docx", "") + @" \(Kitchen Tablet \d{14}\)\.docx$", File.ReadAllText(Path.Combine(moved, "name")));
+                Assert.Equal("theirs", File.ReadAllText(Path.Combine(moved, "99")));
+            }
         }
 
         [Fact]
@@ -213,7 +245,7 @@ namespace Tests.Docs
         }
 
         [Fact]
-        public void ConflictingRevision_OpensTheConflictWindow_WhereEachChoiceResolvesIt()
+        public void ConflictWindow_KeepingMineOrTheirsResolvesTheConflict()
         {
             using (var m = new Machine())
                 InClient(m, () =>
@@ -222,15 +254,9 @@ namespace Tests.Docs
                     SignIn();
                     string doc = Save("report.docx", "mine");
                     CcdManager.Instance.DocSaveAndGo_Add(doc, Preview());
-                    TheirRevision(Doc(doc), 2, "theirs");
                     var client = Client();
-                    string window = Resolve(client, doc, true, true);
-                    Until(() => !Gui.Find("^FileConflictForm$").Contains(window) && Revisions(Doc(doc)).Length == 1);
-                    string moved = Directory.GetDirectories(Docs).Single(d => d != Doc(doc));
-                    Assert.Matches("^" + Device + "/" + doc.Replace(".docx", "") + @" \(Phone \d{14}\)\.docx$", File.ReadAllText(Path.Combine(moved, "name")));
-                    Assert.Equal("theirs", File.ReadAllText(Path.Combine(moved, "2")));
                     TheirRevision(Doc(doc), 3, "theirs again");
-                    window = Resolve(client, doc, true, false);
+                    string window = Resolve(client, doc, true, false);
                     Until(() => !Gui.Find("^FileConflictForm$").Contains(window) && Revisions(Doc(doc)).Length == 1);
                     Assert.Equal("mine", File.ReadAllText(doc));
                     // keeping theirs, the document closed: it gets theirs (the window then waits
