@@ -1203,7 +1203,7 @@ public partial class AsyncOperations: IDisposable
             #region Launch VirtualDrive.exe
             try
             {
-                info = new ProcessStartInfo(vdrivePath + "virtualdrive.exe");
+                info = new ProcessStartInfo(Path.GetFullPath(vdrivePath + "virtualdrive.exe"));   // Mono finds its .config by a path with its own separators
                 info.WindowStyle = ProcessWindowStyle.Hidden;
                 // The new process runs with a hidden window and this fixed set of switches.
                 info.Arguments = "/d /c /f /n /z";

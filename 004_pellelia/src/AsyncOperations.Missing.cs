@@ -112,11 +112,12 @@ public partial class AsyncOperations
     }
 
     /// <summary>
-    /// The virtual drive's free and total bytes: those of the drive it is mounted on.
+    /// The virtual drive's free and total bytes: those of the drive it is mounted on (under Mono a
+    /// drive letter's path is a folder of the working directory).
     /// </summary>
     void CheckVDSpaceAsync(object sender, DoWorkEventArgs e)
     {
-        string path = (e.Argument as ArrayList)[0].ToString().Replace('\\', Path.DirectorySeparatorChar);
+        string path = Path.GetFullPath((e.Argument as ArrayList)[0].ToString().Replace('\\', Path.DirectorySeparatorChar));
         DriveInfo drive = DriveInfo.GetDrives().Where(d => path.StartsWith(d.Name)).OrderBy(d => d.Name.Length).Last();
         e.Result = new ulong[] { (ulong)drive.AvailableFreeSpace, (ulong)drive.TotalSize };
     }

@@ -108,7 +108,7 @@ public class CCloudNodeWizard_Panel : Panel
         mNodeMessage = NewLabel(mNodePage, 32, 150, 680, 120, 10f, false);
         mMakeCloudPCButton = NewButton(mNodePage, LocalizedText.MakeOrbeAsCloudPC.Replace("%CloudPC%", LocalizedText.CloudPCDevice), 32, 290, OnClickMakeCloudPC);
         mMakeCloudPCButton.Size = new Size(Scaled(320), Scaled(28));
-        mMigrateButton = NewButton(mNodePage, LocalizedText.BtnMigrateNow, 370, 290, StartMigration);
+        mMigrateButton = NewButton(mNodePage, LocalizedText.BtnMigrateNow, 370, 290, StartPreparedMigration);
         mSettingsButton = NewButton(mNodePage, LocalizedText.GeneralSetting, 32, 400, OnClickSettings);
         mRestoreButton = NewButton(mNodePage, LocalizedText.MsgRestoreToDefault, 170, 400, OnClickRestore);
         mRestoreButton.Size = new Size(Scaled(380), Scaled(28));
@@ -417,6 +417,8 @@ public class CCloudNodeWizard_Panel : Panel
         }
         WaitingForDeviceToBeAdded = false;
         mWasCloudPC = CcdManager.Instance.IsPSNEnabledCache;
+        if (mWasCloudPC)   // the library is listed while this PC is still the cloud PC
+            CloudNodeMigrationHelper.prepareMigration(new AutoResetEvent(false));
         try
         {
             if (mMakeCloudPC.IsChecked)
@@ -519,30 +521,18 @@ public class CCloudNodeWizard_Panel : Panel
     }
 
     /// <summary>
-    /// The virtual drive of the node is mounted: migration copies to it.
+    /// The virtual drive of the node is mounted (its letter the message's wParam): migration copies to it.
     /// </summary>
     public void VDriveMounted(string drive)
     {
-        CloudNodeMigrationHelper.dLetter = drive.TrimEnd(':', '\\');
+        CloudNodeMigrationHelper.dLetter = ((char)int.Parse(drive)).ToString();
         UtilFuncs.VirtualDriveIsUp = true;
     }
 
     /// <summary>
-    /// Lists this PC's library (the media list dumper) and, when the node's drive has room for
-    /// it, copies it there, showing the progress.
+    /// Copies the library listed when the node took over as the cloud PC (or what is left of it)
+    /// when the node's drive has room for it, showing the progress.
     /// </summary>
-    public void StartMigration()
-    {
-        ShowLoading(LocalizedText.OrbePreparingMigr);
-        ThreadPool.QueueUserWorkItem(delegate
-        {
-            AutoResetEvent prepared = new AutoResetEvent(false);
-            CloudNodeMigrationHelper.prepareMigration(prepared);
-            prepared.WaitOne();
-            BeginInvoke(new Action(StartPreparedMigration));
-        });
-    }
-
     public void StartPreparedMigration()
     {
         mMigration = new CloudNodeMigrationHelper();
