@@ -12,8 +12,7 @@ namespace Tests.CloudNode
     /// <summary>
     /// The cloud-node jobs from pellelia.exe's start, for ann@example.com signed in on this PC, her
     /// cloud PC, with the nodes of a made-up device file; a node's PHP API is the web servers'
-    /// stand-in, which signs a configured node into the CCD stand-in's cloud. The migration's
-    /// copy runs through Scenario.csx, the helper's classes as the program joins them.
+    /// stand-in, which signs a configured node into the CCD stand-in's cloud.
     /// </summary>
     public class CloudNodeTests
     {
@@ -57,22 +56,30 @@ namespace Tests.CloudNode
             Gui.Click("^Next$", 20, 10);
         }
 
+        /// <summary>Starts the node's PHP API (the web stand-in) and pellelia.exe, and configures
+        /// the node as the cloud PC in the wizard.</summary>
+        static Process Configured(Machine m)
+        {
+            int port = FreePort();
+            var web = Process.Start(new ProcessStartInfo("mono", Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + " " + port + " " + Path.Combine(m.Dir, "web") + " " + Cloud(m)) { UseShellExecute = false, RedirectStandardOutput = true });
+            web.StandardOutput.ReadLine();
+            Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + port + " -");
+            File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(m.Dir, "web/nodes")).FullName, "127.0.0.1_" + port), new[] { "Alririo Orbe", "", "4711" });
+            ChooseNode(m);
+            Gui.Wait("^Please login to this Alririo Orbe with your Alririo ID$");
+            Gui.Click("^Password :$", 220, 12);
+            Sh("xdotool type --delay 50 secret1");
+            Gui.Click("^Next$", 20, 10);
+            Gui.Wait("^Your Alririo Orbe has been set as your Cloud PC!");
+            return web;
+        }
+
         [Fact]
         public void NodeInTheDeviceFile_ConfiguredByTheWizard_IsTheCloudPCInTheDeviceManager_AndIsRemoved()
         {
-            int port = FreePort();
             using (var m = new Machine())
-            using (var web = Process.Start(new ProcessStartInfo("mono", Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + " " + port + " " + Path.Combine(m.Dir, "web") + " " + Cloud(m)) { UseShellExecute = false, RedirectStandardOutput = true }))
+            using (var web = Configured(m))
             {
-                web.StandardOutput.ReadLine();
-                Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + port + " -");
-                File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(m.Dir, "web/nodes")).FullName, "127.0.0.1_" + port), new[] { "Alririo Orbe", "", "4711" });
-                ChooseNode(m);
-                Gui.Wait("^Please login to this Alririo Orbe with your Alririo ID$");
-                Gui.Click("^Password :$", 220, 12);
-                Sh("xdotool type --delay 50 secret1");
-                Gui.Click("^Next$", 20, 10);
-                Gui.Wait("^Your Alririo Orbe has been set as your Cloud PC!");
                 Assert.StartsWith("task=1&input_1=ann%40example.com&input_2=secret1&input_3=Alririo+Orbe&input_4=",
                     Directory.GetDirectories(Path.Combine(m.Dir, "web/uploads")).Select(d => File.ReadAllText(Path.Combine(d, "body"))).Single(b => b.StartsWith("task=1&")));
                 Gui.Click("^Device Management$", 40, 10);
@@ -130,30 +137,21 @@ namespace Tests.CloudNode
         {
             using (var m = new Machine())
             {
-                // the media list dumper's lists, of a made-up library
-                string lib = Path.Combine(m.Dir, "lib"), drive = Path.Combine(m.Dir, "home/V:"), lists = Path.Combine(m.Dir, "home/.local/share/Alririo/AlririoCloud");
-                Directory.CreateDirectory(Path.Combine(lib, "Music"));
-                Directory.CreateDirectory(lists);
-                Func<string, string> windows = path => "C:" + path.Replace('/', '\\');
-                string[] songs = { Path.Combine(lib, "Music/a.mp3"), Path.Combine(lib, "Music/b.mp3") };
-                File.WriteAllText(songs[0], "aaaa");
-                File.WriteAllText(songs[1], "bbbbbb");
-                File.WriteAllLines(Path.Combine(lib, "list.m3u"), new[] { "#EXTM3U", windows(songs[1]) });
-                File.WriteAllLines(Path.Combine(lists, "Migration.txt"), songs.Select(windows));
-                File.WriteAllText(Path.Combine(lists, "MigrationSize.txt"), "10");
-                File.WriteAllText(Path.Combine(lists, "MigrationPlaylist.txt"), windows(Path.Combine(lib, "list.m3u")));
-                string exe = Path.Combine(m.Dir, "scenario.exe");
-                var mcs = Process.Start(new ProcessStartInfo("mcs", "-out:" + exe + " -r:" + Path.Combine(Machine.Root, "out/pellelia/pellelia.exe") + " -r:System.Windows.Forms "
-                    + Path.Combine(Machine.Root, "tests/CloudNode/Scenario.csx")) { UseShellExecute = false, RedirectStandardOutput = true });
-                string errors = mcs.StandardOutput.ReadToEnd();
-                mcs.WaitForExit();
-                Assert.True(mcs.ExitCode == 0, errors);
-                m.Run(exe, Path.Combine(Machine.Root, "out/pellelia"));
-                Assert.Contains("2 files have been migrated to Alririo Orbe", m.Output);
-                Assert.Equal("bbbbbb", File.ReadAllText(drive + songs[1]));
-                Assert.Equal(new[] { "#EXTM3U", drive + songs[1] }, File.ReadAllLines(drive + Path.Combine(lib, "list.m3u")));
-                Assert.Equal(2, File.ReadAllLines(Path.Combine(lists, "MigrationComplete.txt")).Length);
-                Assert.False(File.Exists(Path.Combine(lists, "MigrationPlaylist.txt")));
+                // a made-up library; the installer's key and the node's drive driver
+                string music = Directory.CreateDirectory(Path.Combine(m.Dir, "home/Music")).FullName, drive = Path.Combine(m.Dir, "V:");
+                File.WriteAllText(Path.Combine(music, "a.mp3"), "aaaa");
+                File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(m.Dir, "home/Pictures")).FullName, "b.jpg"), "bbbbbb");
+                File.WriteAllLines(Path.Combine(music, "list.m3u"), new[] { "#EXTM3U", "C:" + Path.Combine(music, "a.mp3").Replace('/', '\\') });
+                Directory.CreateDirectory(Path.Combine(m.Dir, "home/.mono/registry/CurrentUser/software/oem/alririocloud"));
+                RegistryValue(m, "registry/LocalMachine/", "SYSTEM/CurrentControlSet/services/Aonfs", "DisplayName", "string", "Aonfs");
+                Configured(m);
+                for (int i = 0; i < 100 && !Directory.Exists(drive); i++) System.Threading.Thread.Sleep(300);
+                System.Threading.Thread.Sleep(1000);
+                Gui.Click("^Migrate Now$", 20, 10);
+                Gui.Wait("^2 files have been migrated to Alririo Orbe$");
+                Assert.Equal("aaaa", File.ReadAllText(drive + music + "/a.mp3"));
+                Assert.Equal("bbbbbb", File.ReadAllText(drive + m.Dir + "/home/Pictures/b.jpg"));
+                Assert.Equal(new[] { "#EXTM3U", "V:" + music + "/a.mp3" }, File.ReadAllLines(drive + music + "/list.m3u"));
                 Assert.Equal("9", m.Registry("HKCU", @"Software\OEM\AlririoCloud", "AlririoOrbeMigrationState"));
             }
         }
