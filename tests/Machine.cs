@@ -131,9 +131,29 @@ namespace Tests
         public static bool Shows(string text) => Xdotool("search --onlyvisible --name \"" + text + "\"").Length > 0;
 
         /// <summary>Clicks inside the window with that text, at (x, y) from its corner.</summary>
+        /// <summary>Clicks the window with that text until the next window shows (a click that lands
+        /// while its form still loads is lost); returns the next window.</summary>
+        public static string ClickUntil(string text, string next, int x = 10, int y = 10)
+        {
+            Click(text, x, y);
+            for (int i = 0; ; i++)
+                try
+                {
+                    return Wait(next, 20);
+                }
+                catch (TimeoutException) when (i < 3)
+                {
+                    if (Shows(text)) Click(text, x, y);
+                }
+        }
+
         public static void Click(string text, int x = 10, int y = 10)
         {
-            Xdotool("mousemove --sync --window " + Wait(text) + " -- " + x + " " + y);
+            string id = Wait(text);
+            // a window just shown can be made anew while its form settles: click the one that stays
+            for (Thread.Sleep(300); !Find(text).Contains(id); Thread.Sleep(300))
+                id = Wait(text);
+            Xdotool("mousemove --sync --window " + id + " -- " + x + " " + y);
             Xdotool("click 1");
             Thread.Sleep(500);
         }

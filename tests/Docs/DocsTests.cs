@@ -77,9 +77,11 @@ namespace Tests.Docs
         static void Online()
         {
             int port = (int)AppDomain.CurrentDomain.GetData("port");
-            Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "\" " + port + " \"" + Dir + "/web\"")
+            string started = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "\" " + port + " \"" + Dir + "/web\"")
                 { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadLine();
-            Until(UtilFuncs.IsNetworkConnect);
+            for (int i = 0; i < 200 && !UtilFuncs.IsNetworkConnect(); i++)
+                Thread.Sleep(300);
+            Assert.True(UtilFuncs.IsNetworkConnect(), "the web stand-in: " + started);
         }
 
         static void Until(Func<bool> done)

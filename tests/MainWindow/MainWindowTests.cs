@@ -40,19 +40,11 @@ namespace Tests.MainWindow
 
         static string Ini(Machine m) => File.ReadAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"));
 
-        /// <summary>Opens the control panel tab once the main window has loaded (a click made
-        /// while it loads can be lost, so it is repeated).</summary>
+        /// <summary>Opens the control panel tab once the main window has loaded.</summary>
         static void ControlPanel()
         {
             Gui.Wait(@"^Devices:\(2\)");
-            for (int i = 0; ; i++)
-                try
-                {
-                    Gui.Click("^Control Panel$", 100, 12);
-                    Gui.Wait("^Select items to sync or share with the cloud.$", 15);
-                    return;
-                }
-                catch (TimeoutException) when (i < 3) { }
+            Gui.ClickUntil("^Control Panel$", "^Select items to sync or share with the cloud.$", 100, 12);
         }
 
         [Fact]

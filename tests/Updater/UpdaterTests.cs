@@ -68,9 +68,8 @@ namespace Tests.Updater
                 Package(m, Docs, "1.0.0");
                 var p = m.Start(Pellelia, "installer");
                 Gui.Wait("^1.0.0$");
-                Gui.Click("^Install$");
-                Gui.Click("^Agree$");
-                Gui.Wait("^Finish$");
+                Gui.ClickUntil("^Install$", "^Agree$");
+                Gui.ClickUntil("^Agree$", "^Finish$");
                 Assert.Equal("1.0.0", InstalledVersion(m, Docs));
                 Gui.Click("^Finish$");
                 Assert.True(p.WaitForExit(30000), m.Output);
