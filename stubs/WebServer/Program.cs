@@ -159,7 +159,7 @@ static class WebServer
     /// ID signed in on it are kept in DIR/nodes/ADDRESS, with its device ID as a third line; the
     /// Wi-Fi networks it sees are read from DIR/nodes/ADDRESS.wifi, one a line: ESSID auth_mode
     /// encryp_type quality. Signed in, a node with a device ID is one of that user's devices in the
-    /// CCD stand-in's cloud, the folder CLOUD (CLOUD/devices/ID).
+    /// CCD stand-in's cloud, the folder CLOUD (CLOUD/devices/ID), until it is reset to factory default.
     /// </summary>
     static byte[] Node(string address, int task, NameValueCollection form)
     {
@@ -178,8 +178,12 @@ static class WebServer
                 File.WriteAllLines(device, lines.Concat(new[] { "id=" + state[2], "user=" + state[1], "name=" + state[0], "class=CloudNode", "online=2" }).Distinct());
             }
         }
-        else if (task == 3)  // FACTORY_RESET
+        else if (task == 3)  // FACTORY_RESET: signed out, it leaves the user's devices
+        {
             state = new[] { "Alririo Orbe", "", state.ElementAtOrDefault(2) ?? "" };
+            if (Cloud != null && state[2] != "")
+                File.Delete(Path.Combine(Cloud, "devices", state[2]));
+        }
         File.WriteAllLines(file, state);
         var wifi = File.Exists(file + ".wifi") ? File.ReadAllLines(file + ".wifi").Select(l => l.Split(' '))
             .Select(w => new { essid = w[0], auth_mode = int.Parse(w[1]), encryp_type = int.Parse(w[2]), quality = int.Parse(w[3]) }).ToArray() : null;

@@ -313,7 +313,6 @@ public class CCloudNodeWizard_Panel : Panel
                 AsyncOperations.Instance.CheckIfUserHaveCloudNode();
                 break;
             case AlririoCloudTask.FACTORY_RESET:
-                CcdManager.Instance.UnregisterStorageNode(mDevice.DeviceID);
                 CcdManager.Instance.HasCloudNode = false;
                 CcdManager.Instance.IsCloudNodeCloudPC = false;
                 BringDownVirtualDrive();
