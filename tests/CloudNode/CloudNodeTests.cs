@@ -96,6 +96,37 @@ namespace Tests.CloudNode
         }
 
         [Fact]
+        public void ConfiguredNode_RestoredToFactoryDefault_LeavesTheDevices()
+        {
+            using (var m = new Machine())
+            using (var web = Configured(m))
+            {
+                Gui.Click("^Reset the whole system setting", 40, 12);
+                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                Gui.Wait("^This Alririo Orbe has been restored to factory default!$");
+                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                Gui.Wait(@"^Devices:\(2\)");
+                Assert.False(Gui.Shows("^Alririo Orbe"));
+                Assert.False(File.Exists(Path.Combine(Cloud(m), "devices/4711")));
+                web.Kill();
+            }
+        }
+
+        [Fact]
+        public void UnconfiguredNodeFound_ItsBalloonOpensTheCloudNodePage()
+        {
+            using (var m = new Machine())
+            {
+                Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + FreePort() + " -");
+                m.Start(Pellelia);
+                Gui.Wait(@"^Devices:\(2\)");
+                Assert.False(Gui.Shows("^Thank you for purchasing Alririo Orbe$"));
+                Gui.Click("^An unconfigured Alririo Orbe has been discovered!$");
+                Gui.Wait("^Thank you for purchasing Alririo Orbe$");
+            }
+        }
+
+        [Fact]
         public void NodeThatCannotBeReached_ShowsItsMessage_AndTheNodesAgain()
         {
             using (var m = new Machine())
