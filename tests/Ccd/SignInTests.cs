@@ -214,6 +214,7 @@ namespace Tests.Ccd
                     while (Gui.Shows("^Sign out from this account$"))
                         Thread.Sleep(300);
                     Gui.Wait("^bo@example.com$");
+                    Thread.Sleep(2000);     // the CCD looks at the session once a second: it sees the new one hold first
                     File.WriteAllText(account, File.ReadAllText(account).Replace("password=Changed456", "password=Third7890"));
                     Gui.Click("^Sign out from this account$");
                     Gui.Wait("^Create an Alririo ID$");
