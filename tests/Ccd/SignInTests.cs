@@ -192,7 +192,8 @@ namespace Tests.Ccd
                 }
                 finally
                 {
-                    tray.Kill();
+                    if (!tray.HasExited) tray.Kill();
+                    tray.WaitForExit();
                 }
             }
         }

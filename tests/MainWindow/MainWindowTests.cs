@@ -163,7 +163,10 @@ namespace Tests.MainWindow
         /// has run.</summary>
         static void ClickTrayMenu(Machine m, int item, Action start = null, Action ready = null)
         {
-            var trayer = System.Diagnostics.Process.Start("trayer", "--edge top --align right --widthtype pixel --width 100 --height 24");
+            // a tray that starts while the last one still holds the display's tray gives up: started again
+            System.Diagnostics.Process trayer = null;
+            for (int i = 0; i < 10 && (trayer == null || trayer.WaitForExit(1000)); i++)
+                trayer = System.Diagnostics.Process.Start("trayer", "--edge top --align right --widthtype pixel --width 100 --height 24");
             try
             {
                 (start ?? (() => { SignedIn(m); m.Start(Pellelia); }))();
@@ -175,7 +178,7 @@ namespace Tests.MainWindow
             finally
             {
                 // the next tray can only start once this one has let go of the display's tray
-                trayer.Kill();
+                if (!trayer.HasExited) trayer.Kill();
                 trayer.WaitForExit();
             }
         }
