@@ -377,11 +377,7 @@ public partial class UtilFuncs
     {
         try
         {
-            // Mono's shell execute never reaches the desktop's opener
-            if (Environment.OSVersion.Platform == PlatformID.Unix)
-                Process.Start("xdg-open", "\"" + url.Replace('\\', '/') + "\"");
-            else
-                Process.Start(url);
+            OpenWithShell(url);
         }
         catch (System.ComponentModel.Win32Exception ex)
         {

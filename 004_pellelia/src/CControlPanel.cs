@@ -713,11 +713,7 @@ public class CControlPanel : Panel
         {
             path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyPictures);
         }
-        // Mono's shell execute never reaches the desktop's opener
-        if (Environment.OSVersion.Platform == PlatformID.Unix)
-            System.Diagnostics.Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
-        else
-            System.Diagnostics.Process.Start(path);
+        UtilFuncs.OpenWithShell(path);
     }
 
     private void OnCloudPCButtonClick()
@@ -741,10 +737,7 @@ public class CControlPanel : Panel
 
     private void OnRemoteFileButtonClick()
     {
-        if (Environment.OSVersion.Platform == PlatformID.Unix)
-            System.Diagnostics.Process.Start("xdg-open", "\"" + UtilFuncs.GetRemoteFileFolder().Replace('\\', '/') + "\"");
-        else
-            System.Diagnostics.Process.Start(UtilFuncs.GetRemoteFileFolder());
+        UtilFuncs.OpenWithShell(UtilFuncs.GetRemoteFileFolder());
     }
 
     // ControPanel small button event

@@ -204,11 +204,7 @@ internal partial class Module1
         {
             raw = (System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\SetupFile\\Setup-en.pdf");
         }
-        // Mono's shell execute runs a document itself and never reaches the desktop's opener
-        if (System.Environment.OSVersion.Platform == System.PlatformID.Unix)
-            System.Diagnostics.Process.Start("xdg-open", "\"" + raw.Replace('\\', '/') + "\"");
-        else
-            System.Diagnostics.Process.Start(raw);
+        UtilFuncs.OpenWithShell(raw);
     }
 
     /// <summary>

@@ -12,6 +12,18 @@ using System.Reflection;
 /// </summary>
 public partial class UtilFuncs
 {
+    /// <summary>
+    /// Opens a document, folder or address as the desktop does (Mono's shell execute never reaches
+    /// the desktop's opener).
+    /// </summary>
+    public static void OpenWithShell(string target)
+    {
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+            Process.Start("xdg-open", "\"" + target.Replace('\\', '/') + "\"");
+        else
+            Process.Start(target);
+    }
+
     public static bool Is64bit()
     {
         return Environment.Is64BitOperatingSystem;
