@@ -322,10 +322,7 @@ namespace Tests.MainWindow
                 SignedIn(m);
                 RegistryValue(m, HKLM, "Software/OEM/Metadata", "Brand", "string", "Alririo");
                 m.Start(Pellelia);
-                // the notice's link takes a click once the page has settled
-                for (int i = 0; i < 5 && !Gui.Shows("^PasswordChange$"); i++, Thread.Sleep(1000))
-                    Gui.Click("has not been registered yet", 20, 26);
-                Gui.Wait("^PasswordChange$");
+                Gui.ClickUntil("has not been registered yet", "^PasswordChange$", 20, 26);
                 Sh("xdotool type --delay 50 secret1");
                 Gui.Click("^Register Product$", 20, 8);
                 Gui.Wait("^Alririo PortalMessageBox$");
