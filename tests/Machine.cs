@@ -79,6 +79,7 @@ namespace Tests
         public void Dispose()
         {
             // services and programs this machine started
+            var killed = new System.Collections.Generic.List<Process>();
             foreach (Process p in Process.GetProcesses())
             {
                 try
@@ -86,12 +87,18 @@ namespace Tests
                     // run.sh hands its machine's HOME to what it starts, and execs mono with DISPLAY set
                     // (kernel threads, with no command line, have no environment to read)
                     string cmdline = File.ReadAllText("/proc/" + p.Id + "/cmdline");
-                    if (cmdline.Contains(Dir) || cmdline.Length > 0 && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir)) p.Kill();
+                    if (cmdline.Contains(Dir) || cmdline.Length > 0 && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir))
+                    {
+                        p.Kill();
+                        killed.Add(p);
+                    }
                 }
                 catch (Exception)
                 {
                 }
             }
+            // the next machine's client finds a client window still there as one already running
+            foreach (Process p in killed) p.WaitForExit(10000);
             Thread.Sleep(200);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
@@ -120,7 +127,8 @@ namespace Tests
                 string id = Find(text).FirstOrDefault(w => except == null || !except.Contains(w));
                 if (id != null) return id;
             }
-            throw new TimeoutException("no window " + text);
+            throw new TimeoutException("no window " + text + "; windows shown: "
+                + string.Join(" | ", Find(".").Select(w => Xdotool("getwindowname " + w)).Where(n => n.Length > 0)));
         }
 
         public static int Height(string id) => int.Parse(Xdotool("getwindowgeometry --shell " + id).Split('\n').First(l => l.StartsWith("HEIGHT=")).Substring(7));
@@ -130,7 +138,6 @@ namespace Tests
 
         public static bool Shows(string text) => Xdotool("search --onlyvisible --name \"" + text + "\"").Length > 0;
 
-        /// <summary>Clicks inside the window with that text, at (x, y) from its corner.</summary>
         /// <summary>Clicks the window with that text until the next window shows (a click that lands
         /// while its form still loads is lost); returns the next window.</summary>
         public static string ClickUntil(string text, string next, int x = 10, int y = 10)
@@ -147,6 +154,7 @@ namespace Tests
                 }
         }
 
+        /// <summary>Clicks inside the window with that text, at (x, y) from its corner.</summary>
         public static void Click(string text, int x = 10, int y = 10)
         {
             string id = Wait(text);

@@ -154,7 +154,7 @@ namespace Tests.FeedbackHelp
                 Gui.Wait("^Alririo Portal Help $");
                 Assert.Equal(0, m.Run(Pellelia, "faq", "Alririo Portal", "10"));
                 Assert.Single(Desktop.All("^Alririo Portal Help $"));
-                Assert.Single(Log(m, "faq.10").Split('\n').Where(l => l.Contains("[Help] start category")));
+                Assert.Single(Log(m, "faq.10").Split('\n'), l => l.Contains("[Help] start category"));
             }
         }
 
