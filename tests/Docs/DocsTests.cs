@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using DPTAgent.DataModel;
 using pellelia;
 using Xunit;
+using static Tests.MainWindow.MainWindowTests;
 
 namespace Tests.Docs
 {
@@ -82,13 +83,6 @@ namespace Tests.Docs
             for (int i = 0; i < 200 && !UtilFuncs.IsNetworkConnect(); i++)
                 Thread.Sleep(300);
             Assert.True(UtilFuncs.IsNetworkConnect(), "the web stand-in: " + started);
-        }
-
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                Thread.Sleep(300);
-            Assert.True(done());
         }
 
         /// <summary>The user signed in on this device, as the stand-in keeps it (its sign-in is the

@@ -71,8 +71,6 @@ namespace Tests.FeedbackHelp
             return output.Trim();
         }
 
-        public static string[] All(string text) => Shell("xdotool search --onlyvisible --name '" + text + "'").Split('\n').Where(l => l.Length > 0).ToArray();
-
         public static void Type(string text) => Shell("xdotool type --delay 20 '" + text + "'");
 
         /// <summary>How many colours the rectangle at (x, y) of the window with that text shows.</summary>
@@ -153,7 +151,7 @@ namespace Tests.FeedbackHelp
                 m.Start(Pellelia, "faq", "Alririo Portal", "10");
                 Gui.Wait("^Alririo Portal Help $");
                 Assert.Equal(0, m.Run(Pellelia, "faq", "Alririo Portal", "10"));
-                Assert.Single(Desktop.All("^Alririo Portal Help $"));
+                Assert.Single(Gui.Find("^Alririo Portal Help $"));
                 Assert.Single(Log(m, "faq.10").Split('\n'), l => l.Contains("[Help] start category"));
             }
         }

@@ -32,7 +32,7 @@ namespace Tests.MainWindow
             File.WriteAllText(Path.Combine(dir, "settings.txt"), "Language=en\nUserName=ann@example.com\nShowNotify=True\n");
         }
 
-        static void Until(Func<bool> condition, string what)
+        internal static void Until(Func<bool> condition, string what = null)
         {
             for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(300);
             Assert.True(condition(), what);
