@@ -46,6 +46,28 @@ namespace Tests
 
         public string Output = "";
 
+        /// <summary>Starts the web stand-in (out/WebServer PORT DIR [CLOUD]) and returns once it
+        /// listens. It prints each request before it answers it, so what it prints is read for as
+        /// long as it runs, each line handed to printed.</summary>
+        public static Process StartWeb(Action<string> printed, params string[] args)
+        {
+            var p = Process.Start(new ProcessStartInfo("mono", Quote(Path.Combine(Root, "out/WebServer/WebServer.exe")) + " " + string.Join(" ", args.Select(Quote)))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            var listening = new ManualResetEvent(false);
+            p.OutputDataReceived += (s, e) =>
+            {
+                if (e.Data == null) return;
+                printed(e.Data);
+                if (e.Data.StartsWith("listening")) listening.Set();
+            };
+            p.BeginOutputReadLine();
+            if (!listening.WaitOne(60000)) throw new TimeoutException("the web stand-in does not listen");
+            return p;
+        }
+
         /// <summary>Runs a program to its end and returns its exit code.</summary>
         public int Run(string program, params string[] args)
         {

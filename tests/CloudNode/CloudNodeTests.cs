@@ -61,8 +61,7 @@ namespace Tests.CloudNode
         static Process Configured(Machine m)
         {
             int port = FreePort();
-            var web = Process.Start(new ProcessStartInfo("mono", Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + " " + port + " " + Path.Combine(m.Dir, "web") + " " + Cloud(m)) { UseShellExecute = false, RedirectStandardOutput = true });
-            web.StandardOutput.ReadLine();
+            Process web = Machine.StartWeb(line => { }, port.ToString(), Path.Combine(m.Dir, "web"), Cloud(m));
             Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + port + " -");
             File.WriteAllLines(Path.Combine(Directory.CreateDirectory(Path.Combine(m.Dir, "web/nodes")).FullName, "127.0.0.1_" + port), new[] { "Alririo Orbe", "", "4711" });
             ChooseNode(m);

@@ -78,8 +78,8 @@ namespace Tests.Docs
         static void Online()
         {
             int port = (int)AppDomain.CurrentDomain.GetData("port");
-            string started = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "\" " + port + " \"" + Dir + "/web\"")
-                { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadLine();
+            string started = null;
+            Machine.StartWeb(line => started = started ?? line, port.ToString(), Dir + "/web");
             for (int i = 0; i < 200 && !UtilFuncs.IsNetworkConnect(); i++)
                 Thread.Sleep(300);
             Assert.True(UtilFuncs.IsNetworkConnect(), "the web stand-in: " + started);

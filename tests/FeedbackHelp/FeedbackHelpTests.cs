@@ -32,14 +32,7 @@ namespace Tests.FeedbackHelp
                 File.WriteAllText(Path.Combine(Dir, "address"), "127.0.0.1:" + port);
                 return;
             }
-            Process server = Process.Start(new ProcessStartInfo("mono", "'" + Path.Combine(Machine.Root, "out/WebServer/WebServer.exe") + "' " + port + " '" + Dir + "'")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            });
-            server.OutputDataReceived += (s, e) => { lock (this) Requests += e.Data + "\n"; };
-            server.BeginOutputReadLine();
-            Desktop.Until(() => Requests.Contains("listening"), "the web stand-in");
+            Machine.StartWeb(line => { lock (this) Requests += line + "\n"; }, port.ToString(), Dir);
         }
 
         /// <summary>A file of the site, e.g. faq/en/10.Portal/1.Accounts/11.How do I sign in.html.</summary>
