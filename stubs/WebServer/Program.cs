@@ -160,6 +160,7 @@ static class WebServer
     /// Wi-Fi networks it sees are read from DIR/nodes/ADDRESS.wifi, one a line: ESSID auth_mode
     /// encryp_type quality. Signed in, a node with a device ID is one of that user's devices in the
     /// CCD stand-in's cloud, the folder CLOUD (CLOUD/devices/ID), until it is reset to factory default.
+    /// It signs in with an account's Alririo ID and password in CLOUD; a wrong one fails (return_code 1).
     /// </summary>
     static byte[] Node(string address, int task, NameValueCollection form)
     {
@@ -168,8 +169,10 @@ static class WebServer
         string[] state = File.Exists(file) ? File.ReadAllLines(file) : new[] { "Alririo Orbe", "" };
         if (task == 1)  // PROVISION: signs in with the Alririo ID and password, names it (and joins a Wi-Fi)
         {
-            if (state[1] != "" && state[1] != form["input_1"] || state[1] == "" && string.IsNullOrEmpty(form["input_2"]))
+            if (state[1] != "" && state[1] != form["input_1"])
                 return Reply(new { type = task, return_code = 1, error = "configured by another user" });
+            if ((state[1] == "" || !string.IsNullOrEmpty(form["input_2"])) && !SignsIn(form["input_1"], form["input_2"]))
+                return Reply(new { type = task, return_code = 1, error = "wrong Alririo ID or password" });
             state = new[] { string.IsNullOrEmpty(form["input_3"]) ? state[0] : form["input_3"], form["input_1"], state.ElementAtOrDefault(2) ?? "" };
             if (Cloud != null && state[2] != "")
             {
@@ -188,6 +191,14 @@ static class WebServer
         var wifi = File.Exists(file + ".wifi") ? File.ReadAllLines(file + ".wifi").Select(l => l.Split(' '))
             .Select(w => new { essid = w[0], auth_mode = int.Parse(w[1]), encryp_type = int.Parse(w[2]), quality = int.Parse(w[3]) }).ToArray() : null;
         return Reply(new { type = task, return_code = 0, data = new { device_name = state[0], alririo_id = state[1], is_sign_in = state[1] == "" ? 0 : 1, wifi_scan_result = wifi } });
+    }
+
+    /// <summary>Whether the Alririo ID and password are those of its account in CLOUD
+    /// (CLOUD/users/E-MAIL, as the CCD stand-in's sign-in reads it); without CLOUD, any password given.</summary>
+    static bool SignsIn(string id, string password)
+    {
+        string account = Cloud == null ? null : Path.Combine(Cloud, "users", id.ToLowerInvariant());
+        return account == null ? !string.IsNullOrEmpty(password) : File.Exists(account) && File.ReadAllLines(account).Contains("password=" + password);
     }
 
     static byte[] Reply(object value) => Encoding.UTF8.GetBytes(Json.Serialize(value));

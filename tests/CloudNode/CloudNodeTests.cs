@@ -60,6 +60,15 @@ namespace Tests.CloudNode
         /// the node as the cloud PC in the wizard.</summary>
         static Process Configured(Machine m)
         {
+            Process web = SignIn(m, "secret1");
+            Gui.Wait("^Your Alririo Orbe has been set as your Cloud PC!");
+            return web;
+        }
+
+        /// <summary>Starts the node's PHP API and pellelia.exe, and signs the node in with that
+        /// password in the wizard.</summary>
+        static Process SignIn(Machine m, string password)
+        {
             int port = FreePort();
             Process web = Machine.StartWeb(line => { }, port.ToString(), Path.Combine(m.Dir, "web"), Cloud(m));
             Nodes(m, "ORBE-1 4711 8000 127.0.0.1:" + port + " -");
@@ -67,9 +76,8 @@ namespace Tests.CloudNode
             ChooseNode(m);
             Gui.Wait("^Please login to this Alririo Orbe with your Alririo ID$");
             Gui.Click("^Password :$", 220, 12);
-            Sh("xdotool type --delay 50 secret1");
+            Sh("xdotool type --delay 50 " + password);
             Gui.Click("^Next$", 20, 10);
-            Gui.Wait("^Your Alririo Orbe has been set as your Cloud PC!");
             return web;
         }
 
@@ -90,6 +98,22 @@ namespace Tests.CloudNode
                 Gui.Wait(@"^Devices:\(2\)");
                 Assert.False(File.Exists(Path.Combine(Cloud(m), "devices/4711")));
                 Assert.Contains("psn=0", File.ReadAllText(Path.Combine(Cloud(m), "devices/101")));
+                web.Kill();
+            }
+        }
+
+        [Fact]
+        public void NodeSignedInWithAWrongPassword_ShowsTheMessage_AndAddsNoDevice()
+        {
+            using (var m = new Machine())
+            using (var web = SignIn(m, "not-her-password"))
+            {
+                string box = Gui.Wait("^Alririo PortalMessageBox$");
+                Assert.True(Gui.Shows(@"^Unable to connect to Alririo Orbe. \(Error Code: 1\)$"));
+                Gui.Key(box, "Return");
+                Gui.Wait("^Thank you for purchasing Alririo Orbe$");
+                Assert.False(File.Exists(Path.Combine(Cloud(m), "devices/4711")));
+                Assert.Contains("psn=1", File.ReadAllText(Path.Combine(Cloud(m), "devices/101")));
                 web.Kill();
             }
         }
