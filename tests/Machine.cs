@@ -98,6 +98,21 @@ namespace Tests
             doc.Save(file);
         }
 
+        /// <summary>How many of this machine's programs run the program file (such as ccdd.exe):
+        /// under Mono a managed program is mono with the file on its command line.</summary>
+        public int Running(string file) => Process.GetProcesses().Count(p =>
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0').Any(a => a.Replace('\\', '/').EndsWith("/" + file))
+                    && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        });
+
         public void Dispose()
         {
             // services and programs this machine started

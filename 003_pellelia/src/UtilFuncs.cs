@@ -1696,19 +1696,18 @@ public partial class UtilFuncs
     {
         Process ccdp;
         int i;
-        // By name: under Mono a process that ended since GetProcesses has no ProcessName any more
-        Process[] processes = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Concat(Process.GetProcessesByName("ccd"), Process.GetProcessesByName("ccdd")));
+        Process[] processes = Process.GetProcesses();
         Logger.Instance.WriteLine("LaunchCCDDForInstaller - start");
         for (i = 0; i < processes.Length; i++)
         {
             // A running ccd is stopped through the service, because ccdd for the installer is
             // wanted instead; an existing ccdd is reused.
-            if (processes[i].ProcessName == "ccd")
+            if (ProgramName(processes[i]) == "ccd")
             {
                 Logger.Instance.WriteLine("LaunchCCDDForInstaller - ccd exist");
                 OperateCcdbyService(CCDMonSrv.REQTYPE.STOP, "LaunchCCDDForInstaller", false);
             }
-            else if (processes[i].ProcessName == "ccdd")
+            else if (ProgramName(processes[i]) == "ccdd")
             {
                 Logger.Instance.WriteLine("LaunchCCDDForInstaller - ccdd exist");
                 return processes[i];
@@ -2296,13 +2295,13 @@ public partial class UtilFuncs
     {
         try
         {
-            Process[] processArray = Process.GetProcessesByName("updater");
+            Process[] processArray = UtilFuncs.GetProcessesByName("updater");
             bool needStopCcd = true;
             // CCD is left running while an updater started from the install path is alive;
             // updaters from any other path do not count.
             for (int i = 0; i < processArray.Length; i++)
             {
-                if (processArray[i].Modules[0].FileName.StartsWith(UtilFuncs.GetInstallPath()))
+                if (UtilFuncs.ProgramPath(processArray[i]).StartsWith(UtilFuncs.GetInstallPath()))
                 {
                     needStopCcd = false;
                     break;

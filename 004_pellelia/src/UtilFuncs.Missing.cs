@@ -24,6 +24,58 @@ public partial class UtilFuncs
             Process.Start(target);
     }
 
+    /// <summary>
+    /// The .exe that a mono process's command line runs (under Mono every managed program runs as
+    /// mono); null for any other process, and on Windows.
+    /// </summary>
+    static string MonoProgram(Process process)
+    {
+        if (Environment.OSVersion.Platform != PlatformID.Unix)
+            return null;
+        string[] args = File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0');
+        return Path.GetFileName(args[0]).StartsWith("mono") ? args.FirstOrDefault(a => a.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) : null;
+    }
+
+    /// <summary>
+    /// The file of the program that the process runs; empty once it has ended.
+    /// </summary>
+    public static string ProgramPath(Process process)
+    {
+        try
+        {
+            return MonoProgram(process) ?? process.MainModule.FileName;
+        }
+        catch (Exception)
+        {
+            return "";
+        }
+    }
+
+    /// <summary>
+    /// The process's name as Windows gives it, its program's file name without ".exe"; empty once
+    /// it has ended.
+    /// </summary>
+    public static string ProgramName(Process process)
+    {
+        try
+        {
+            string exe = MonoProgram(process);
+            return exe != null ? Path.GetFileNameWithoutExtension(exe.Replace('\\', '/')) : process.ProcessName;
+        }
+        catch (Exception)
+        {
+            return "";
+        }
+    }
+
+    /// <summary>
+    /// The running processes of the program of that name (without ".exe"), here and on Windows.
+    /// </summary>
+    public static Process[] GetProcessesByName(string name)
+    {
+        return Process.GetProcesses().Where(p => string.Equals(ProgramName(p), name, StringComparison.OrdinalIgnoreCase)).ToArray();
+    }
+
     public static bool Is64bit()
     {
         return Environment.Is64BitOperatingSystem;

@@ -12,7 +12,7 @@ namespace Tests.Updater
     public class UpdaterTests
     {
         const string Pellelia = "pellelia/pellelia.exe";
-        const string Docs = "ca4fe8b0-298c-4e5d-a486-f33b126d6a0a", Portal = "a5ad0b17-f34d-49be-a157-c8b3d52acd13";
+        const string Docs = "ca4fe8b0-298c-4e5d-a486-f33b126d6a0a", Portal = "a5ad0b17-f34d-49be-a157-c8b3d52acd13", RemoteFiles = "13885028-098c-4799-9b71-27dac96502d5";
 
         /// <summary>A made-up package of the product's version where the cloud serves it; returns its msi.</summary>
         static string Package(Machine m, string guid, string version)
@@ -61,18 +61,21 @@ namespace Tests.Updater
         }
 
         [Fact]
-        public void Installer_InstallsThePackages_UpToItsFinishPage()
+        public void Installer_InstallsThePackages_UpToItsFinishPage_WithOneCcdd()
         {
             using (var m = new Machine())
             {
                 Package(m, Docs, "1.0.0");
+                Package(m, RemoteFiles, "2.0.0");
                 var p = m.Start(Pellelia, "installer");
-                Gui.Wait("^1.0.0$");
+                Gui.Wait("^2.0.0$");
                 Gui.ClickUntil("^Install$", "^Agree$");
                 Gui.ClickUntil("^Agree$", "^Finish$");
                 Assert.Equal("1.0.0", InstalledVersion(m, Docs));
+                Assert.Equal("2.0.0", InstalledVersion(m, RemoteFiles));
                 Gui.Click("^Finish$");
                 Assert.True(p.WaitForExit(30000), m.Output);
+                Assert.Equal(1, m.Running("ccdd.exe"));   // each product's slot reuses the one it started
             }
         }
 

@@ -1560,7 +1560,7 @@ namespace pellelia
                                             bIsccddexist = false;
                                             for (int iProcessCount = 0; iProcessCount < processCollection.Length; iProcessCount++)
                                             {
-                                                if (processCollection[iProcessCount].ProcessName == "ccdd")
+                                                if (UtilFuncs.ProgramName(processCollection[iProcessCount]) == "ccdd")
                                                 {
                                                     bIsccddexist = true;
                                                 }
@@ -1782,7 +1782,7 @@ namespace pellelia
             if (strKey.Contains("portal"))
             {
                 exePath = UtilFuncs.GetInstallPath() + "pellelia.exe";
-                bRunned = (Process.GetProcessesByName("pellelia").Length > 0);
+                bRunned = (UtilFuncs.GetProcessesByName("pellelia").Length > 0);
             }
 
             if (!String.IsNullOrEmpty(exePath) && File.Exists(exePath) && !bRunned)
