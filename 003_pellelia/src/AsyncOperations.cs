@@ -1161,7 +1161,7 @@ public partial class AsyncOperations: IDisposable
             }
 
 
-            aVDProcessArray = Process.GetProcessesByName("virtualdrive");
+            aVDProcessArray = UtilFuncs.GetProcessesByName("virtualdrive");
             if (aVDProcessArray.Length > 0)
             {
                 for (int i = 0; i < aVDProcessArray.Length; i++)

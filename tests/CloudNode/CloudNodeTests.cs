@@ -95,19 +95,25 @@ namespace Tests.CloudNode
         }
 
         [Fact]
-        public void ConfiguredNode_RestoredToFactoryDefault_LeavesTheDevices()
+        public void ConfiguredNode_RestoredToFactoryDefault_LeavesTheDevices_AndItsDrive()
         {
             using (var m = new Machine())
-            using (var web = Configured(m))
             {
-                Gui.Click("^Reset the whole system setting", 40, 12);
-                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
-                Gui.Wait("^This Alririo Orbe has been restored to factory default!$");
-                Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
-                Gui.Wait(@"^Devices:\(2\)");
-                Assert.False(Gui.Shows("^Alririo Orbe"));
-                Assert.False(File.Exists(Path.Combine(Cloud(m), "devices/4711")));
-                web.Kill();
+                string drive = Path.Combine(m.Dir, "V:");
+                RegistryValue(m, "registry/LocalMachine/", "SYSTEM/CurrentControlSet/services/Aonfs", "DisplayName", "string", "Aonfs");
+                using (var web = Configured(m))
+                {
+                    Until(() => Directory.Exists(drive) && m.Running("virtualdrive.exe") == 1, "the node's drive is up");
+                    Gui.Click("^Reset the whole system setting", 40, 12);
+                    Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                    Gui.Wait("^This Alririo Orbe has been restored to factory default!$");
+                    Gui.Key(Gui.Wait("^Alririo PortalMessageBox$"), "Return");
+                    Gui.Wait(@"^Devices:\(2\)");
+                    Assert.False(Gui.Shows("^Alririo Orbe"));
+                    Assert.False(File.Exists(Path.Combine(Cloud(m), "devices/4711")));
+                    Until(() => m.Running("virtualdrive.exe") == 0 && !Directory.Exists(drive), "the node's drive is gone");
+                    web.Kill();
+                }
             }
         }
 

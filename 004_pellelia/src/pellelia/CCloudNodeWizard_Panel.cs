@@ -199,7 +199,7 @@ public class CCloudNodeWizard_Panel : Panel
     public static void BringDownVirtualDrive()
     {
         KeepVirtualDriveUp = false;
-        foreach (Process p in Process.GetProcessesByName("virtualdrive"))
+        foreach (Process p in UtilFuncs.GetProcessesByName("virtualdrive"))
             if (UtilFuncs.ProcessOwnedByUser(p.Id))
                 p.Kill();
         UtilFuncs.VirtualDriveIsUp = false;
