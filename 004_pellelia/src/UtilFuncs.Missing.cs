@@ -227,13 +227,14 @@ public partial class UtilFuncs
 
     /// <summary>
     /// DisplayVersion of the product's Uninstall key (the 64-bit view, then Wow6432Node); empty
-    /// when the product is not installed.
+    /// when the product is not installed. The keys are closed again, so that Mono's registry
+    /// reads them anew from its files the next time, after an install in another process.
     /// </summary>
     public static string GetInstalledVersion(string guid)
     {
         string key = "Microsoft\\Windows\\CurrentVersion\\Uninstall\\{" + guid + "}";
-        return (Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\" + key, "DisplayVersion", null)
-            ?? Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\" + key, "DisplayVersion", null) ?? string.Empty).ToString();
+        using (RegistryKey k64 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\" + key), k32 = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\" + key))
+            return (k64?.GetValue("DisplayVersion") ?? k32?.GetValue("DisplayVersion") ?? string.Empty).ToString();
     }
 
     /// <summary>

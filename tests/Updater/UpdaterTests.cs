@@ -18,7 +18,7 @@ namespace Tests.Updater
         static string Package(Machine m, string guid, string version)
         {
             string dir = Path.Combine(m.Dir, "home/.local/share/AOP SDK/alririo infra/alririo/SyncAgent/updates", guid);
-            string msi = Path.Combine(m.Dir, guid + ".msi");
+            string msi = Path.Combine(m.Dir, guid + "-" + version + ".msi");
             Directory.CreateDirectory(dir);
             using (ZipArchive zip = ZipFile.Open(msi, ZipArchiveMode.Create))
             using (var property = new StreamWriter(zip.CreateEntry("Property").Open()))
@@ -41,11 +41,14 @@ namespace Tests.Updater
             Assert.True(p.WaitForExit(30000), m.Output);
         }
 
+        /// <summary>The check after the install reads the version that msiexec wrote meanwhile, not
+        /// the older one it read before.</summary>
         [Fact]
         public void Updater_InstallsANewerPackage_AfterItsEula()
         {
             using (var m = new Machine())
             {
+                Assert.Equal(0, m.Run("Windows/System32/msiexec.exe", "/i", Package(m, Docs, "0.9.0")));
                 Package(m, Docs, "1.0.0");
                 var p = m.Start(Pellelia, "updater", "doc");
                 Gui.Wait("^1.0.0$");
