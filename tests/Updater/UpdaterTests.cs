@@ -92,7 +92,7 @@ namespace Tests.Updater
         }
 
         [Fact]
-        public void Silent_ShowsItsWindowOnlyWithAnUpdate()
+        public void Silent_ShowsItsWindowOnlyWithAnUpdate_AndInstallsIt()
         {
             using (var m = new Machine())
             {
@@ -100,6 +100,11 @@ namespace Tests.Updater
                 Package(m, Docs, "1.0.0");
                 var p = m.Start(Pellelia, "silent", "doc");
                 Gui.Wait("^1.0.0$");
+                Gui.ClickUntil("^Install$", "^END USER LICENSE AGREEMENT");   // enabled as in the other modes
+                Gui.Click("^Agree$");
+                Gui.Wait("updates have been installed");
+                Assert.Equal("1.0.0", InstalledVersion(m, Docs));
+                Gui.Click("^OK$");
                 Exit(m, p);
             }
         }

@@ -60,7 +60,7 @@ namespace pellelia
                 type += 100;
             Logger.Instance.Init(Module1.IsFirstArgument(args, "installer") ? "installer" : "updater");
             UpdateForm form = new UpdateForm(type);
-            if (type >= 100)   // silent: the form shows once its check finds an update
+            if (type >= 100)   // silent: the form shows itself once its check finds an update, else it ends
             {
                 Timer timer = new Timer { Interval = 100 };
                 timer.Tick += (sender, e) =>
@@ -70,8 +70,6 @@ namespace pellelia
                     timer.Stop();
                     if (form.mCheckResult == CheckResult.NoUpdate)
                         form.ExitProgram();
-                    else
-                        form.Show();
                 };
                 timer.Start();
             }

@@ -1233,6 +1233,8 @@ namespace pellelia
 
         protected void GetUpdateInfoAsyncCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (mSilent && mCheckResult > CheckResult.NoUpdate)
+                Show();   // silent: shown once its check finds an update, before the list and Install are set
             if (CcdManager.Instance.IsLoggedIn && CcdManager.Instance.GetPersonalCloudState() == 1)
             {
                 CMyMessageBox.Show(LocalizedText.VersionNotSupport, DlgIconType.warn, MsgBoxBtnType.Ok, this);
