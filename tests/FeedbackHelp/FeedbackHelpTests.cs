@@ -173,23 +173,24 @@ namespace Tests.FeedbackHelp
         }
 
         /// <summary>The feedback form of `pellelia.exe feedback`, with today's app log where the form collects it.</summary>
-        static void OpenFeedback(Machine m)
+        static Process OpenFeedback(Machine m)
         {
             string logs = Directory.CreateDirectory(Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent/logs/app")).FullName;
             File.WriteAllText(Path.Combine(logs, "App.log." + DateTime.Now.ToString("yyyyMMdd")), "what the portal did today\n");
-            m.Start(Pellelia, "feedback");
+            Process feedback = m.Start(Pellelia, "feedback");
             Gui.Wait("^Please tell us about the problems$");
+            return feedback;
         }
 
         static string[] Uploads(Web web) => Directory.Exists(Path.Combine(web.Dir, "uploads")) ? Directory.GetDirectories(Path.Combine(web.Dir, "uploads")) : new string[0];
 
         [Fact]
-        public void Feedback_WithAComment_ArrivesWithTheZippedLogs_AndTheFormSaysSo()
+        public void Feedback_WithAComment_ArrivesWithTheZippedLogs_AndTheFormSaysSo_AndOKEndsIt()
         {
             using (var m = new Machine())
             using (var web = new Web(m))
             {
-                OpenFeedback(m);
+                Process feedback = OpenFeedback(m);
                 Gui.Click("^Please tell us about the problems$", 40, 60);
                 Desktop.Type("Sync stops after sign in");
                 Gui.Click("^SUBMIT$");
@@ -199,6 +200,9 @@ namespace Tests.FeedbackHelp
                 string zip = File.ReadAllText(Path.Combine(upload, "acercloud_log.zip"));
                 Assert.StartsWith("PK", zip);
                 Assert.Contains("AlririoCloud/App.log." + DateTime.Now.ToString("yyyyMMdd"), zip);
+                Gui.Click("^OK$");
+                Assert.True(feedback.WaitForExit(60000), "the feedback does not end");
+                Assert.Equal(0, feedback.ExitCode);
             }
         }
 

@@ -208,13 +208,14 @@ namespace pellelia
             if (UploadComplete != null)
                 UploadComplete(String.Empty);
             // Hiding before the modal success dialog stops the form from staying visible behind
-            // it. Hidden and closed on the form's own thread, where Mono's X11 driver waits for
-            // the window to go.
+            // it. Hidden on the form's own thread, where Mono's X11 driver waits for the window to
+            // go; hiding ends the dialog's modal run, which closes and disposes the form, so Close
+            // below finds no window left.
             this.Invoke((Action)this.Hide);
             MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.Btn_Ok);
             this.unblockUI();
             tbx_Comment.Text = String.Empty;
-            this.Invoke((Action)this.Close);
+            this.Close();
         }
 
         private bool uploadAlririoCloudZipLogFiles(String service_url, String application_name, String issue, String description)
