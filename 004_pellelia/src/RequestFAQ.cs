@@ -437,8 +437,8 @@ public partial class RequestFAQ
             httpRequest.Timeout = 30000;
 
             System.Net.HttpWebResponse httpResponse = (System.Net.HttpWebResponse)httpRequest.GetResponse();
-            System.IO.StreamReader httpStreamReader = new System.IO.StreamReader(httpResponse.GetResponseStream());
-            return httpStreamReader.ReadToEnd();
+            using (System.IO.StreamReader httpStreamReader = new System.IO.StreamReader(httpResponse.GetResponseStream()))
+                return httpStreamReader.ReadToEnd();
         }
         catch (Exception ex)
         {

@@ -110,6 +110,31 @@ namespace Tests.FeedbackHelp
         }
 
         [Fact]
+        public void Faq_AskedThreeTimesInOneWindow_ShowsEachAnswerFromTheSite()
+        {
+            using (var m = new Machine())
+            using (var web = new Web(m))
+            {
+                string docs = "faq/en/40.Alririo Docs/";
+                web.Page(docs + "1.Start/11.What is Docs.html", "<p>Docs</p>");
+                web.Page(docs + "2.Sync/21.How does sync work.html", "<p>Sync</p>");
+                for (int i = 1; i <= 12; i++)
+                    web.Page(docs + "3.Share/" + (300 + i) + ".Share question " + i + ".html", "<p>Share</p>");
+                m.Start(Pellelia, "faq", "Alririo Docs", "40");
+                Gui.Wait("^Alririo Docs Help $");
+                Desktop.Until(() => RowShows(2), "the categories");
+                // a query shows its waiting box over the tree until its answers are in
+                Gui.Click("^HelpForm$", 60, 125);
+                Desktop.Until(() => !Gui.Shows("^Waiting") && RowShows(3), "the answer of Start");
+                // Share's twelve answers come ten a page: they show once the second page is in
+                Gui.Click("^HelpForm$", 60, 275);
+                Desktop.Until(() => web.Requests.Contains("categoryid=3&page=2"), "the second page of Share");
+                Desktop.Until(() => !Gui.Shows("^Waiting") && RowShows(7), "the answers of Share");
+                Assert.DoesNotContain("show offlie content", Log(m, "faq.40"));
+            }
+        }
+
+        [Fact]
         public void Faq_ShowsTheOfflineContent_WhenTheSiteCannotBeReached()
         {
             using (var m = new Machine())
