@@ -110,6 +110,31 @@ namespace Tests.FeedbackHelp
         }
 
         [Fact]
+        public void Faq_AskedThreeTimesInOneWindow_ShowsEachAnswerFromTheSite()
+        {
+            using (var m = new Machine())
+            using (var web = new Web(m))
+            {
+                string docs = "faq/en/40.Alririo Docs/";
+                web.Page(docs + "1.Start/11.What is Docs.html", "<p>Docs</p>");
+                web.Page(docs + "2.Sync/21.How does sync work.html", "<p>Sync</p>");
+                for (int i = 1; i <= 12; i++)
+                    web.Page(docs + "3.Share/" + (300 + i) + ".Share question " + i + ".html", "<p>Share</p>");
+                m.Start(Pellelia, "faq", "Alririo Docs", "40");
+                Gui.Wait("^Alririo Docs Help $");
+                Desktop.Until(() => RowShows(2), "the categories");
+                // a query shows its waiting box over the tree until its answers are in
+                Gui.Click("^HelpForm$", 60, 125);
+                Desktop.Until(() => !Gui.Shows("^Waiting") && RowShows(3), "the answer of Start");
+                // Share's twelve answers come ten a page: they show once the second page is in
+                Gui.Click("^HelpForm$", 60, 275);
+                Desktop.Until(() => web.Requests.Contains("categoryid=3&page=2"), "the second page of Share");
+                Desktop.Until(() => !Gui.Shows("^Waiting") && RowShows(7), "the answers of Share");
+                Assert.DoesNotContain("show offlie content", Log(m, "faq.40"));
+            }
+        }
+
+        [Fact]
         public void Faq_ShowsTheOfflineContent_WhenTheSiteCannotBeReached()
         {
             using (var m = new Machine())
@@ -173,23 +198,24 @@ namespace Tests.FeedbackHelp
         }
 
         /// <summary>The feedback form of `pellelia.exe feedback`, with today's app log where the form collects it.</summary>
-        static void OpenFeedback(Machine m)
+        static Process OpenFeedback(Machine m)
         {
             string logs = Directory.CreateDirectory(Path.Combine(m.Dir, "home/.local/share/clear.fi/AlririoCloud/SyncAgent/logs/app")).FullName;
             File.WriteAllText(Path.Combine(logs, "App.log." + DateTime.Now.ToString("yyyyMMdd")), "what the portal did today\n");
-            m.Start(Pellelia, "feedback");
+            Process feedback = m.Start(Pellelia, "feedback");
             Gui.Wait("^Please tell us about the problems$");
+            return feedback;
         }
 
         static string[] Uploads(Web web) => Directory.Exists(Path.Combine(web.Dir, "uploads")) ? Directory.GetDirectories(Path.Combine(web.Dir, "uploads")) : new string[0];
 
         [Fact]
-        public void Feedback_WithAComment_ArrivesWithTheZippedLogs_AndTheFormSaysSo()
+        public void Feedback_WithAComment_ArrivesWithTheZippedLogs_AndTheFormSaysSo_AndOKEndsIt()
         {
             using (var m = new Machine())
             using (var web = new Web(m))
             {
-                OpenFeedback(m);
+                Process feedback = OpenFeedback(m);
                 Gui.Click("^Please tell us about the problems$", 40, 60);
                 Desktop.Type("Sync stops after sign in");
                 Gui.Click("^SUBMIT$");
@@ -199,6 +225,9 @@ namespace Tests.FeedbackHelp
                 string zip = File.ReadAllText(Path.Combine(upload, "acercloud_log.zip"));
                 Assert.StartsWith("PK", zip);
                 Assert.Contains("AlririoCloud/App.log." + DateTime.Now.ToString("yyyyMMdd"), zip);
+                Gui.Click("^OK$");
+                Assert.True(feedback.WaitForExit(60000), "the feedback does not end");
+                Assert.Equal(0, feedback.ExitCode);
             }
         }
 
