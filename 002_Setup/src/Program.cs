@@ -647,7 +647,8 @@ namespace Setup
 
             SetupWaitingWindows.CurrentProcessMax = 50;
             // Set registry
-            szInstallPath = SetRequiredRegistry(InstallAction);
+            string szRegInstallPath = SetRequiredRegistry(InstallAction);
+            if (InstallAction != Action.Uninstall) szInstallPath = szRegInstallPath;
 
             ModifyRemoveReg(szInstallPath, InstallAction);
 

@@ -69,6 +69,7 @@ namespace Tests.Setup
                 Finish(m, p);
                 Assert.Null(m.Registry("HKLM", Uninstall, "DisplayVersion"));
                 Assert.False(File.Exists(Path.Combine(m.InstallDir, "CCDMonitorService.exe")));
+                Assert.False(Directory.Exists(m.InstallDir));
                 Assert.Null(m.Registry("HKLM", @"Software\OEM\AOP", "InstallPath"));
                 Assert.Null(m.Registry("HKLM", @"SYSTEM\CurrentControlSet\Services\CCDMonitorService", "ImagePath"));
             }
