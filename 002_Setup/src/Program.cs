@@ -939,6 +939,7 @@ namespace Setup
             try
             {
                 System.IO.File.Copy(szSetupExePath, szSetupExeTargetPath, true);
+                System.IO.File.Copy(szSetupExePath + ".config", szSetupExeTargetPath + ".config", true);
                 Log("Copy " + szSetupExePath + " to " + szSetupExeTargetPath);
             }
             catch (Exception CopyExc)
@@ -948,7 +949,7 @@ namespace Setup
 
             if (IsReRun)
             {
-                Process.Start(szSetupExeTargetPath, " /NoDeleteTempFolder");
+                Process.Start(Path.GetFullPath(szSetupExeTargetPath), " /NoDeleteTempFolder");   // Mono finds its .config by a path with its own separators
                 Log(", and launch " + szSetupExeTargetPath + " /NoDeleteTempFolder");
             }
         }

@@ -140,6 +140,8 @@ namespace Tests.Setup
                 Gui.Click("^Finish$");
                 for (int i = 0; i < 50 && m.Registry("HKLM", Uninstall, "DisplayVersion") != null; i++) Thread.Sleep(200);
                 Assert.Null(m.Registry("HKLM", Uninstall, "DisplayVersion"));
+                Assert.Null(m.Registry("HKLM", @"Software\OEM\AOP", "InstallPath"));
+                Assert.Null(m.Registry("HKLM", @"Software\Wow6432Node\OEM\AOP", "InstallPath"));
             }
         }
 
