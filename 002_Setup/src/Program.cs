@@ -170,6 +170,9 @@ namespace Setup
         [DllImport("kernel32")]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
+        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+        private static extern IntPtr CreateMutexW(IntPtr lpMutexAttributes, bool bInitialOwner, string lpName);
+
         // Mutex
         private static System.Threading.Mutex mutex;
 
@@ -2135,7 +2138,7 @@ namespace Setup
         {
             string appName = ClearfiPhotoName + " installer ";
             bool result = false;
-            mutex = new Mutex(true, @"Global\" + System.Environment.UserName + " " + appName, out result);
+            result = CreateMutexW(IntPtr.Zero, true, @"Global\" + System.Environment.UserName + " " + appName) == IntPtr.Zero || Marshal.GetLastWin32Error() != 0xb7;
             return !result;
         }
 

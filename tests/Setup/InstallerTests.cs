@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -163,27 +162,17 @@ namespace Tests.Setup
         [Fact]
         public void AnotherInstallerRunning_IsRefused()
         {
-            Type program = Assembly.LoadFrom(Path.Combine(Machine.Root, "out/Setup/Setup.exe")).GetType("Setup.Program");
-            var flags = BindingFlags.NonPublic | BindingFlags.Static;
-            // this process holds the installer's mutex, as a running installer does
-            Assert.False((bool)program.GetMethod("IsAlreadyRunning", flags).Invoke(null, null));
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
+            using (var m = new Machine())
             {
-                var main = new Thread(() => program.GetMethod("Main", flags).Invoke(null, new object[] { new string[0] }));
-                main.SetApartmentState(ApartmentState.STA);
-                main.Start();
-                Gui.Wait(Title);
+                var first = m.Start(Setup);
+                Gui.Wait("^I accept the terms");
+                var second = m.Start(Setup);
                 Gui.Click("^OK$");
-                Assert.True(main.Join(30000));
+                Assert.True(second.WaitForExit(30000), m.Output);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(m.Output, "Now Action is going to"));
+                Assert.False(first.HasExited);
+                Assert.True(Gui.Shows("^I accept the terms"));
             }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.DoesNotContain("Now Action is going to", output.ToString());
         }
     }
 }
