@@ -170,6 +170,9 @@ namespace Setup
         [DllImport("kernel32")]
         private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
 
+        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+        private static extern IntPtr CreateMutexW(IntPtr lpMutexAttributes, bool bInitialOwner, string lpName);
+
         // Mutex
         private static System.Threading.Mutex mutex;
 
@@ -647,7 +650,8 @@ namespace Setup
 
             SetupWaitingWindows.CurrentProcessMax = 50;
             // Set registry
-            szInstallPath = SetRequiredRegistry(InstallAction);
+            string szRegInstallPath = SetRequiredRegistry(InstallAction);
+            if (InstallAction != Action.Uninstall) szInstallPath = szRegInstallPath;
 
             ModifyRemoveReg(szInstallPath, InstallAction);
 
@@ -938,6 +942,7 @@ namespace Setup
             try
             {
                 System.IO.File.Copy(szSetupExePath, szSetupExeTargetPath, true);
+                System.IO.File.Copy(szSetupExePath + ".config", szSetupExeTargetPath + ".config", true);
                 Log("Copy " + szSetupExePath + " to " + szSetupExeTargetPath);
             }
             catch (Exception CopyExc)
@@ -947,7 +952,7 @@ namespace Setup
 
             if (IsReRun)
             {
-                Process.Start(szSetupExeTargetPath, " /NoDeleteTempFolder");
+                Process.Start(Path.GetFullPath(szSetupExeTargetPath), " /NoDeleteTempFolder");   // Mono finds its .config by a path with its own separators
                 Log(", and launch " + szSetupExeTargetPath + " /NoDeleteTempFolder");
             }
         }
@@ -2133,7 +2138,7 @@ namespace Setup
         {
             string appName = ClearfiPhotoName + " installer ";
             bool result = false;
-            mutex = new Mutex(true, @"Global\" + System.Environment.UserName + " " + appName, out result);
+            result = CreateMutexW(IntPtr.Zero, true, @"Global\" + System.Environment.UserName + " " + appName) == IntPtr.Zero || Marshal.GetLastWin32Error() != 0xb7;
             return !result;
         }
 

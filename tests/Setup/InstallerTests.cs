@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using Xunit;
 
@@ -69,6 +68,7 @@ namespace Tests.Setup
                 Finish(m, p);
                 Assert.Null(m.Registry("HKLM", Uninstall, "DisplayVersion"));
                 Assert.False(File.Exists(Path.Combine(m.InstallDir, "CCDMonitorService.exe")));
+                Assert.False(Directory.Exists(m.InstallDir));
                 Assert.Null(m.Registry("HKLM", @"Software\OEM\AOP", "InstallPath"));
                 Assert.Null(m.Registry("HKLM", @"SYSTEM\CurrentControlSet\Services\CCDMonitorService", "ImagePath"));
             }
@@ -139,6 +139,8 @@ namespace Tests.Setup
                 Gui.Click("^Finish$");
                 for (int i = 0; i < 50 && m.Registry("HKLM", Uninstall, "DisplayVersion") != null; i++) Thread.Sleep(200);
                 Assert.Null(m.Registry("HKLM", Uninstall, "DisplayVersion"));
+                Assert.Null(m.Registry("HKLM", @"Software\OEM\AOP", "InstallPath"));
+                Assert.Null(m.Registry("HKLM", @"Software\Wow6432Node\OEM\AOP", "InstallPath"));
             }
         }
 
@@ -160,27 +162,17 @@ namespace Tests.Setup
         [Fact]
         public void AnotherInstallerRunning_IsRefused()
         {
-            Type program = Assembly.LoadFrom(Path.Combine(Machine.Root, "out/Setup/Setup.exe")).GetType("Setup.Program");
-            var flags = BindingFlags.NonPublic | BindingFlags.Static;
-            // this process holds the installer's mutex, as a running installer does
-            Assert.False((bool)program.GetMethod("IsAlreadyRunning", flags).Invoke(null, null));
-            var output = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(output);
-            try
+            using (var m = new Machine())
             {
-                var main = new Thread(() => program.GetMethod("Main", flags).Invoke(null, new object[] { new string[0] }));
-                main.SetApartmentState(ApartmentState.STA);
-                main.Start();
-                Gui.Wait(Title);
+                var first = m.Start(Setup);
+                Gui.Wait("^I accept the terms");
+                var second = m.Start(Setup);
                 Gui.Click("^OK$");
-                Assert.True(main.Join(30000));
+                Assert.True(second.WaitForExit(30000), m.Output);
+                Assert.Single(System.Text.RegularExpressions.Regex.Matches(m.Output, "Now Action is going to"));
+                Assert.False(first.HasExited);
+                Assert.True(Gui.Shows("^I accept the terms"));
             }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            Assert.DoesNotContain("Now Action is going to", output.ToString());
         }
     }
 }
