@@ -600,5 +600,13 @@ class CSyncItem : Panel
         }
     }
 
+    /// <summary>
+    /// Windows disables the window under a modal dialog without changing its Enabled; Mono sets
+    /// the window's Enabled, which would reach EnabledIsChanged through here.
+    /// </summary>
+    protected override void OnParentEnabledChanged(EventArgs e)
+    {
+    }
+
     #endregion
 }

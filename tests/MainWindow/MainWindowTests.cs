@@ -95,6 +95,21 @@ namespace Tests.MainWindow
         }
 
         [Fact]
+        public void ControlPanel_CloudPcTakesAClickOnceTheTabIsOpen_AndApplyMakesThisPcTheCloudPc()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^Make this PC the Cloud PC$", -70, 8);
+                Gui.Click("^Apply$", 30, 10);
+                Until(() => File.ReadAllText(Path.Combine(SyncAgent(m), "cloud/devices/101")).Contains("psn=1"), "this PC is the cloud PC");
+                Until(() => Ini(m).Contains("Cloud_ann@example.com=True"), "the ini file keeps the cloud PC on");
+            }
+        }
+
+        [Fact]
         public void FirstRun_ShowsTheTutorial_WhoseExpressSetupTurnsTheServicesOn()
         {
             using (var m = new Machine())
@@ -108,6 +123,29 @@ namespace Tests.MainWindow
                 Until(() => File.ReadAllText(Path.Combine(SyncAgent(m), "ccd/state")).Contains("cameraRoll=1"), "the CCD keeps PicStream on");
                 Until(() => Ini(m).Contains("RemoteFiles_ann@example.com=True"), "the ini file keeps Remote Files on");
                 Assert.False(Gui.Shows("^Select setup type to enable AlririoCloud service$"));
+            }
+        }
+
+        [Fact]
+        public void FirstRun_CustomizedSetupsCloudPcChoice_MakesThisPcTheCloudPc()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                // a third device is the cloud PC, so the tutorial asks
+                File.WriteAllText(Path.Combine(SyncAgent(m), "cloud/devices/103"), "id=103\nuser=ann@example.com\nname=Den PC\nclass=Desktop\nos=Windows 8\nonline=1\nstorageNode=1\npsn=1\n");
+                RegistryValue(m, HKCU, "Software/OEM/AlririoCloud", "FirstRun", "string", "1");
+                m.Start(Pellelia);
+                Gui.Wait("^Select setup type to enable AlririoCloud service$");
+                Gui.Click("^Customized Setup$", 20, 8);
+                Gui.ClickUntil("^Next$", "^Enable PicStream$", 30, 10);
+                Gui.ClickUntil("^Next$", "^Use this PC as the Cloud PC$", 30, 10);
+                Gui.Click("^Use this PC as the Cloud PC$", 20, 8);
+                Gui.ClickUntil("^Next$", "^AlririoCloud Docs$", 30, 10);
+                Gui.ClickUntil("^Next$", "^Remote Files$", 30, 10);
+                Gui.Click("^Next$", 30, 10);
+                Until(() => File.ReadAllText(Path.Combine(SyncAgent(m), "cloud/devices/101")).Contains("psn=1"), "this PC is the cloud PC");
+                Until(() => Ini(m).Contains("Cloud_ann@example.com=True"), "the ini file keeps the cloud PC on");
             }
         }
 

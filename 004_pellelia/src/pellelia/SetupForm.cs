@@ -449,22 +449,15 @@ public class SetupForm : Form
         mControlPanel.ApplySetting();
     }
 
-    /// <summary>
-    /// Raised while the waiting box still disables this window (under Mono its switches then read
-    /// as unchecked), so the panel takes the result once the box has closed.
-    /// </summary>
     private void ApplySettingsComplete(string result)
     {
-        BeginInvoke(new MethodInvoker(delegate
+        if (!string.IsNullOrEmpty(result))
         {
-            if (!string.IsNullOrEmpty(result))
-            {
-                CMyMessageBox.ShowErrorMessage(result);
-                mControlPanel.ItemsRestore();
-            }
-            else
-                mControlPanel.UpdateItemCheckedDict();
-        }));
+            CMyMessageBox.ShowErrorMessage(result);
+            mControlPanel.ItemsRestore();
+        }
+        else
+            mControlPanel.UpdateItemCheckedDict();
     }
 
     /// <summary>
