@@ -725,10 +725,11 @@ public unsafe partial struct CcdManagerNative
     }
 
 
-    /// <summary>0 when IOAC is on; 7 (its internal error, taken as not configured) otherwise.</summary>
+    /// <summary>7 (its internal error, taken as not configured: no configuration under way), on or
+    /// off, as IOAC is set at once here; a code below it would tell of a configuration going on.</summary>
     public static int getIOACStatus(CcdManagerNative* self)
     {
-        return isIOACEnabled(self) ? 0 : 7;
+        return 7;
     }
 
     public static int waitCcd(CcdManagerNative* self)

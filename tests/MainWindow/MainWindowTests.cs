@@ -177,6 +177,28 @@ namespace Tests.MainWindow
             }
         }
 
+        [Fact]
+        public void ControlPanel_IoacOnAMachineWhoseAdapterIsReady_TurnsOnInTheCcd()
+        {
+            using (var m = new Machine())
+            {
+                SignedIn(m);
+                // The IOAC diagnosis found one LAN adapter, without an error.
+                string key = Directory.CreateDirectory(Path.Combine(m.Dir, HKLM + "software/oem/alririocloud")).FullName;
+                File.WriteAllText(Path.Combine(key, "values.xml"), "<values><value name=\"LAN\" type=\"string\">1;</value><value name=\"LanErrorCode\" type=\"string\">0;</value></values>");
+                m.Start(Pellelia);
+                ControlPanel();
+                Gui.Click("^Allow other devices to use AlririoCloud Remote Files", -70, 8);
+                Gui.Click("^Enable Alririo Always Connect$", -70, 8);
+                string logs = Path.Combine(m.Dir, "home/.local/share/AOP SDK/alririo infra/alririo/SyncAgent/logs");
+                Func<string> log = () => string.Concat(Directory.GetFiles(logs, "App.log.*").Select(File.ReadAllText));
+                Until(() => log().Contains("Is Ioac ready: True"), "the adapter reads ready");
+                Gui.Click("^Apply$", 30, 10);
+                Until(() => log().Contains("Is Ioac check: True"), "the control panel keeps IOAC on once applied");
+                Assert.Contains("ioac=1", File.ReadAllText(Path.Combine(SyncAgent(m), "ccd/state")));
+            }
+        }
+
         /// <summary>
         /// Opens the tray icon's menu in a tray (trayer, at the display's top right corner) and
         /// clicks its item'th item.
