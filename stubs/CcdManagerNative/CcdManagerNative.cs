@@ -343,14 +343,15 @@ public unsafe partial struct CcdManagerNative
     }
 
     /// <summary>Takes up the user the CCD is signed in with. With nobody signed in it finds no
-    /// player and answers 0, leaving the CCD signed out.</summary>
+    /// player and answers 0, leaving the CCD signed out. A session that no longer holds (the
+    /// password changed meanwhile) is taken up too: the worker tells of it (UserLogout).</summary>
     public static int login(CcdManagerNative* self, char* user)
     {
         Record ccd;
         int res = Session(out ccd);
         if (res == NotSignedIn)
             return 0;
-        return ccd.Get("user") != Text(user).ToLowerInvariant() ? NotSignedIn : res;
+        return ccd.Get("user") != Text(user).ToLowerInvariant() ? NotSignedIn : 0;
     }
 
     /// <summary>Signs out; the CCD unlinks this machine from the account as it does.</summary>
@@ -649,12 +650,12 @@ public unsafe partial struct CcdManagerNative
     }
 
     /// <summary>Looks at the signed-in user's devices and session once a second and queues what
-    /// changed, until the queue is stopped.</summary>
+    /// changed, until the queue is stopped. The session it starts with held when he signed in.</summary>
     private static void WatchCloud(Queue<CcdEvent> queue)
     {
-        string user = null;
+        string user = Ccd().Get("user");
         int session = 0;
-        Dictionary<long, Record> devices = null;
+        Dictionary<long, Record> devices = Devices(user).ToDictionary(d => d.Id);
         HashSet<string> conflicted = new HashSet<string>();
         for (; Queued(queue); Thread.Sleep(1000))
         {

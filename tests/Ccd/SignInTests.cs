@@ -199,6 +199,18 @@ namespace Tests.Ccd
         }
 
         [Fact]
+        public void PasswordChangedWhileStopped_StartAsksForIt()
+        {
+            using (var m = NewMachine())
+            {
+                MainWindow.MainWindowTests.SignedIn(m);
+                string account = Cloud(m, "users", "ann@example.com");
+                File.WriteAllText(account, File.ReadAllText(account).Replace("password=secret1", "password=Changed456"));
+                WithPellelia(m, () => Gui.Wait("^Sign out from this account$"));
+            }
+        }
+
+        [Fact]
         public void PasswordChangedElsewhere_AsksForIt_SignsInWithTheNewOne_OrSignsOut()
         {
             using (var m = NewMachine())
