@@ -108,6 +108,15 @@ namespace Tests.Ccd
             Gui.Click("^Sign up$");
         }
 
+        /// <summary>The main window that a sign-in goes on to, its device manager with this device,
+        /// once the notice that one device alone is not enough is put off.</summary>
+        static void SignedInWindow()
+        {
+            for (Gui.Click("^Later$"); Gui.Shows("^Later$"); Thread.Sleep(500))
+                Gui.Click("^Later$");
+            Gui.Wait(@"^Devices:\(1\)");
+        }
+
         [Fact]
         public void NewAccount_SignedUpAndVerified_SignsIn_LinksThisDevice_AndOpensTheMainWindow()
         {
@@ -123,7 +132,7 @@ namespace Tests.Ccd
                     // The user follows the activation link of the mail.
                     Client(m).Validation(MailedCode(m, "ann@example.com"));
                     Gui.Click("^Next$");
-                    Gui.Wait("^ann@example.com$");
+                    SignedInWindow();
                 });
                 Assert.True(Client(m).IsDeviceLinked);
                 Client(m).UpdateLinkedDevices();
@@ -144,6 +153,21 @@ namespace Tests.Ccd
                     Gui.Wait("^The Alririo ID or password you entered is incorrect$");
                 });
                 Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void SignIn_GoesOnToTheMainWindowsTabs()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                WithPellelia(m, () =>
+                {
+                    SignIn("bo@example.com", Password);
+                    SignedInWindow();
+                    Gui.ClickUntil("^Control Panel$", "^Select items to sync or share with the cloud.$", 100, 12);
+                });
             }
         }
 
@@ -174,7 +198,7 @@ namespace Tests.Ccd
                     WithPellelia(m, () =>
                     {
                         SignIn("bo@example.com", Password);
-                        Gui.Wait("^bo@example.com$");
+                        SignedInWindow();
                     });
                     WithPellelia(m, () =>
                     {
@@ -220,13 +244,13 @@ namespace Tests.Ccd
                 WithPellelia(m, () =>
                 {
                     SignIn("bo@example.com", Password);
-                    Gui.Wait("^bo@example.com$");
+                    SignedInWindow();
                     File.WriteAllText(account, File.ReadAllText(account).Replace("password=" + Password, "password=Changed456"));
                     Fill("^Password$", "Changed456");
                     Gui.Click("^Sign in$");
                     while (Gui.Shows("^Sign out from this account$"))
                         Thread.Sleep(300);
-                    Gui.Wait("^bo@example.com$");
+                    SignedInWindow();
                     Thread.Sleep(2000);     // the CCD looks at the session once a second: it sees the new one hold first
                     File.WriteAllText(account, File.ReadAllText(account).Replace("password=Changed456", "password=Third7890"));
                     Gui.Click("^Sign out from this account$");

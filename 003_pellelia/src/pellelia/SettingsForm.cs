@@ -631,6 +631,15 @@ namespace pellelia
             // These handlers are attached before CheckIfUserHaveCloudNode is started so its
             // completion event cannot be missed.
             AsyncOperations.Instance.ResetSettingsComplete += new ResetSettingsHandler(ResetSettingsComplete);
+            // A sign-in (or a sign-up validated at once) goes on as a start that finds the user
+            // signed in.
+            RegisterHandler signedIn = delegate(string result)
+            {
+                if (result.Length == 0)
+                    RetryToInitialComplete(this, new RunWorkerCompletedEventArgs(new RetryToInitialEventArgs { IsSuccessToSigIn = true }, null, false));
+            };
+            AsyncOperations.Instance.LoginComplete += new Action<string>(signedIn);
+            AsyncOperations.Instance.RegisterComplete += signedIn;
             AsyncOperations.Instance.UpdateLinkedDveCompleted += new UpdateLinkedDevicesHandler(UpdateDevicesComplete);
             AsyncOperations.Instance.CheckIfUserHaveCloudNodeCompleted += new CheckIfUserHaveCloudNodeHandler(UpdateDevicesComplete);
             AsyncOperations.Instance.CheckIfUserHaveCloudNode();
@@ -965,8 +974,9 @@ namespace pellelia
                 try
                 {
                     // The form and its timers are only built once the login attempt finishes,
-                    // whatever its result.
-                    InitialForm();
+                    // whatever its result; a sign-in later finds them built.
+                    if (frm_Setup == null)
+                        InitialForm();
 
                     if (args.IsSuccessToSigIn)
                     {

@@ -14,8 +14,8 @@ public enum StateEvent
 /// <summary>
 /// The window SettingsForm shows over its AlphaBGForm background: the welcome page for a user who
 /// is not signed in, the sign-in and sign-up pages, the page that asks to verify a new account's
-/// e-mail, and the main page for a signed-in user; the main window's tabs and the cloud-node wizard
-/// are filled in by the issues their tags name.
+/// e-mail, and the main window's tabs for a signed-in user; the cloud-node wizard is filled in by
+/// the issue its tag names.
 /// </summary>
 public class SetupForm : Form
 {
@@ -37,8 +37,6 @@ public class SetupForm : Form
     private SignInPanel mSignInPanel = new SignInPanel();
     private SignUpPanel mSignUpPanel = new SignUpPanel();
     private VerifyPanel mVerifyPanel = new VerifyPanel();
-    private Panel mMainPanel = new Panel();
-    private Label mAccountLabel = new Label();
     // The account and password of the last sign-in or sign-up begun here.
     private string mEmail;
     private string mPassword;
@@ -106,19 +104,7 @@ public class SetupForm : Form
         // The terms were agreed to on the sign-up page.
         mVerifyPanel.Back_Click = ShowSignUp;
         mVerifyPanel.Next_Click = delegate { SignIn(mEmail, mPassword, true); };
-        mAccountLabel.Font = MyFont.Bold(14F);
-        mAccountLabel.ForeColor = MyColor.Green;
-        mAccountLabel.Bounds = new Rectangle((int)(30 * DPIAware.DpiRate()), (int)(30 * DPIAware.DpiRate()), (int)(670 * DPIAware.DpiRate()), (int)(30 * DPIAware.DpiRate()));
-        Label enjoy = new Label();
-        enjoy.Font = MyFont.SemiBold();
-        enjoy.ForeColor = MyColor.Black;
-        enjoy.Bounds = new Rectangle((int)(30 * DPIAware.DpiRate()), (int)(70 * DPIAware.DpiRate()), (int)(670 * DPIAware.DpiRate()), (int)(30 * DPIAware.DpiRate()));
-        enjoy.Text = LocalizedText.MsgEnjoyAlririoCloudService.Trim();
-        mMainPanel.BackColor = MyColor.BackColor;
-        mMainPanel.Size = mSignInPanel.Size;
-        mMainPanel.Controls.Add(mAccountLabel);
-        mMainPanel.Controls.Add(enjoy);
-        foreach (Control page in new Control[] { mSignInPanel, mSignUpPanel, mVerifyPanel, mMainPanel })
+        foreach (Control page in new Control[] { mSignInPanel, mSignUpPanel, mVerifyPanel })
         {
             page.Visible = false;
             Controls.Add(page);
@@ -166,12 +152,6 @@ public class SetupForm : Form
         {
             Show();
         }
-    }
-
-    private void ShowMainPage()
-    {
-        mAccountLabel.Text = CcdManager.Instance.UserName;
-        ShowPage(mMainPanel);
     }
 
     /// <summary>
@@ -247,22 +227,17 @@ public class SetupForm : Form
     }
 
     /// <summary>
-    /// Signed in: the main page. An account that has not agreed to the terms yet (30440) is asked
-    /// to, and signed in again when it agrees.
+    /// Signed in: SettingsForm goes on to the main window's tabs. An account that has not agreed to
+    /// the terms yet (30440) is asked to, and signed in again when it agrees.
     /// </summary>
     private void OnLoginComplete(string result)
     {
-        if (result.Length == 0)
-        {
-            mIcon.SetIconByStatus(StatusIcon.Connected);
-            ShowMainPage();
-        }
-        else if (result.Contains("30440"))
+        if (result.Contains("30440"))
         {
             if (CMyMessageBox.Show(LocalizedText.NewEulaAgree, LocalizedText.EndUserLicenseAgreement, DlgIconType.info, DialogType.normal, false, null, MsgBoxBtnType.MBTN_YN_AGREE) == DialogResult.OK)
                 SignIn(mEmail, mPassword, true);
         }
-        else
+        else if (result.Length > 0)
         {
             CMyMessageBox.ShowErrorMessage(ErrorText(result));
         }
@@ -270,7 +245,7 @@ public class SetupForm : Form
 
     /// <summary>
     /// A new account waits for its activation mail: the verify page, whose Next signs it in. One
-    /// validated at once has been signed in.
+    /// validated at once has been signed in: SettingsForm goes on to the main window's tabs.
     /// </summary>
     private void OnRegisterComplete(string result)
     {
@@ -279,11 +254,7 @@ public class SetupForm : Form
             mVerifyPanel.Email = mEmail;
             ShowPage(mVerifyPanel);
         }
-        else if (result.Length == 0)
-        {
-            OnLoginComplete(result);
-        }
-        else
+        else if (result.Length > 0)
         {
             CMyMessageBox.ShowErrorMessage(ErrorText(result));
         }
@@ -335,12 +306,13 @@ public class SetupForm : Form
 
     /// <summary>
     /// Shows the tab the controller switched to (the controller shows the control panel and the
-    /// cloud-node panels itself) over the welcome page.
+    /// cloud-node panels itself) in place of the welcome and account pages.
     /// </summary>
     public void ChangeState(StateEvent state)
     {
-        if (mWelcomePanel != null)
-            mWelcomePanel.Hide();
+        foreach (Control page in new Control[] { mWelcomePanel, mSignInPanel, mSignUpPanel, mVerifyPanel })
+            if (page != null)
+                page.Hide();
         mTabController.Show();
         if (state == StateEvent.DeviceMgr)
         {
