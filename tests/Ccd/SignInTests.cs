@@ -186,15 +186,39 @@ namespace Tests.Ccd
             }
         }
 
-        [Fact]
-        public void Restart_KeepsTheSignedInState_AndTheTraysSignOutReturnsToTheWelcomePage()
+        /// <summary>Runs the body with a tray on the display, and ends the tray after.</summary>
+        static void WithTray(Action body)
         {
-            using (var m = NewMachine())
             using (Process tray = Process.Start(new ProcessStartInfo("trayer") { UseShellExecute = false }))
             {
                 try
                 {
-                    Account(m, "bo@example.com");
+                    body();
+                }
+                finally
+                {
+                    if (!tray.HasExited) tray.Kill();
+                    tray.WaitForExit();
+                }
+            }
+        }
+
+        /// <summary>The tray icon's Sign Out: the icon sits first in the tray; Sign Out is the menu's
+        /// last but one.</summary>
+        static void TraySignOut()
+        {
+            Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10 click 3");
+            Xdotool("key --delay 300 Up Up Return");
+        }
+
+        [Fact]
+        public void Restart_KeepsTheSignedInState_AndTheTraysSignOutReturnsToTheWelcomePage()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                WithTray(() =>
+                {
                     WithPellelia(m, () =>
                     {
                         SignIn("bo@example.com", Password);
@@ -207,18 +231,30 @@ namespace Tests.Ccd
                             Thread.Sleep(500);
                         Thread.Sleep(2000);
                         Assert.False(Gui.Shows("^Create an Alririo ID$"));
-                        // The tray icon sits first in the tray; Sign Out is the menu's last but one.
-                        Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10 click 3");
-                        Xdotool("key --delay 300 Up Up Return");
+                        TraySignOut();
                         Gui.Wait("^Create an Alririo ID$");
                     });
-                    Assert.False(Client(m).IsLoggedIn);
-                }
-                finally
+                });
+                Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void TraysSignOut_LeavesTheSignInPageEmpty()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                WithTray(() => WithPellelia(m, () =>
                 {
-                    if (!tray.HasExited) tray.Kill();
-                    tray.WaitForExit();
-                }
+                    SignIn("bo@example.com", Password);
+                    SignedInWindow();
+                    TraySignOut();
+                    Gui.Click("^Already an AlririoCloud User$");
+                    Gui.Click("^Sign in$");
+                    Thread.Sleep(5000);
+                }));
+                Assert.False(Client(m).IsLoggedIn);
             }
         }
 

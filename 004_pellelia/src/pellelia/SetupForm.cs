@@ -260,10 +260,17 @@ public class SetupForm : Form
         }
     }
 
+    /// <summary>
+    /// Signed out: the welcome page, with the sign-in and sign-up pages empty as on a first start.
+    /// </summary>
     private void OnLogoutComplete(string result)
     {
         if (result.Length == 0)
+        {
+            mSignInPanel.Clear();
+            mSignUpPanel.Clear();
             ShowSignInPage();
+        }
         else
             CMyMessageBox.ShowErrorMessage(ErrorText(result));
     }

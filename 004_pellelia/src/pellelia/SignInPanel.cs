@@ -36,6 +36,16 @@ namespace pellelia
 
         protected abstract bool Ready();
 
+        /// <summary>Empties the fields and the boxes, as on a first start.</summary>
+        public void Clear()
+        {
+            foreach (Control control in Controls)
+                if (control is TextBox)
+                    control.Text = "";
+                else if (control is CheckBox)
+                    ((CheckBox)control).Checked = false;
+        }
+
         protected void Check(object sender, EventArgs e)
         {
             btn_Next.Enabled = Ready();
