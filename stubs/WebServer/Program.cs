@@ -1,7 +1,9 @@
 // Stand-in for the web servers the programs reach over HTTP, none of which can be had here: the
 // FAQ site (support.example/api/onlinefaq/, RequestFAQ), the feedback upload
 // ({ClusterUrl}/ops/json/logUpload, FeedbackForm), the cloud node's PHP API (CN_AsyncOperations'
-// task=N posts) and the network check (www.msftncsi.com/ncsi.txt, UtilFuncs.IsNetworkConnect).
+// task=N posts), the network check (www.msftncsi.com/ncsi.txt, UtilFuncs.IsNetworkConnect) and
+// the cloud's site, whose activation link (/ops/activate?code=..., from the cloud's mail) activates
+// that account in the CCD stand-in's cloud folder CLOUD.
 // The programs reach it as their HTTP proxy (http_proxy=http://127.0.0.1:PORT, as DIR/address
 // says), so the URLs in the code stay as written; https ones through a tunnel it answers with TLS
 // under its own certificate authority, DIR/ca.pem, made with openssl.
@@ -142,6 +144,8 @@ static class WebServer
             return Encoding.UTF8.GetBytes("Microsoft NCSI");
         if (path.StartsWith("/api/onlinefaq/"))
             return Faq(path.Substring(15), query, "http://" + url.Authority + "/api/onlinefaq/", ref type);
+        if (path == "/ops/activate" && Cloud != null)
+            return Activate(query["code"], ref type);
         if (method != "POST")
             throw new FileNotFoundException();
         string folder = Keep(query, headers.ContainsKey("Content-Type") ? headers["Content-Type"] : "", body);
@@ -191,6 +195,23 @@ static class WebServer
     }
 
     static byte[] Reply(object value) => Encoding.UTF8.GetBytes(Json.Serialize(value));
+
+    /// <summary>The activation link: the account of CLOUD/users whose code it is is activated; an
+    /// unknown code is not found.</summary>
+    static byte[] Activate(string code, ref string type)
+    {
+        lock (Json)
+        {
+            string dir = Path.Combine(Cloud, "users");
+            string account = (Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0])
+                .FirstOrDefault(f => code != null && File.ReadAllLines(f).Contains("code=" + code));
+            if (account == null)
+                throw new FileNotFoundException();
+            File.WriteAllLines(account, File.ReadAllLines(account).Select(l => l == "validated=0" ? "validated=1" : l));
+            type = "text/html; charset=utf-8";
+            return Encoding.UTF8.GetBytes("<html><body>Your Alririo ID " + Path.GetFileName(account) + " is activated.</body></html>");
+        }
+    }
 
     /// <summary>The FAQ site: departments, their categories, a category's answers a page at a time, and the pages.</summary>
     static byte[] Faq(string call, NameValueCollection query, string site, ref string type)

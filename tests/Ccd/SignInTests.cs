@@ -122,6 +122,8 @@ namespace Tests.Ccd
         {
             using (var m = NewMachine())
             {
+                string web = Path.Combine(m.Dir, "web");
+                Machine.StartWeb(line => { }, CloudNode.CloudNodeTests.FreePort().ToString(), web, Cloud(m));
                 WithPellelia(m, () =>
                 {
                     SignUp("ann@example.com");
@@ -129,8 +131,13 @@ namespace Tests.Ccd
                     Gui.Click("^Next$");
                     Gui.Wait("^Check your email inbox for the activation email");
                     Gui.Click("^OK$");
-                    // The user follows the activation link of the mail.
-                    Client(m).Validation(MailedCode(m, "ann@example.com"));
+                    // The user follows the activation link of the mail in a browser; a code of no
+                    // account is refused.
+                    string link = Regex.Match(File.ReadAllText(Cloud(m, "mail", "ann@example.com")), @"https://\S+").Value;
+                    Func<string, string> browse = url => MainWindow.MainWindowTests.Sh("curl -s -o /dev/null -w %{http_code} -x http://"
+                        + File.ReadAllText(Path.Combine(web, "address")) + " --cacert " + Path.Combine(web, "ca.pem") + " " + url);
+                    Assert.Equal("404", browse(Regex.Replace(link, @"code=\d+", "code=1")));
+                    Assert.Equal("200", browse(link));
                     Gui.Click("^Next$");
                     SignedInWindow();
                 });

@@ -30,7 +30,7 @@ namespace Tests.CloudNode
             File.WriteAllLines(Path.Combine(dir, "LocalDevices.txt"), nodes);
         }
 
-        static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
