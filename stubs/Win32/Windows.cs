@@ -1,6 +1,7 @@
 // Stand-in for user32.dll, gdi32.dll and shell32.dll on Linux under Mono (X11).
 // Real work: FindWindow(Ex) finds a top-level window of any running program by its title, walking
-// the X11 window tree; PostMessage/SendMessage deliver to that window's WndProc in this or another
+// the X11 window tree (not Mono's popups, such as a tray icon's tooltip, titled with their text);
+// PostMessage/SendMessage deliver to that window's WndProc in this or another
 // process the way Mono's WinForms X11 driver takes a posted message: an X11 ClientMessage of atom
 // _SWF_PostMessageAtom whose data is {hwnd, message, wParam, lParam}, sent to the Mono window's
 // client window (what Form.Handle is). Plain answers where the host is the window manager or the
@@ -161,9 +162,20 @@ namespace Win32Stub
             return true;
         }
 
+        /// <summary>Whether the window does without the window manager (override-redirect): Mono's
+        /// popups, its tooltips (a tray icon's among them), menus and drop-down lists, which carry
+        /// their text as title. On Windows their text is no title FindWindow matches (a tray icon's
+        /// tooltip is the shell's window).</summary>
+        static bool Popup(IntPtr d, IntPtr w)
+        {
+            var attrs = new byte[256];
+            return XGetWindowAttributes(d, w, attrs) != 0 && BitConverter.ToInt32(attrs, 120) != 0; // override_redirect
+        }
+
         /// <summary>FindWindow(Ex). Top-level windows are the root's children and, under a
         /// reparenting window manager, the children of its frames; the answer is the client
-        /// window, the handle the target program's Form.Handle has.</summary>
+        /// window, the handle the target program's Form.Handle has. Popups are not found by title
+        /// or class.</summary>
         public static IntPtr FindWindow(IntPtr parent, IntPtr childAfter, string cls, string title)
         {
             if (cls != null && cls.Length == 0) cls = null;
@@ -189,7 +201,7 @@ namespace Win32Stub
                     IntPtr handle = ClientOf(d, w);
                     if (skipping) { if (handle == childAfter || w == childAfter) skipping = false; continue; }
                     if (title == null && cls == null) return handle;
-                    if (!Matches(d, w, cls, title)) continue;
+                    if (!Matches(d, w, cls, title) || Popup(d, w)) continue;
                     // A window manager that copies the title onto its frame: go down to Mono's window.
                     IntPtr inner = w;
                     for (int depth = 0; depth < 3; depth++)

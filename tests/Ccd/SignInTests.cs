@@ -149,16 +149,21 @@ namespace Tests.Ccd
         }
 
         [Fact]
-        public void WrongPassword_ShowsTheCodesMessage()
+        public void WrongPassword_AfterTheTrayIconsTooltipShowed_ShowsTheCodesMessage()
         {
             using (var m = NewMachine())
             {
-                Account(m, "bo@example.com");
-                WithPellelia(m, () =>
+                MainWindow.MainWindowTests.SignedIn(m);
+                WithTray(() => WithPellelia(m, () =>
                 {
-                    SignIn("bo@example.com", "Wrong1234");
+                    Gui.Wait(@"^Devices:\(2\)");
+                    // The pointer rests on the tray icon until its tooltip, titled as the window, shows.
+                    Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10");
+                    MainWindow.MainWindowTests.Until(() => Gui.Find("^Alririo Portal$").Length == 2, "the tray icon's tooltip");
+                    TraySignOut();
+                    SignIn("ann@example.com", "Wrong1234");
                     Gui.Wait("^The Alririo ID or password you entered is incorrect$");
-                });
+                }));
                 Assert.False(Client(m).IsLoggedIn);
             }
         }
