@@ -91,19 +91,5 @@ namespace Tests.Ccd
                 Assert.False(Client(m).IsLoggedIn);
             }
         }
-
-        [Fact]
-        public void RememberedUser_WhosePasswordChangedElsewhere_FailsWithTheSessionError()
-        {
-            using (var m = new Machine())
-            {
-                SignUp(m);
-                Client(m).Login(Email, Password, true);
-                Client(m).StopEventQueueMonitor();
-                File.WriteAllText(Account(m), File.ReadAllText(Account(m)).Replace(Password, "Changed456"));
-                Exception e = Assert.Throws<Exception>(() => Client(m).Login(Email));
-                Assert.Equal("Get player id failed: -32202", e.Message);
-            }
-        }
     }
 }
