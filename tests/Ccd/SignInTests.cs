@@ -108,11 +108,22 @@ namespace Tests.Ccd
             Gui.Click("^Sign up$");
         }
 
+        /// <summary>The main window that a sign-in goes on to, its device manager with this device,
+        /// once the notice that one device alone is not enough is put off.</summary>
+        static void SignedInWindow()
+        {
+            for (Gui.Click("^Later$"); Gui.Shows("^Later$"); Thread.Sleep(500))
+                Gui.Click("^Later$");
+            Gui.Wait(@"^Devices:\(1\)");
+        }
+
         [Fact]
         public void NewAccount_SignedUpAndVerified_SignsIn_LinksThisDevice_AndOpensTheMainWindow()
         {
             using (var m = NewMachine())
             {
+                string web = Path.Combine(m.Dir, "web");
+                Machine.StartWeb(line => { }, CloudNode.CloudNodeTests.FreePort().ToString(), web, Cloud(m));
                 WithPellelia(m, () =>
                 {
                     SignUp("ann@example.com");
@@ -120,10 +131,15 @@ namespace Tests.Ccd
                     Gui.Click("^Next$");
                     Gui.Wait("^Check your email inbox for the activation email");
                     Gui.Click("^OK$");
-                    // The user follows the activation link of the mail.
-                    Client(m).Validation(MailedCode(m, "ann@example.com"));
+                    // The user follows the activation link of the mail in a browser; a code of no
+                    // account is refused.
+                    string link = Regex.Match(File.ReadAllText(Cloud(m, "mail", "ann@example.com")), @"https://\S+").Value;
+                    Func<string, string> browse = url => MainWindow.MainWindowTests.Sh("curl -s -o /dev/null -w %{http_code} -x http://"
+                        + File.ReadAllText(Path.Combine(web, "address")) + " --cacert " + Path.Combine(web, "ca.pem") + " " + url);
+                    Assert.Equal("404", browse(Regex.Replace(link, @"code=\d+", "code=1")));
+                    Assert.Equal("200", browse(link));
                     Gui.Click("^Next$");
-                    Gui.Wait("^ann@example.com$");
+                    SignedInWindow();
                 });
                 Assert.True(Client(m).IsDeviceLinked);
                 Client(m).UpdateLinkedDevices();
@@ -133,17 +149,37 @@ namespace Tests.Ccd
         }
 
         [Fact]
-        public void WrongPassword_ShowsTheCodesMessage()
+        public void WrongPassword_AfterTheTrayIconsTooltipShowed_ShowsTheCodesMessage()
+        {
+            using (var m = NewMachine())
+            {
+                MainWindow.MainWindowTests.SignedIn(m);
+                WithTray(() => WithPellelia(m, () =>
+                {
+                    Gui.Wait(@"^Devices:\(2\)");
+                    // The pointer rests on the tray icon until its tooltip, titled as the window, shows.
+                    Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10");
+                    MainWindow.MainWindowTests.Until(() => Gui.Find("^Alririo Portal$").Length == 2, "the tray icon's tooltip");
+                    TraySignOut();
+                    SignIn("ann@example.com", "Wrong1234");
+                    Gui.Wait("^The Alririo ID or password you entered is incorrect$");
+                }));
+                Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void SignIn_GoesOnToTheMainWindowsTabs()
         {
             using (var m = NewMachine())
             {
                 Account(m, "bo@example.com");
                 WithPellelia(m, () =>
                 {
-                    SignIn("bo@example.com", "Wrong1234");
-                    Gui.Wait("^The Alririo ID or password you entered is incorrect$");
+                    SignIn("bo@example.com", Password);
+                    SignedInWindow();
+                    Gui.ClickUntil("^Control Panel$", "^Select items to sync or share with the cloud.$", 100, 12);
                 });
-                Assert.False(Client(m).IsLoggedIn);
             }
         }
 
@@ -162,19 +198,43 @@ namespace Tests.Ccd
             }
         }
 
-        [Fact]
-        public void Restart_KeepsTheSignedInState_AndTheTraysSignOutReturnsToTheWelcomePage()
+        /// <summary>Runs the body with a tray on the display, and ends the tray after.</summary>
+        static void WithTray(Action body)
         {
-            using (var m = NewMachine())
             using (Process tray = Process.Start(new ProcessStartInfo("trayer") { UseShellExecute = false }))
             {
                 try
                 {
-                    Account(m, "bo@example.com");
+                    body();
+                }
+                finally
+                {
+                    if (!tray.HasExited) tray.Kill();
+                    tray.WaitForExit();
+                }
+            }
+        }
+
+        /// <summary>The tray icon's Sign Out: the icon sits first in the tray; Sign Out is the menu's
+        /// last but one.</summary>
+        static void TraySignOut()
+        {
+            Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10 click 3");
+            Xdotool("key --delay 300 Up Up Return");
+        }
+
+        [Fact]
+        public void Restart_KeepsTheSignedInState_AndTheTraysSignOutReturnsToTheWelcomePage()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                WithTray(() =>
+                {
                     WithPellelia(m, () =>
                     {
                         SignIn("bo@example.com", Password);
-                        Gui.Wait("^bo@example.com$");
+                        SignedInWindow();
                     });
                     WithPellelia(m, () =>
                     {
@@ -183,18 +243,42 @@ namespace Tests.Ccd
                             Thread.Sleep(500);
                         Thread.Sleep(2000);
                         Assert.False(Gui.Shows("^Create an Alririo ID$"));
-                        // The tray icon sits first in the tray; Sign Out is the menu's last but one.
-                        Xdotool("mousemove --sync --window " + Gui.Wait("^panel$") + " 10 10 click 3");
-                        Xdotool("key --delay 300 Up Up Return");
+                        TraySignOut();
                         Gui.Wait("^Create an Alririo ID$");
                     });
-                    Assert.False(Client(m).IsLoggedIn);
-                }
-                finally
+                });
+                Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void TraysSignOut_LeavesTheSignInPageEmpty()
+        {
+            using (var m = NewMachine())
+            {
+                Account(m, "bo@example.com");
+                WithTray(() => WithPellelia(m, () =>
                 {
-                    if (!tray.HasExited) tray.Kill();
-                    tray.WaitForExit();
-                }
+                    SignIn("bo@example.com", Password);
+                    SignedInWindow();
+                    TraySignOut();
+                    Gui.Click("^Already an AlririoCloud User$");
+                    Gui.Click("^Sign in$");
+                    Thread.Sleep(5000);
+                }));
+                Assert.False(Client(m).IsLoggedIn);
+            }
+        }
+
+        [Fact]
+        public void PasswordChangedWhileStopped_StartAsksForIt()
+        {
+            using (var m = NewMachine())
+            {
+                MainWindow.MainWindowTests.SignedIn(m);
+                string account = Cloud(m, "users", "ann@example.com");
+                File.WriteAllText(account, File.ReadAllText(account).Replace("password=secret1", "password=Changed456"));
+                WithPellelia(m, () => Gui.Wait("^Sign out from this account$"));
             }
         }
 
@@ -208,13 +292,13 @@ namespace Tests.Ccd
                 WithPellelia(m, () =>
                 {
                     SignIn("bo@example.com", Password);
-                    Gui.Wait("^bo@example.com$");
+                    SignedInWindow();
                     File.WriteAllText(account, File.ReadAllText(account).Replace("password=" + Password, "password=Changed456"));
                     Fill("^Password$", "Changed456");
                     Gui.Click("^Sign in$");
                     while (Gui.Shows("^Sign out from this account$"))
                         Thread.Sleep(300);
-                    Gui.Wait("^bo@example.com$");
+                    SignedInWindow();
                     Thread.Sleep(2000);     // the CCD looks at the session once a second: it sees the new one hold first
                     File.WriteAllText(account, File.ReadAllText(account).Replace("password=Changed456", "password=Third7890"));
                     Gui.Click("^Sign out from this account$");
