@@ -158,6 +158,13 @@ public partial class CcdManager
                 continue;
             }
             Logger.Instance.WriteLine(Logger.Category.EVENT, "Event " + ev.Type + " device(" + ev.Id + ") " + ev.Name + ": " + ev.Value);
+            // The window drops commands while an async operation runs, so its notices wait until
+            // none has run for a second: a completion clears mIsRunning before it starts the next.
+            for (int idle = 0; (ev.Type == EventQueueType.UserLogout || ev.Type == EventQueueType.DocConflict) && idle < 3 && !mbStopEventQueueMonitor; )
+            {
+                idle = AsyncOperations.Instance.mIsRunning ? 0 : idle + 1;
+                Thread.Sleep(500);
+            }
             switch (ev.Type)
             {
                 case EventQueueType.DeviceConnectionChange:

@@ -271,14 +271,27 @@ namespace Tests.Ccd
         }
 
         [Fact]
-        public void PasswordChangedWhileStopped_StartAsksForIt()
+        public void PasswordChangedWhileStopped_StartAsksForIt_AndSignsInWithTheNewOne()
         {
             using (var m = NewMachine())
             {
-                MainWindow.MainWindowTests.SignedIn(m);
-                string account = Cloud(m, "users", "ann@example.com");
-                File.WriteAllText(account, File.ReadAllText(account).Replace("password=secret1", "password=Changed456"));
-                WithPellelia(m, () => Gui.Wait("^Sign out from this account$"));
+                Account(m, "bo@example.com");
+                WithPellelia(m, () =>
+                {
+                    SignIn("bo@example.com", Password);
+                    SignedInWindow();
+                });
+                string account = Cloud(m, "users", "bo@example.com");
+                File.WriteAllText(account, File.ReadAllText(account).Replace("password=" + Password, "password=Changed456"));
+                // The start's own operations run when the CCD tells of the stale session.
+                WithPellelia(m, () =>
+                {
+                    Gui.Wait("^Sign out from this account$");
+                    Fill("^Password$", "Changed456");
+                    Gui.Click("^Sign in$");
+                    SignedInWindow();
+                });
+                Assert.True(Client(m).IsLoggedIn);
             }
         }
 
