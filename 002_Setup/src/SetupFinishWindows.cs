@@ -47,6 +47,7 @@ namespace Setup
             if (openLunchbox == true)
             {
                 label2.Visible = true;
+                AcceptCheckBox.Visible = true;
                 AcceptCheckBox.Checked = true;
             }
             else
