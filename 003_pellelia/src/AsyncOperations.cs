@@ -53,6 +53,7 @@ public partial class AsyncOperations: IDisposable
 
 	BackgroundWorker mWorker;
 	CMyMessageBox mProgressDialog;
+	BackgroundWorker mIoacWorker;
 
 	private List<bool> mNodesChecked;
 
@@ -280,7 +281,7 @@ public partial class AsyncOperations: IDisposable
     /// <summary>
     /// The check always runs. The show flag only decides whether a waiting box is shown, and only
     /// when no guarded operation is already running. The completion handler clears mIsRunning
-    /// either way.
+    /// only when this call set it.
     /// </summary>
     public void IsIoacReady(bool show)
     {
@@ -301,6 +302,7 @@ public partial class AsyncOperations: IDisposable
             if (mIsRunning != true)
             {
                 mIsRunning = true;
+                mIoacWorker = mWorker;
 
                 if (mProgressDialog == null)
                 {
@@ -333,6 +335,7 @@ public partial class AsyncOperations: IDisposable
             if (mIsRunning != true)
             {
                 mIsRunning = true;
+                mIoacWorker = mWorker;
 
                 if (mProgressDialog == null)
                 {
@@ -966,7 +969,12 @@ public partial class AsyncOperations: IDisposable
 
     void IsIoacReadyAyncComplete(object sender, RunWorkerCompletedEventArgs e)
     {
-        mIsRunning = false;
+        bool owner = (sender != null && sender == mIoacWorker);
+        if (owner)
+        {
+            mIsRunning = false;
+            mIoacWorker = null;
+        }
         bool result = Convert.ToBoolean(e.Result);
 
         if (IsIoacReadyCompleted != null)
@@ -974,7 +982,7 @@ public partial class AsyncOperations: IDisposable
             IsIoacReadyCompleted(result);
         }
 
-        if (mProgressDialog != null)
+        if (owner && mProgressDialog != null)
         {
             mProgressDialog.CloseWindows();
             mProgressDialog = null;
@@ -988,7 +996,12 @@ public partial class AsyncOperations: IDisposable
 
     void IsIoacCheckAyncComplete(object sender, RunWorkerCompletedEventArgs e)
     {
-        mIsRunning = false;
+        bool owner = (sender != null && sender == mIoacWorker);
+        if (owner)
+        {
+            mIsRunning = false;
+            mIoacWorker = null;
+        }
         bool result = Convert.ToBoolean(e.Result);
 
         if (IsIoacCheckCompleted != null)
@@ -996,7 +1009,7 @@ public partial class AsyncOperations: IDisposable
             IsIoacCheckCompleted(result);
         }
 
-        if (mProgressDialog != null)
+        if (owner && mProgressDialog != null)
         {
             mProgressDialog.CloseWindows();
             mProgressDialog = null;
