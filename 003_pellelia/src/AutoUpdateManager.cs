@@ -21,7 +21,7 @@ public partial class AutoUpdateManager
     private static string EnableInstallKey;
     private static Dictionary<AlririoCloudProductType, ProductInfo> ProductInfoList;
 
-    private static DownloadStatus Status;
+    private static volatile DownloadStatus Status;
 
     enum DownloadStatus
     {
@@ -145,11 +145,11 @@ public partial class AutoUpdateManager
                 {
                     Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download cause " + ((AlririoCloudProductType)type).ToString() + " check update failed");
                 }
-                else if (localVersion.CompareTo(uinfo.AppVersion) >= 0)
+                else if (CompareVersions(localVersion, uinfo.AppVersion) >= 0)
                 {
                     Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download cause " + ((AlririoCloudProductType)type).ToString() + " installed version is newer than server version");
                 }
-                else if (!string.IsNullOrEmpty(downloadVersion) && downloadVersion.CompareTo(uinfo.AppVersion) >= 0 && File.Exists(info.DownloadFilePath))
+                else if (!string.IsNullOrEmpty(downloadVersion) && CompareVersions(downloadVersion, uinfo.AppVersion) >= 0 && File.Exists(info.DownloadFilePath))
                 {
                     Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download cause " + ((AlririoCloudProductType)type).ToString() + " download version is newer than server version and download file exists");
                 }
@@ -181,12 +181,17 @@ public partial class AutoUpdateManager
                         {
                             Thread.Sleep(100);
                         }
-                        while(Status != DownloadStatus.Done);
+                        while(Status == DownloadStatus.Processing);
                     }
+                    bool stopped = Status != DownloadStatus.Done;
 
-                    Status = DownloadStatus.Save;
                     CcdManager.Instance.OnSWUpdateEvent -= new CcdManager.dlSWUpdateEvent(OnUpdateProgress);
                     CcdManager.Instance.StopUpdaterEventQueueMonitor();
+                    if (stopped)
+                    {
+                        return;
+                    }
+                    Status = DownloadStatus.Save;
 
                     do
                     {
@@ -216,6 +221,16 @@ public partial class AutoUpdateManager
     public void StopDownload()
     {
         Status = DownloadStatus.Idle;
+    }
+
+    private static int CompareVersions(string a, string b)
+    {
+        Version va, vb;
+        if (Version.TryParse(a, out va) && Version.TryParse(b, out vb))
+        {
+            return va.CompareTo(vb);
+        }
+        return a.CompareTo(b);
     }
 
     // Construct
