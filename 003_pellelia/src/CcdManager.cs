@@ -317,9 +317,9 @@ public partial class CcdManager : IDisposable
 
         ptrUser = Marshal.StringToHGlobalUni(user);
         u = (char*)ptrUser.ToPointer();
-        // Code -9029 is retried with no upper bound, while -9055 is retried at most 10 times with
-        // a 0.5 s pause each time. On the tenth -9055 the loop exits without sleeping, and the
-        // code is then thrown below.
+        // Codes -9029 and -9055 are retried at most 10 times in total, with a 0.5 s pause each
+        // time. On the tenth such failure the loop exits without sleeping, and the code is then
+        // thrown below.
         do
         {
             resLogin = CcdManagerNative.login(mNative, u);
@@ -338,7 +338,7 @@ public partial class CcdManager : IDisposable
                     Thread.Sleep(500);
                 }
             }
-        } while (resLogin == -9029 || (resLogin == -9055 && count < 10));
+        } while ((resLogin == -9029 || resLogin == -9055) && count < 10);
         IntPtr pu = new IntPtr((void*)u);
         Marshal.FreeHGlobal(pu);
 
