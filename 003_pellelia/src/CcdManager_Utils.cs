@@ -28,11 +28,11 @@ public partial class CcdManager
     {
         CcdManagerNative* ptr;
         ptr = mNative;
-        // The pointer is not cleared after destruction, so a second Dispose would call the
-        // destructor again on the same pointer.
+        // The pointer is cleared after destruction, so a second Dispose does nothing.
         if (ptr != null)
         {
             CcdManagerNative.__dtor_CcdManagerNative(ptr);
+            mNative = null;
         }
     }
 
