@@ -78,8 +78,8 @@ namespace LocalDevice
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            // 0x0219 is WM_DEVICECHANGE; every other message is ignored here, so the base window
-            // procedure is never invoked from this override.
+            // 0x0219 is WM_DEVICECHANGE; every message, including this one, is then passed on to
+            // the base window procedure.
             if (m.Msg == (int)0x0219)
             {
                 // Subtracting 0x8000 maps the DBT_ event codes onto small cases; wParam values
@@ -114,7 +114,7 @@ namespace LocalDevice
 
                 }
             }
-
+            base.WndProc(ref m);
         }
 
         unsafe private void DeviceRemoveComplete(IntPtr lparam)
