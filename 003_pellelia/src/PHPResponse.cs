@@ -164,8 +164,8 @@ public class CN_AsyncOperations : IDisposable
 			{
 				case (int)Task.PROVISION:
 				case (int)Task.USAGE_REPORT:
-					// These two tasks read only one block of at most 256 chars with a short
-					// timeout. Their replies must fit in that block, or the JSON will not parse.
+					// These two tasks read their whole reply, with a short timeout for each
+					// block.
 					readStream.ReadTimeout = 1000;
 					break;
 				default:
@@ -186,8 +186,12 @@ public class CN_AsyncOperations : IDisposable
 				case (int)Task.PROVISION:
 				case (int)Task.USAGE_REPORT:
 				{
-					string majorStr = new string(received, 0, count);
-					readStr += majorStr;
+					while (count > 0)
+					{
+						string majorStr = new string(received, 0, count);
+						readStr += majorStr;
+						count = reader.Read(received, 0, 256);
+					}
 					break;
 				}
 				default:
