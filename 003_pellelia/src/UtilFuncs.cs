@@ -1441,12 +1441,12 @@ public partial class UtilFuncs
             try
             {
                 strVersion = regkey.GetValue("DisplayVersion").ToString();
-                // The version is read from fixed positions: major is character 0 and minor is
-                // characters 2–3. For example "1.10.5" gives 1 and 10, so it counts as installed;
-                // "1.0.3" gives "0.", which fails to convert and counts as not installed.
-                strMajor = strVersion.Substring(0, 1);
-                strMinor = strVersion.Substring(2, 2);
-                if (Convert.ToInt32(strMajor) >= 1 && Convert.ToInt32(strMinor) > 0)
+                // The version is split on dots: major is the first part and minor the second. For
+                // example "1.10.5" gives 1 and 10, so it counts as installed; "1.0.3" gives 1 and
+                // 0 and counts as not installed.
+                strMajor = strVersion.Split('.')[0];
+                strMinor = strVersion.Split('.')[1];
+                if (Convert.ToInt32(strMajor) > 1 || (Convert.ToInt32(strMajor) == 1 && Convert.ToInt32(strMinor) > 0))
                 {
                     installed = true;
                 }
@@ -2226,9 +2226,9 @@ public partial class UtilFuncs
                 {
                     throw new System.Exception("Check update failed: " + ret);
                 }
-                // Versions are compared as strings, so there is an update only when the installed
-                // version string sorts before the offered one.
-                hasUpdate = (portalVersion.CompareTo(info.AppVersion) < 0);
+                // Versions are compared part by part, numerically where possible, so there is an
+                // update only when the installed version is lower than the offered one.
+                hasUpdate = (CompareVersionStrings(portalVersion, info.AppVersion) < 0);
                 updateType = info.UpdateType;
                 // Bit 2 or bit 8 of UpdateType makes the update forced; any other bits leave it
                 // optional.
@@ -2289,6 +2289,22 @@ public partial class UtilFuncs
             Logger.Instance.WriteLine(Logger.Category.UTILITY, "Skip check update cause auto install is enabled");
             return false;
         }
+    }
+
+    private static int CompareVersionStrings(string a, string b)
+    {
+        string[] pa = a.Split('.');
+        string[] pb = b.Split('.');
+        for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+        {
+            string sa = i < pa.Length ? pa[i] : "0";
+            string sb = i < pb.Length ? pb[i] : "0";
+            long na, nb;
+            int c = (long.TryParse(sa, out na) && long.TryParse(sb, out nb)) ? na.CompareTo(nb) : string.CompareOrdinal(sa, sb);
+            if (c != 0)
+                return c;
+        }
+        return 0;
     }
 
     public static void ExitProgram()
