@@ -158,6 +158,7 @@ public partial class WaitingDialog : Form
         this.ClientSize = new System.Drawing.Size((int)(487 * DPIAware.DpiRate()), (int)(306 * DPIAware.DpiRate()));
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
         this.Name = "WaitingDialog";
+        this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.Text = LocalizedText.AlririoPortal + this.Name;
