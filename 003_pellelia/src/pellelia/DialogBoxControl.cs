@@ -106,6 +106,8 @@ namespace pellelia
         {
             mTimer = new System.Timers.Timer();
             mTimer.Elapsed += new ElapsedEventHandler(OnTimedEvent);
+            // Ticks are marshalled to the form's UI thread.
+            mTimer.SynchronizingObject = this;
             // A 100 ms interval gives ten frames per second.
             mTimer.Interval = 100;
             mTimer.AutoReset = true;
