@@ -321,6 +321,9 @@ namespace pellelia
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.ClientSize = new System.Drawing.Size(368, 366);
+            this.Controls.Add(this.pbx_Close);
+            this.Controls.Add(this.lbl_Title);
+            this.Controls.Add(this.tlp_All);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.MaximizeBox = false;
             this.Name = "FeedbackForm";
