@@ -163,18 +163,17 @@ namespace pellelia
             }
             else
             {
-                // The worker thread reads and writes controls directly: the comment and email
-                // text, the checkboxes, the dialogs, Hide and Close. Turning off cross-thread
-                // checks stops WinForms from throwing InvalidOperationException for that. The
-                // setting is static, so it applies to every control in the process, not only to
-                // this form.
+                // The worker thread reads some controls directly: the comment and email text,
+                // the checkboxes, the dialogs and Close. Turning off cross-thread checks stops
+                // WinForms from throwing InvalidOperationException for that. The setting is
+                // static, so it applies to every control in the process, not only to this form.
                 Control.CheckForIllegalCrossThreadCalls = false;
+                // blockUI runs before the thread starts, so the worker cannot unblock or close
+                // the form first. Disabling Submit and Cancel here keeps a second click from
+                // starting a second upload thread.
+                blockUI();
                 Thread workerThread = new Thread(uploadAndRemoveLogFiles);
                 workerThread.Start();
-                // blockUI runs after the thread has started, so the worker may already be running.
-                // Disabling Submit and Cancel here keeps a second click from starting a second
-                // upload thread.
-                blockUI();
             }
         }
 
@@ -343,7 +342,11 @@ namespace pellelia
             
             else
             {
-                MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.OK);
+                MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadFail, DlgIconType.error, MsgBoxBtnType.OK);
+                unblockUI();
+                Close();
+
+                return;
             }
 
             log("Complete.\r\n");
@@ -351,13 +354,16 @@ namespace pellelia
                 UploadComplete(string.Empty);
             // The form is hidden before the modal success message, so the message is the only
             // window the user sees.
-            this.Hide();
-            MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.OK);
-            unblockUI();
-            // Clearing the text raises TextChanged, which disables Submit again even though
-            // unblockUI has just enabled it.
-            tbx_Comment.Text = string.Empty;
-            Close();
+            runOnUI(delegate
+            {
+                this.Hide();
+                MessageDialog.ShowFeedbackMessage(LocalizedText.FeedbackUploadSuccess, DlgIconType.info, MsgBoxBtnType.OK);
+                unblockUI();
+                // Clearing the text raises TextChanged, which disables Submit again even though
+                // unblockUI has just enabled it.
+                tbx_Comment.Text = string.Empty;
+                Close();
+            });
         }
 
         /// <summary>
@@ -498,11 +504,25 @@ namespace pellelia
 
         private void unblockUI()
         {
+            if (InvokeRequired)
+            {
+                runOnUI(unblockUI);
+                return;
+            }
+
             this.Cursor = Cursors.Default;
 
             tbx_Comment.Enabled = true;
             btn_Submit.Enabled = true;
             btn_Cancel.Enabled = true;
+        }
+
+        private void runOnUI(MethodInvoker action)
+        {
+            if (!InvokeRequired)
+                action();
+            else if (!IsDisposed)
+                Invoke(action);
         }
 
         /// <summary>
