@@ -514,6 +514,8 @@ namespace pellelia {
         }
 
         private void btn_Skip_Click() {
+            //  取消註冊CCD DeviceInfoChanged事件的Callback函式
+            CcdManager.Instance.OnDeviceInfoChanged -= DetectMobile;
             if (this.Skip_Click != null) {
                 this.Skip_Click();
             }
@@ -544,6 +546,7 @@ namespace pellelia {
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 try {
+                    CcdManager.Instance.OnDeviceInfoChanged -= DetectMobile;
                     this.DisposeComponents();
                 }
                 finally {
