@@ -78,6 +78,7 @@ namespace pellelia
         public void Stop()
         {
             this.tmr_CheckboxAnimate.Stop();
+            CcdManager.Instance.OnDeviceInfoChanged -= this.DetectMobile;
             // Resetting the step lets the checkbox animation replay from the first frame next
             // time.
             this.mCheckboxStep = 0;
@@ -127,6 +128,7 @@ namespace pellelia
             {
                 try
                 {
+                    CcdManager.Instance.OnDeviceInfoChanged -= this.DetectMobile;
                     if (this.components != null)
                     {
                         this.components.Dispose();
