@@ -446,7 +446,7 @@ namespace AutoUpdate
             if (UtilFuncs.IsNetworkConnect())
             {
                 String URL = e.Argument as String;
-                mWebBrowser.Url = new System.Uri(URL, UriKind.Absolute);
+                this.BeginInvoke((MethodInvoker)delegate { mWebBrowser.Url = new System.Uri(URL, UriKind.Absolute); });
             }
             else
             {
@@ -961,6 +961,7 @@ namespace AutoUpdate
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
             this.FormClosing -= new FormClosingEventHandler(OnFormClosing);
+            System.Net.NetworkInformation.NetworkChange.NetworkAddressChanged -= new System.Net.NetworkInformation.NetworkAddressChangedEventHandler(OnNetWorkAddressChaged);
             e.Cancel = true;
             raise_Closevent();
         }
