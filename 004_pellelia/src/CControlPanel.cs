@@ -525,6 +525,7 @@ public class CControlPanel : Panel
         {
             if (UtilFuncs.IsSupportIoac == Yes)
                 UtilFuncs.OperateCcdbyService(CCDMonSrv.REQTYPE.ReqSetIoacPolicyDisabled, "UpdateItemCheckedDict", false);
+            mServiceStatusList[mIOACItem] = false;
             IsIOACChecked = false;
         }
 
