@@ -387,6 +387,7 @@ public partial class CMyButton: Button
 			    }
 				 
 				mBtn.BackgroundImage = ImageResourceManager.GetImage("btn_welcome_middle_n");
+				mBtn.ForeColor = mNormalColor;
 				 
 				// Same layout as the hover state, so switching between states does not shift any
 				// part.
