@@ -585,14 +585,14 @@ class CSyncItem : Panel
 
     protected void EnabledIsChanged(object sender, EventArgs e)
     {
-        // Any state other than Disabled is saved and replaced with Disabled. A second change
-        // restores the saved state. The toggle follows the current image, not the new Enabled
-        // value. Because Disabled sets mCheckDisabled to true, clicks are ignored until the state
-        // is restored.
-        if ((int)ImageStatus != (int)StatusType.Disabled)
+        // Any state other than Disabled is saved and replaced with Disabled if checked, or Focus
+        // if not. A second change restores the saved state. The toggle follows the current image,
+        // except that Focus is restored only when Enabled becomes true. Because Disabled and Focus
+        // set mCheckDisabled to true, clicks are ignored until the state is restored.
+        if ((int)ImageStatus != (int)StatusType.Disabled && !(ImageStatus == StatusType.Focus && this.Enabled))
         {
             this.mStatusBeforeDisable = this.mStatus;
-            ImageStatus = StatusType.Disabled;
+            ImageStatus = (mStatus == StatusType.Checked) ? StatusType.Disabled : StatusType.Focus;
         }
         else
         {
