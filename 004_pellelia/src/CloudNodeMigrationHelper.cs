@@ -636,10 +636,11 @@ public partial class CloudNodeMigrationHelper : IDisposable
         for (int i = 0; i <coyiedMediaList.Count; ++i)
         {
             string fullpathStrByClearfi = coyiedMediaList[i];
-            // Paths not already in "/clear.fi" form lose their first two characters and get
-            // forward slashes. For example, "D:\Music\a.mp3" becomes "/Music/a.mp3", which is the
+            // Paths not already in slash form (such as "/clear.fi" or an earlier converted entry)
+            // lose their first two characters and get forward slashes. For example,
+            // "D:\Music\a.mp3" becomes "/Music/a.mp3", which is the
             // form compared against the metadata keys below.
-            if (!fullpathStrByClearfi.StartsWith("/clear.fi"))
+            if (!fullpathStrByClearfi.StartsWith("/"))
             {
                 string fullpathStrByBackslash = fullpathStrByClearfi.Substring(2).Replace(@"\", @"/");
                 coyiedMediaList[i] = fullpathStrByBackslash;
