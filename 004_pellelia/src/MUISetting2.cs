@@ -141,8 +141,9 @@ public class MUISetting2
         {
             mCultureInfo = GetUICulture2();
         }
-        // This is a substring test on the upper-cased name, e.g. "nb-NO" makes IsNO true and
+        // This compares the language part of the upper-cased name, e.g. "nb-NO" makes IsNO true and
         // "de-AT" makes IsDE true.
-        return mCultureInfo.Name.ToUpper().Contains(comparer);
+        string language = mCultureInfo.Name.ToUpper().Split('-')[0];
+        return language == comparer || (comparer == "NO" && language == "NB");
     }
 }
