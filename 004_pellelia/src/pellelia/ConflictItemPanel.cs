@@ -315,6 +315,7 @@ namespace pellelia
             {
                 try
                 {
+                    CcdManager.Instance.OnDownloadThumbnailEvent -= OnDownloadThumbnailEvent;
                 }
                 finally
                 {
@@ -437,7 +438,7 @@ namespace pellelia
         {
             if (ms != null)
             {
-                if(m_CurrentItem.Content.name == name)
+                if(m_CurrentItem != null && m_CurrentItem.Content.name == name)
                 {
                     m_CurrentItem.SetThumbnail(ms);
                 }
