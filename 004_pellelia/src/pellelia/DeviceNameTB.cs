@@ -20,22 +20,27 @@ namespace pellelia
             {                                
                 string text = Text;
                 byte[] textBytes = Encoding.UTF8.GetBytes(text);                
-                // At 32 bytes or more, the char just left of the cursor is dropped. Setting Text
-                // re-enters this handler, so trimming repeats until under 32. Example: 11
+                // At 32 bytes or more, the char just left of the cursor is dropped. Trimming
+                // repeats in a loop until under 32, then Text is set once. Example: 11
                 // three-byte chars (33 bytes) become 10 (30 bytes).
                 if (textBytes.Length >= 32)
                 {
-                    if(selStartPos == 0)
+                    char[] chars = text.ToCharArray();
+                    int byteCount = textBytes.Length;
+                    int start = selStartPos;
+                    int end = selStartPos;
+                    while (byteCount >= 32 && start > 0)
                     {
-                        this.Text = text.Substring(1);
-                        this.SelectionStart = 0;
+                        start--;
+                        byteCount -= Encoding.UTF8.GetByteCount(chars, start, 1);
                     }
-                    else
+                    while (byteCount >= 32 && end < chars.Length)
                     {
-                        int backCursorPos = selStartPos - 1;                        
-                        this.Text = text.Substring(0, backCursorPos) + text.Substring(selStartPos);
-                        this.SelectionStart = backCursorPos;
+                        byteCount -= Encoding.UTF8.GetByteCount(chars, end, 1);
+                        end++;
                     }
+                    this.Text = text.Substring(0, start) + text.Substring(end);
+                    this.SelectionStart = start;
                                         
                 }
             }
