@@ -516,12 +516,11 @@ namespace pellelia
                 {
                     ConflictItemContent item = checkedList[i];
 
-                    // This needs a dot in the name; with none, LastIndexOf returns -1 and
-                    // Substring throws.
+                    // A name with no dot keeps its whole text as the name and gets no extension.
                     int dotIndex = item.name.LastIndexOf(".");
 
-                    String name = item.name.Substring(0, dotIndex);
-                    String ext = item.name.Substring(dotIndex + 1, item.name.Length - dotIndex - 1);
+                    String name = dotIndex < 0 ? item.name : item.name.Substring(0, dotIndex);
+                    String ext = dotIndex < 0 ? "" : "." + item.name.Substring(dotIndex + 1, item.name.Length - dotIndex - 1);
 
                     // lastChange is read as Unix seconds, e.g. 86400 gives 1970-01-02 00:00 UTC
                     // before conversion to local time.
@@ -531,7 +530,7 @@ namespace pellelia
 
                     // "hh" is the 12-hour clock, so morning and evening times with the same digits
                     // give the same name.
-                    name = name + " (" + item.deviceName + " " + localDateTime.ToString("yyyyMMddhhmmss") + ")." + ext;
+                    name = name + " (" + item.deviceName + " " + localDateTime.ToString("yyyyMMddhhmmss") + ")" + ext;
 
                     CcdManager.Instance.DocSaveAndGo_MoveDocument(item.name, item.componentId, name, (uint)item.revision);
                     Logger.Instance.WriteLine("[FileConflict] Move => [" + item.name + "][" + item.componentId + "][" + name + "][" + item.revision);
