@@ -763,6 +763,7 @@ namespace pellelia
                 // interval = 0.1 second
                 this.mCircuitTimer.AutoReset = true;
                 // true = repeat = loop
+                this.mCircuitTimer.SynchronizingObject = this;
             }
             this.mCircuitTimer.Start();
         }
