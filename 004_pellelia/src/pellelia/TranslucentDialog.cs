@@ -38,8 +38,8 @@ namespace pellelia
                     layoutForm.ShowInTaskbar = false;
                     layoutForm.SizeGripStyle = SizeGripStyle.Hide;
                     layoutForm.StartPosition = FormStartPosition.CenterScreen;
-                    // The layout form's own moves also fire this handler, which snaps the form
-                    // back to the backdrop's bounds.
+                    // The layout form's own moves also fire this handler, which leaves the form
+                    // where it was placed.
                     layoutForm.LocationChanged += new System.EventHandler(this.TranslucentDialog_LocationChanged);
                     this.Text = "AlririoCloud_Translucent" + mLayoutForm.Text;
                     bNeedToFree = true;
@@ -162,6 +162,8 @@ namespace pellelia
         /// </summary>
         private void TranslucentDialog_LocationChanged(object o, EventArgs e)
         {
+            if (o == this.mLayoutForm)
+                return;
             this.mLayoutForm.Left = Left;
             this.mLayoutForm.Top = Top;
             this.mLayoutForm.Size = Size;
