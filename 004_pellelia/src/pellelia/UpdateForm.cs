@@ -1179,7 +1179,7 @@ namespace pellelia
                         else
                         {
                             String strItemType = Convert.ToString((UpdateItemType)i);
-                            if (szInstalledVersion.CompareTo(updateInfo.AppVersion) < 0)
+                            if (CompareVersionText(szInstalledVersion, updateInfo.AppVersion) < 0)
                             {
                                 ticketlist.Add(updateInfo);
                                 bHasUpdate = true;
@@ -1544,6 +1544,7 @@ namespace pellelia
                                 if (NetworkInterface.GetIsNetworkAvailable())
                                 {
                                     Logger.Instance.WriteLine("Install_StartAsync: BeginDownload");
+                                    mEventWaitDownload.Reset();
                                     iRet = CcdManager.Instance.BeginDownload(szProductGuid, updateInfo.AppVersion);
                                     Int32 bRetryCount = 0;
                                     while (iRet / 100 == -143 && bRetryCount < 10)
@@ -1596,7 +1597,6 @@ namespace pellelia
                                     if (!mbStopPressed)
                                     {
                                         Logger.Instance.WriteLine("Install_StartAsync: wait mEventWaitDownload");
-                                        mEventWaitDownload.Reset();
 
                                         if (NetworkInterface.GetIsNetworkAvailable())
                                         {
@@ -1978,8 +1978,23 @@ namespace pellelia
         protected void OnTimedEvent(Object source, System.Timers.ElapsedEventArgs e)
         {
             mTimer.Stop();
-            ChangeState(UpdaterEvent.NetworkDisconnected);
+            this.BeginInvoke(new MethodInvoker(delegate { ChangeState(UpdaterEvent.NetworkDisconnected); }));
             Logger.Instance.WriteLine("OnTimedEvent: NetWorkChaged - network disconnected event ");
+        }
+
+        private static int CompareVersionText(string a, string b)
+        {
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int k = 0; k < Math.Max(pa.Length, pb.Length); k++)
+            {
+                string sa = k < pa.Length ? pa[k] : "0";
+                string sb = k < pb.Length ? pb[k] : "0";
+                long na, nb;
+                int c = (long.TryParse(sa, out na) && long.TryParse(sb, out nb)) ? na.CompareTo(nb) : String.Compare(sa, sb, StringComparison.Ordinal);
+                if (c != 0) return c;
+            }
+            return 0;
         }
 
         protected void EulaLinkClicked(object o, LinkClickedEventArgs e)
