@@ -349,6 +349,7 @@ namespace pellelia
                 mnImageIndex = 0;
             }
             mTimer = new System.Timers.Timer();
+            mTimer.SynchronizingObject = this;
             mTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimedEvent);
 
             mTimer.Interval = 100;
@@ -357,9 +358,8 @@ namespace pellelia
 
         }
         /// <summary>
-        /// Runs on a thread-pool thread, because System.Timers.Timer has no SynchronizingObject set
-        /// here. It sets the image of a PictureBox from that thread, not from the UI thread that
-        /// owns the control.
+        /// Runs on the UI thread that owns the control, because the timer's SynchronizingObject is
+        /// set to this row. It sets the image of a PictureBox from that thread.
         /// </summary>
         private void OnTimedEvent(object source, System.Timers.ElapsedEventArgs e)
         {
