@@ -142,10 +142,9 @@ namespace pellelia
             // off for every control in the process lets that run without raising
             // InvalidOperationException.
             Control.CheckForIllegalCrossThreadCalls = false;
-            new System.Threading.Thread(uploadAndRemoveLogFiles).Start();
-            // This runs after Start, so the worker may already be running before the buttons are
-            // disabled.
+            // This runs before Start, so the worker cannot unblock or close the form first.
             blockUI();
+            new System.Threading.Thread(uploadAndRemoveLogFiles).Start();
         }
 
         /// <summary>
