@@ -137,6 +137,7 @@ public partial class WaitingDialog : Form
         this.ClientSize = new System.Drawing.Size((int)(DPIAware.DpiRate() * 487), (int)(DPIAware.DpiRate() * 306));
         this.FormBorderStyle = FormBorderStyle.None;
         this.Name = "WaitingDialog";
+        this.StartPosition = FormStartPosition.Manual;
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.Text = LocalizedText.AlririoPortal + this.Name;
