@@ -145,11 +145,11 @@ public partial class AutoUpdateManager
                 {
                     Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download cause " + ((AlririoCloudProductType)type).ToString() + " check update failed");
                 }
-                else if (CompareVersions(localVersion, uinfo.AppVersion) >= 0)
+                else if (UtilFuncs.CompareVersionStrings(localVersion, uinfo.AppVersion) >= 0)
                 {
                     Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download cause " + ((AlririoCloudProductType)type).ToString() + " installed version is newer than server version");
                 }
-                else if (!string.IsNullOrEmpty(downloadVersion) && CompareVersions(downloadVersion, uinfo.AppVersion) >= 0 && File.Exists(info.DownloadFilePath))
+                else if (!string.IsNullOrEmpty(downloadVersion) && UtilFuncs.CompareVersionStrings(downloadVersion, uinfo.AppVersion) >= 0 && File.Exists(info.DownloadFilePath))
                 {
                     Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download cause " + ((AlririoCloudProductType)type).ToString() + " download version is newer than server version and download file exists");
                 }
@@ -221,16 +221,6 @@ public partial class AutoUpdateManager
     public void StopDownload()
     {
         Status = DownloadStatus.Idle;
-    }
-
-    private static int CompareVersions(string a, string b)
-    {
-        Version va, vb;
-        if (Version.TryParse(a, out va) && Version.TryParse(b, out vb))
-        {
-            return va.CompareTo(vb);
-        }
-        return a.CompareTo(b);
     }
 
     // Construct

@@ -2291,7 +2291,7 @@ public partial class UtilFuncs
         }
     }
 
-    private static int CompareVersionStrings(string a, string b)
+    public static int CompareVersionStrings(string a, string b)
     {
         string[] pa = a.Split('.');
         string[] pb = b.Split('.');

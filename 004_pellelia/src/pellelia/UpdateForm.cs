@@ -1179,7 +1179,7 @@ namespace pellelia
                         else
                         {
                             String strItemType = Convert.ToString((UpdateItemType)i);
-                            if (CompareVersionText(szInstalledVersion, updateInfo.AppVersion) < 0)
+                            if (UtilFuncs.CompareVersionStrings(szInstalledVersion, updateInfo.AppVersion) < 0)
                             {
                                 ticketlist.Add(updateInfo);
                                 bHasUpdate = true;
@@ -1980,21 +1980,6 @@ namespace pellelia
             mTimer.Stop();
             this.BeginInvoke(new MethodInvoker(delegate { ChangeState(UpdaterEvent.NetworkDisconnected); }));
             Logger.Instance.WriteLine("OnTimedEvent: NetWorkChaged - network disconnected event ");
-        }
-
-        private static int CompareVersionText(string a, string b)
-        {
-            string[] pa = a.Split('.');
-            string[] pb = b.Split('.');
-            for (int k = 0; k < Math.Max(pa.Length, pb.Length); k++)
-            {
-                string sa = k < pa.Length ? pa[k] : "0";
-                string sb = k < pb.Length ? pb[k] : "0";
-                long na, nb;
-                int c = (long.TryParse(sa, out na) && long.TryParse(sb, out nb)) ? na.CompareTo(nb) : String.Compare(sa, sb, StringComparison.Ordinal);
-                if (c != 0) return c;
-            }
-            return 0;
         }
 
         protected void EulaLinkClicked(object o, LinkClickedEventArgs e)
