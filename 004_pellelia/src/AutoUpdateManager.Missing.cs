@@ -39,8 +39,8 @@ namespace AutoUpdate
             UpdateInfo uinfo = new UpdateInfo();
             CcdManager.Instance.CheckUpdate(info.Guid, string.Empty, uinfo, false);
             string localVersion = UtilFuncs.GetInstalledVersion(info.Guid);
-            if (uinfo.AutoUpdateDisabled || string.IsNullOrEmpty(localVersion) || string.IsNullOrEmpty(uinfo.AppVersion) || localVersion.CompareTo(uinfo.AppVersion) >= 0
-                || (info.DownloadVersion.CompareTo(uinfo.AppVersion) >= 0 && File.Exists(info.DownloadFilePath)))
+            if (uinfo.AutoUpdateDisabled || string.IsNullOrEmpty(localVersion) || string.IsNullOrEmpty(uinfo.AppVersion) || UtilFuncs.CompareVersionStrings(localVersion, uinfo.AppVersion) >= 0
+                || (UtilFuncs.CompareVersionStrings(info.DownloadVersion, uinfo.AppVersion) >= 0 && File.Exists(info.DownloadFilePath)))
             {
                 Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip download " + productType + ": installed " + localVersion + ", server " + uinfo.AppVersion + ", downloaded " + info.DownloadVersion);
                 return;

@@ -294,7 +294,7 @@ public partial class UtilFuncs
     /// </summary>
     public static bool IsOldSkipVersion(string version)
     {
-        return GetPortalRegistryKey("SkipVersion").CompareTo(version) < 0;
+        return CompareVersionStrings(GetPortalRegistryKey("SkipVersion"), version) < 0;
     }
 
     public static void SetSkipVersion(string version)

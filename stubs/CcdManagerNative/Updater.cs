@@ -56,7 +56,7 @@ public unsafe partial struct CcdManagerNative
         if (!UpdaterOf(self).Initialized)
             return ERR_UPDATER_NOT_READY;
         string folder = Updates + new string(guid);
-        string package = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.zip").OrderBy(Path.GetFileNameWithoutExtension, StringComparer.Ordinal).LastOrDefault() : null;
+        string package = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.zip").OrderBy(zip => new Version(Path.GetFileNameWithoutExtension(zip))).LastOrDefault() : null;
         if (package == null)
             return ERR_NO_SUCH_UPDATE;
         info.AppVersion = Path.GetFileNameWithoutExtension(package);

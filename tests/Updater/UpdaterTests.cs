@@ -94,6 +94,20 @@ namespace Tests.Updater
             }
         }
 
+        /// <summary>Versions are compared part by part, so 1.10.0 is newer than 1.9.0.</summary>
+        [Fact]
+        public void Updater_OffersAVersionWithATwoDigitPart()
+        {
+            using (var m = new Machine())
+            {
+                Assert.Equal(0, m.Run("Windows/System32/msiexec.exe", "/i", Package(m, Docs, "1.9.0")));
+                Package(m, Docs, "1.10.0");
+                var p = m.Start(Pellelia, "updater", "doc");
+                Gui.Wait("^1.10.0$");
+                Exit(m, p);
+            }
+        }
+
         [Fact]
         public void Silent_ShowsItsWindowOnlyWithAnUpdate_AndInstallsIt()
         {

@@ -101,7 +101,7 @@ namespace AutoUpdate
                 {
                     //skip installing while the installed portal version is too old
                     CurrentPVer = UtilFuncs.GetInstalledVersion("a5ad0b17-f34d-49be-a157-c8b3d52acd13");
-                    if (!string.IsNullOrEmpty(CurrentPVer) && CurrentPVer.CompareTo("3") < 0)
+                    if (!string.IsNullOrEmpty(CurrentPVer) && UtilFuncs.CompareVersionStrings(CurrentPVer, "3") < 0)
                     {
                         Logger.Instance.WriteLine(Logger.Category.AUTOUPDATE, "Skip install: Current Portal version is old " + CurrentPVer);
                         continue;
