@@ -255,6 +255,13 @@ namespace Tests.Docs
                     string window = Resolve(client, doc, true, false);
                     Until(() => !Gui.Find("^FileConflictForm$").Contains(window) && Revisions(Doc(doc)).Length == 1);
                     Assert.Equal("mine", File.ReadAllText(doc));
+                    // keeping both of a document without an extension: theirs moves beside it
+                    string notes = Save("notes", "mine");
+                    CcdManager.Instance.DocSaveAndGo_Add(notes, Preview());
+                    TheirRevision(Doc(notes), 2, "theirs");
+                    string both = Resolve(client, notes, true, true);
+                    Until(() => !Gui.Find("^FileConflictForm$").Contains(both) && Directory.GetDirectories(Docs).Any(d => System.Text.RegularExpressions.Regex.IsMatch(
+                        File.ReadAllText(Path.Combine(d, "name")), "^" + System.Text.RegularExpressions.Regex.Escape(Device + "/" + notes) + @" \(Phone \d{14}\)$")));
                     // keeping theirs, the document closed: it gets theirs (the window then waits
                     // for the CCD's sync-back event)
                     TheirRevision(Doc(doc), 4, "theirs at last");
