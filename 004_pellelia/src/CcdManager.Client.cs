@@ -9,8 +9,8 @@ using DPTAgent.DataModel;
 using LocalDevice;
 
 /// <summary>
-/// CcdManager members that callers use and no file defines. Each one whose job belongs to a later
-/// issue says so with that issue's tag.
+/// CcdManager's settings, facts of this device, event queue monitors, update check and Docs
+/// save-and-go calls.
 /// </summary>
 public partial class CcdManager
 {

@@ -85,8 +85,7 @@ namespace Tests.Docs
             Assert.True(UtilFuncs.IsNetworkConnect(), "the web stand-in: " + started);
         }
 
-        /// <summary>The user signed in on this device, as the stand-in keeps it (its sign-in is the
-        /// [ccd] part's).</summary>
+        /// <summary>The user signed in on this device, as the stand-in keeps it.</summary>
         static void SignIn()
         {
             Assert.Equal(0, CcdManager.Instance.UserID);

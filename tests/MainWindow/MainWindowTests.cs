@@ -11,8 +11,8 @@ namespace Tests.MainWindow
 {
     /// <summary>
     /// The main window of pellelia.exe for ann@example.com, signed in on this PC ("thispc") with a
-    /// second linked device, an Android tablet. The sign-in page is issue 6's ([ccd]) and not yet
-    /// in this branch, so the account is put in the CCD stand-in's files as its sign-in leaves them.
+    /// second linked device, an Android tablet. The account is put in the CCD stand-in's files as its
+    /// sign-in leaves them.
     /// </summary>
     public class MainWindowTests
     {

@@ -14,8 +14,7 @@ public enum StateEvent
 /// <summary>
 /// The window SettingsForm shows over its AlphaBGForm background: the welcome page for a user who
 /// is not signed in, the sign-in and sign-up pages, the page that asks to verify a new account's
-/// e-mail, and the main window's tabs for a signed-in user; the cloud-node wizard is filled in by
-/// the issue its tag names.
+/// e-mail, and the main window's tabs for a signed-in user, with the cloud-node wizard.
 /// </summary>
 public class SetupForm : Form
 {
