@@ -238,21 +238,20 @@ public class CTabController : Panel
 		llb_RegisterProduct.Text = LocalizedText.RegisterProductDescription + "    " + LocalizedText.RegisterProduct;
 		llb_RegisterProduct.TextAlign = ContentAlignment.MiddleLeft;
 		llb_RegisterProduct.LinkClicked += RegisterProduct;
-		int num = llb_RegisterProduct.Text.LastIndexOf(LocalizedText.RegisterProduct);
-		_ = LocalizedText.RegisterProduct.Length;
-		if (num >= 0)
+		int linkStart = llb_RegisterProduct.Text.LastIndexOf(LocalizedText.RegisterProduct);
+		if (linkStart >= 0)
 		{
 			// Links.Add counts text elements, not UTF-16 chars, so the char index from LastIndexOf
 			// is converted to a grapheme count of the prefix; with surrogate pairs or combining
 			// marks in the description the raw index would misplace the link. The link covers only
 			// the trailing RegisterProduct text, not the description before it.
-			num = new StringInfo(llb_RegisterProduct.Text.Substring(0, num)).LengthInTextElements;
-			int num2 = new StringInfo(LocalizedText.RegisterProduct).LengthInTextElements;
+			linkStart = new StringInfo(llb_RegisterProduct.Text.Substring(0, linkStart)).LengthInTextElements;
+			int linkLength = new StringInfo(LocalizedText.RegisterProduct).LengthInTextElements;
 			// Both checks guard Links.Add: an empty RegisterProduct string gives a zero length,
 			// and then no link is added and the label stays plain text.
-			if (num >= 0 && num2 > 0)
+			if (linkStart >= 0 && linkLength > 0)
 			{
-				llb_RegisterProduct.Links.Add(num, num2);
+				llb_RegisterProduct.Links.Add(linkStart, linkLength);
 			}
 		}
 		Controls.Add(flp_RegisterProduct);
@@ -584,8 +583,8 @@ public class CTabController : Panel
 		// Layout is anchored to the panel's right edge: sign-out link, then account label to its
 		// left, then the picture to the label's left. Example at DpiRate 1.0 with Width 730 and
 		// link width 50: the link X is 730-50-20 = 660.
-		int num = Width - mSignoutLink.Width;
-		mSignoutLink.Location = new Point((int)((double)num - DPIAware.DpiRate() * 20.0), (int)(DPIAware.DpiRate() * 52.0));
+		int linkLeft = Width - mSignoutLink.Width;
+		mSignoutLink.Location = new Point((int)(linkLeft - DPIAware.DpiRate() * 20.0), (int)(DPIAware.DpiRate() * 52.0));
 		mAccountLabel.Location = new Point(mSignoutLink.Location.X - mAccountLabel.Width, mSignoutLink.Location.Y);
 		mAccountPic.Location = new Point(mAccountLabel.Location.X - mAccountPic.Width, mSignoutLink.Location.Y);
 	}
@@ -597,8 +596,8 @@ public class CTabController : Panel
 		Module1.GetPrivateProfileString("Info", "Session", string.Empty, stringBuilder, 100u, UtilFuncs.GetRaldaVelInfoFileFullPath());
 		// The saved session value is decrypted with the account name; if that yields nothing, the
 		// user is asked for the password in a dialog.
-		string text2 = (mPassword = UtilFuncs.Decrypt(stringBuilder.ToString(), accountName));
-		if (string.IsNullOrEmpty(text2))
+		string password = (mPassword = UtilFuncs.Decrypt(stringBuilder.ToString(), accountName));
+		if (string.IsNullOrEmpty(password))
 		{
 			ReenterPasswordForm content = new ReenterPasswordForm();
 			content.ReenterPassword = (Action<string>)Delegate.Combine(content.ReenterPassword, new Action<string>(ReenterPassword));
@@ -678,8 +677,8 @@ public class CTabController : Panel
 		if (connectResult == LocalDeviceDiscoveryConnectResult.RESULT_ERROR)
 		{
 			Logger.Instance.WriteLine("----OnLaunchWizard: ConnectResult->RESULT_ERROR");
-			LocalDeviceInfo obj = mCurrentCloudNode;
-			if (obj != null && obj.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnLaunchWizard->RESULT_ERROR");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -710,8 +709,8 @@ public class CTabController : Panel
 		else if (connectResult == LocalDeviceDiscoveryConnectResult.RESULT_ERROR_NO_WLAN_PROFILE)
 		{
 			Logger.Instance.WriteLine("----OnLaunchWizard: ConnectResult->RESULT_ERROR_NO_WLAN_PROFILE");
-			LocalDeviceInfo obj2 = mCurrentCloudNode;
-			if (obj2 != null && obj2.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnLaunchWizard->RESULT_ERROR_NO_WLAN_PROFILE");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -723,8 +722,8 @@ public class CTabController : Panel
 		else if (connectResult == LocalDeviceDiscoveryConnectResult.RESULT_ERROR_BAND_NOT_SUPPORT)
 		{
 			Logger.Instance.WriteLine("----OnLaunchWizard: ConnectResult->RESULT_ERROR_BAND_NOT_SUPPORT");
-			LocalDeviceInfo obj3 = mCurrentCloudNode;
-			if (obj3 != null && obj3.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnLaunchWizard->RESULT_ERROR_BAND_NOT_SUPPORT");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -736,8 +735,8 @@ public class CTabController : Panel
 		else if (connectResult == LocalDeviceDiscoveryConnectResult.RESULT_ERROR_SECURITY_NOT_SUPPORT)
 		{
 			Logger.Instance.WriteLine("----OnLaunchWizard: ConnectResult->RESULT_ERROR_SECURITY_NOT_SUPPORT");
-			LocalDeviceInfo obj4 = mCurrentCloudNode;
-			if (obj4 != null && obj4.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnLaunchWizard->RESULT_ERROR_SECURITY_NOT_SUPPORT");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -749,8 +748,8 @@ public class CTabController : Panel
 		else if (connectResult == LocalDeviceDiscoveryConnectResult.RESULT_ERROR_NO_DHCP_SUPPORT)
 		{
 			Logger.Instance.WriteLine("----OnLaunchWizard: ConnectResult->RESULT_ERROR_NO_DHCP_SUPPORT");
-			LocalDeviceInfo obj5 = mCurrentCloudNode;
-			if (obj5 != null && obj5.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnLaunchWizard->RESULT_ERROR_NO_DHCP_SUPPORT");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -769,8 +768,8 @@ public class CTabController : Panel
 		else
 		{
 			Logger.Instance.WriteLine("----OnLaunchWizard: ConnectResult->RESULT_ERROR_UNKNOWN");
-			LocalDeviceInfo obj6 = mCurrentCloudNode;
-			if (obj6 != null && obj6.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnLaunchWizard->RESULT_ERROR_UNKNOWN");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -790,8 +789,8 @@ public class CTabController : Panel
 		mIsWizardPanelShow = false;
 		if (mCloudNodeWzdPanel.NeedToConnectLastProfile)
 		{
-			LocalDeviceInfo obj = mCurrentCloudNode;
-			if (obj != null && obj.LastConnectedProfile != null)
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
+			if (cloudNode != null && cloudNode.LastConnectedProfile != null)
 			{
 				Logger.Instance.WriteLine("----ConnectLastWLanProfile after OnGoBackMgr");
 				UtilFuncs.CloudNodeInstance.ConnectLastWLanProfile(((Device)mCurrentCloudNode).UUID, false);
@@ -814,10 +813,10 @@ public class CTabController : Panel
 		{
 			mCloudNodeMgrPanel.Hide();
 			mCloudNodeWzdPanel.Show();
-			LocalDeviceInfo obj2 = mCurrentCloudNode;
+			LocalDeviceInfo cloudNode = mCurrentCloudNode;
 			// For an already configured node the wizard mode depends on whether the node password
 			// changed.
-			if (obj2 != null && UtilFuncs.IsCloudeNodeConfigured((int)obj2.DeviceID))
+			if (cloudNode != null && UtilFuncs.IsCloudeNodeConfigured((int)cloudNode.DeviceID))
 			{
 				if (UtilFuncs.IsCloudNodePWChanged())
 				{
@@ -830,15 +829,14 @@ public class CTabController : Panel
 			}
 			else
 			{
-				LocalDeviceInfo obj3 = mCurrentCloudNode;
-				if (obj3 == null && !mCloudNodeWzdPanel.OutOfIntranet)
+				if (cloudNode == null && !mCloudNodeWzdPanel.OutOfIntranet)
 				{
 					mCurrentCloudNode = null;
 					mCloudNodeWzdPanel.initWizard(null, 3);
 				}
-				else if (obj3 != null)
+				else if (cloudNode != null)
 				{
-					Logger.Instance.WriteLine("----OnGoBackMgr: nothing happened? device->UUID" + ((Device)mCurrentCloudNode).UUID + ", deviceID->" + obj3.DeviceID);
+					Logger.Instance.WriteLine("----OnGoBackMgr: nothing happened? device->UUID" + ((Device)mCurrentCloudNode).UUID + ", deviceID->" + cloudNode.DeviceID);
 				}
 			}
 			mIsWizardPanelShow = true;
@@ -899,8 +897,8 @@ public class CTabController : Panel
 
 	private void UnlinkDevice(long deviceId)
 	{
-		LocalDeviceInfo obj = mCurrentCloudNode;
-		if (obj != null && deviceId == obj.DeviceID)
+		LocalDeviceInfo cloudNode = mCurrentCloudNode;
+		if (cloudNode != null && deviceId == cloudNode.DeviceID)
 		{
 			mCurrentCloudNode = null;
 		}
@@ -913,10 +911,10 @@ public class CTabController : Panel
 
 	private void OnRemoveDeviceLabel()
 	{
-		LocalDeviceInfo obj = mCurrentCloudNode;
-		if (obj != null)
+		LocalDeviceInfo cloudNode = mCurrentCloudNode;
+		if (cloudNode != null)
 		{
-			mCloudNodeMgrPanel.RemoveCloudNodeDevice(obj);
+			mCloudNodeMgrPanel.RemoveCloudNodeDevice(cloudNode);
 			// The selection is kept while the wizard waits for the device to be reset, so that
 			// flow can still use it.
 			if (!mCloudNodeWzdPanel.WaitingForDeviceToBeReset)

@@ -131,17 +131,17 @@ namespace pellelia
                         (Int32)uStyle
                         );
 
-            int num;
-            int num2;
+            int topOffset;
+            int leftOffset;
             unchecked
             {
                 // Centring offset, e.g. backdrop 630 wide and form 400 wide gives 115, so the
                 // form's Left is this.Left + 115.
-                num2 = (this.Width - this.mLayoutForm.Width) / 2;
-                this.mLayoutForm.Left = this.Left + num2;
-                num = (this.Height - this.mLayoutForm.Height) / 2;
+                leftOffset = (this.Width - this.mLayoutForm.Width) / 2;
+                this.mLayoutForm.Left = this.Left + leftOffset;
+                topOffset = (this.Height - this.mLayoutForm.Height) / 2;
             }
-            this.mLayoutForm.Top = this.Top + num;
+            this.mLayoutForm.Top = this.Top + topOffset;
             this.mLayoutForm.Owner = this;
             this.mLayoutForm.BringToFront();
             // The backdrop has to be shown before ShowDialog, because ShowDialog blocks until the
@@ -204,17 +204,17 @@ namespace pellelia
                 var form = mLayoutForm;
                 if (form != null)
                 {
-                    int num;
-                    int num2;
+                    int topOffset;
+                    int leftOffset;
                     unchecked
                     {
                         // Same centring as StartLayoutForm, repeated on every drag step so the
                         // form follows the backdrop.
-                        num2 = (Width - form.Width) / 2;
-                        mLayoutForm.Left = Left + num2;
-                        num = (Height - mLayoutForm.Height) / 2;
+                        leftOffset = (Width - form.Width) / 2;
+                        mLayoutForm.Left = Left + leftOffset;
+                        topOffset = (Height - mLayoutForm.Height) / 2;
                     }
-                    mLayoutForm.Top = Top + num;
+                    mLayoutForm.Top = Top + topOffset;
                 }
             }
         }
