@@ -79,7 +79,14 @@ public unsafe partial struct CcdManagerNative
         public void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(File));
-            System.IO.File.WriteAllLines(File, this.Select(kv => kv.Key + "=" + kv.Value).ToArray());
+            // Written aside and renamed over the file, so that the worker, which reads the records
+            // meanwhile, never finds one empty (a device gone, as if unlinked).
+            string written = Root(Guid.NewGuid().ToString());
+            System.IO.File.WriteAllLines(written, this.Select(kv => kv.Key + "=" + kv.Value).ToArray());
+            if (System.IO.File.Exists(File))
+                System.IO.File.Replace(written, File, null);
+            else
+                System.IO.File.Move(written, File);
         }
     }
 
