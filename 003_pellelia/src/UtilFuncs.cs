@@ -1444,8 +1444,9 @@ public partial class UtilFuncs
                 // The version is split on dots: major is the first part and minor the second. For
                 // example "1.10.5" gives 1 and 10, so it counts as installed; "1.0.3" gives 1 and
                 // 0 and counts as not installed.
-                strMajor = strVersion.Split('.')[0];
-                strMinor = strVersion.Split('.')[1];
+                string[] parts = strVersion.Split('.');
+                strMajor = parts[0];
+                strMinor = parts[1];
                 if (Convert.ToInt32(strMajor) > 1 || (Convert.ToInt32(strMajor) == 1 && Convert.ToInt32(strMinor) > 0))
                 {
                     installed = true;

@@ -8,7 +8,9 @@ using System.Management;
 using System.Reflection;
 
 /// <summary>
-/// UtilFuncs members that callers use and no file defines.
+/// UtilFuncs' look at the system: processes, the CCD monitor service's requests, shortcuts and
+/// links, installed products and their versions, Office and its add-ins, languages, the virtual
+/// drive and Wi-Fi profiles.
 /// </summary>
 public partial class UtilFuncs
 {
