@@ -145,6 +145,15 @@ namespace Tests.Docs
             return (command, first, second) => window.Invoke(new Action(() => form.Command(command, first, second)));
         }
 
+        /// <summary>The conflict window once both revisions show their size, date and device: a
+        /// click on a revision that is still loading is lost.</summary>
+        static string ConflictWindow()
+        {
+            string window = Gui.Wait("^FileConflictForm$");
+            FeedbackHelp.Desktop.Until(() => new[] { 185, 300 }.All(y => FeedbackHelp.Desktop.Colours("^FileConflictForm$", 440, y, 120, 50) > 1), "the revisions");
+            return window;
+        }
+
         /// <summary>The document opened: the balloon of its conflict, clicked, opens the conflict
         /// window, where the revisions (theirs second) are checked as told and kept; closed, the
         /// document is told closed first.</summary>
@@ -152,7 +161,7 @@ namespace Tests.Docs
         {
             client(1535 + 244, doc, "");
             Gui.Click("^You have changed 1 file", 100, 50);
-            string window = Gui.Wait("^FileConflictForm$");
+            string window = ConflictWindow();
             if (closed)
                 client(1535 + 245, doc, "");
             if (keepMine)
@@ -209,7 +218,7 @@ namespace Tests.Docs
                 File.WriteAllText(Path.Combine(Named(cloud, doc), "99.dev"), "102");
                 File.WriteAllText(Path.Combine(Named(cloud, doc), "99"), "theirs");
                 Gui.Click("^You have changed 1 file", 100, 50);
-                Gui.Wait("^FileConflictForm$");
+                ConflictWindow();
                 Gui.Click("^FileConflictForm$", 309, 207);
                 Gui.Click("^FileConflictForm$", 309, 322);
                 Gui.Click("^FileConflictForm$", 403, 472);

@@ -34,7 +34,9 @@ namespace Tests.MainWindow
 
         internal static void Until(Func<bool> condition, string what = null)
         {
-            for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(300);
+            // a file read while the program writes or removes it is read again
+            for (int i = 0; i < 100; i++, Thread.Sleep(300))
+                try { if (condition()) break; } catch (IOException) { }
             Assert.True(condition(), what);
         }
 
