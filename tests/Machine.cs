@@ -115,27 +115,32 @@ namespace Tests
 
         public void Dispose()
         {
-            // services and programs this machine started
-            var killed = new System.Collections.Generic.List<Process>();
-            foreach (Process p in Process.GetProcesses())
+            // services and programs this machine started; one may start another while they are
+            // killed (one was seen left running, its windows still shown), so they are looked for
+            // again until none is left
+            for (var killed = new System.Collections.Generic.List<Process> { null }; killed.Count > 0; )
             {
-                try
+                killed.Clear();
+                foreach (Process p in Process.GetProcesses())
                 {
-                    // run.sh hands its machine's HOME to what it starts, and execs mono with DISPLAY set
-                    // (kernel threads, with no command line, have no environment to read)
-                    string cmdline = File.ReadAllText("/proc/" + p.Id + "/cmdline");
-                    if (cmdline.Contains(Dir) || cmdline.Length > 0 && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir))
+                    try
                     {
-                        p.Kill();
-                        killed.Add(p);
+                        // run.sh hands its machine's HOME to what it starts, and execs mono with DISPLAY set
+                        // (kernel threads, with no command line, have no environment to read)
+                        string cmdline = File.ReadAllText("/proc/" + p.Id + "/cmdline");
+                        if (cmdline.Contains(Dir) || cmdline.Length > 0 && File.ReadAllText("/proc/" + p.Id + "/environ").Contains(Dir))
+                        {
+                            p.Kill();
+                            killed.Add(p);
+                        }
+                    }
+                    catch (Exception)
+                    {
                     }
                 }
-                catch (Exception)
-                {
-                }
+                // the next machine's client finds a client window still there as one already running
+                foreach (Process p in killed) p.WaitForExit(10000);
             }
-            // the next machine's client finds a client window still there as one already running
-            foreach (Process p in killed) p.WaitForExit(10000);
             Thread.Sleep(200);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }

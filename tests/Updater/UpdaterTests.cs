@@ -52,8 +52,7 @@ namespace Tests.Updater
                 Package(m, Docs, "1.0.0");
                 var p = m.Start(Pellelia, "updater", "doc");
                 Gui.Wait("^1.0.0$");
-                Gui.Click("^Install$");
-                Gui.Wait("^END USER LICENSE AGREEMENT");
+                Gui.ClickUntil("^Install$", "^END USER LICENSE AGREEMENT");
                 Gui.Click("^Agree$");
                 Gui.Wait("updates have been installed");
                 Gui.Click("^OK$");
