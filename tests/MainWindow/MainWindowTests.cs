@@ -34,10 +34,15 @@ namespace Tests.MainWindow
 
         internal static void Until(Func<bool> condition, string what = null)
         {
-            // a file read while the program writes or removes it is read again
-            for (int i = 0; i < 100; i++, Thread.Sleep(300))
-                try { if (condition()) break; } catch (IOException) { }
-            Assert.True(condition(), what);
+            // a file read while the program writes or removes it is read again; what was met is
+            // not read once more, when the program may be rewriting it
+            bool met = false;
+            for (int i = 0; i < 100 && !met; i++)
+            {
+                try { met = condition(); } catch (IOException) { }
+                if (!met) Thread.Sleep(300);
+            }
+            Assert.True(met, what);
         }
 
         static string Ini(Machine m) => File.ReadAllText(Path.Combine(m.Dir, "home/.local/share/clear.fi/RaldaVelInfo.ini"));
