@@ -116,9 +116,9 @@ namespace Tests
         public void Dispose()
         {
             // services and programs this machine started; one may start another while they are
-            // killed (one was seen left running, its windows still shown), so they are looked for
-            // again until none is left
-            for (var killed = new System.Collections.Generic.List<Process> { null }; killed.Count > 0; )
+            // killed, so they are looked for again until none is left
+            var killed = new System.Collections.Generic.List<Process>();
+            do
             {
                 killed.Clear();
                 foreach (Process p in Process.GetProcesses())
@@ -140,7 +140,7 @@ namespace Tests
                 }
                 // the next machine's client finds a client window still there as one already running
                 foreach (Process p in killed) p.WaitForExit(10000);
-            }
+            } while (killed.Count > 0);
             Thread.Sleep(200);
             try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
