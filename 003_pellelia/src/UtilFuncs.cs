@@ -826,7 +826,7 @@ public partial class UtilFuncs
     }
     public static string GetPicStreamFolder()
     {
-        return Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData))) + "\\" + "PicStream";
+        return Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData))), "PicStream");
     }
     public static string GetRemoteFileFolder()
     {

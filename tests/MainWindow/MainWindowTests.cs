@@ -382,6 +382,29 @@ namespace Tests.MainWindow
         }
 
         [Fact]
+        public void TrayMenu_Tour_PicStreamsPhotoTaken_LetsItGoOnToTheCheck()
+        {
+            using (var m = new Machine())
+            {
+                // PicStream on and a tablet linked: the PicStream tour starts at the mobile's sign-in;
+                // its button (Continue, Next, Finish) is clicked by its window, as another tour's Next
+                // lies off the screen
+                ClickTrayMenu(m, 2, () => { SignedIn(m, "cameraRoll=1\n"); m.Start(Pellelia); });
+                string button = Gui.ClickUntil("^Set up later$", "^Continue$", 30, 10);
+                Sh("xdotool mousemove --sync --window " + button + " 30 10 click 1 sleep 2 click 1 sleep 2");
+                Directory.CreateDirectory(Path.Combine(m.Dir, "home/Pictures"));
+                string camera = Directory.CreateDirectory(Path.Combine(m.Dir, "PicStream/Camera")).FullName;
+                using (var photo = new System.Drawing.Bitmap(40, 30))
+                    photo.Save(Path.Combine(camera, "photo.png"), System.Drawing.Imaging.ImageFormat.Png);
+                Thread.Sleep(5000);
+                // the window hidden and shown again paints the tour once more
+                string main = Gui.Wait("^Alririo Portal$");
+                Sh("xdotool windowunmap --sync " + main + " sleep 1 windowmap --sync " + main + " sleep 2 mousemove --sync --window " + button + " 30 10 click 1");
+                Until(() => Sh("xdotool getwindowname " + button) == "Finish", "the photo's check shows");
+            }
+        }
+
+        [Fact]
         public void RegisterProduct_WithTheReenteredPassword_RegistersWithTheService()
         {
             using (var m = new Machine())

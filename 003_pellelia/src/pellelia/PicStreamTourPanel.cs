@@ -126,6 +126,9 @@ namespace pellelia
             // even when a timer was stopped partway through.
             mCheckboxStep = 0;
 
+            // Progress.DownloadApp
+            CcdManager.Instance.OnDeviceInfoChanged -= DetectMobile;
+
             // Progress.EnableServiceOnMobile
             mHaveSignInMobile = false;
 
@@ -147,6 +150,7 @@ namespace pellelia
             {
                 try
                 {
+                    CcdManager.Instance.OnDeviceInfoChanged -= DetectMobile;
                     if (components != null)
                     {
                         components.Dispose();
@@ -620,11 +624,9 @@ namespace pellelia
 
         private void PaintTakePhoto(Graphics graphics)
         {
-            // Next is enabled on the first paint after a photo arrives, and the flag is then
-            // cleared. The button stays enabled until the next progress change recomputes it.
+            // Next is enabled once a photo has arrived. The flag is cleared when the tour enters
+            // TakePhoto again or stops.
             btn_Next.Enabled = mHavePhoto ? true : false;
-            if (mHavePhoto == true)
-                mHavePhoto = false;
         }
 
         private void PaintCheckPhoto(Graphics graphics)
